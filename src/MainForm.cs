@@ -82,7 +82,7 @@ namespace Alveria
 
             // The cast relies on the MdiParent assignment above, so these lines must stay in this
             // order.
-            DragModule.SelectFrameForm.Init(this, (MdiClient)DummyForm.Parent);
+            AlveriaControl.DragModule.SelectFrameForm.Init(this, (MdiClient)DummyForm.Parent);
 
             ControlManager.CtrlCombo = CtrlCombo;
             ControlManager.CtrlPropertyGrid = CtrlPropertyGrid;
@@ -591,7 +591,7 @@ namespace Alveria
         {
             var page = (IgtTabPage)((IgtTabControl)ControlSelectManager.SelectedCtrl).SelectedTab;
             // The page is removed first and then recorded as removed.
-            ControlManager.RemoveControl(page);
+            ControlManager.RemoveControl(new ILayoutControl[] { page });
             UndoManager.AddUndoData(new AddRemoveUndoData(page, false));
         }
 

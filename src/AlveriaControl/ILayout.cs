@@ -83,4 +83,11 @@ namespace Alveria.AlveriaControl
         /// <returns>プレビューで使用するコントロール</returns>
         System.Windows.Forms.Control CreatePreviewControl();
     }
+
+    /// <summary>
+    /// 他のレイアウトコントロールを格納するコンテナのインターフェースです。
+    /// </summary>
+    public interface ILayoutContainer : ILayoutControl
+    {
+    }
 }

@@ -31,4 +31,19 @@ namespace mshtml
         [DispId(0x3f6)]
         string cssText { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x3f6)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x3f6)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
     }
+
+    [ComImport, InterfaceType((short) 2), Guid("626FC520-A41E-11CF-A731-00A0C9082637"), TypeIdentifier, TypeLibType((short) 0x1010)]
+    public interface IHTMLDocument
+    {
+    }
+
+    [ComImport, InterfaceType((short) 2), Guid("3050F37E-98B5-11CF-BB82-00AA00BDCE0B"), TypeIdentifier, TypeLibType((short) 0x1010)]
+    public interface HTMLStyleSheetsCollection
+    {
+        [DispId(0x3e9)]
+        int length { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x3e9)] get; }
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0)]
+        IHTMLStyleSheet item([In, MarshalAs(UnmanagedType.Struct)] object pvarIndex);
+    }
 }

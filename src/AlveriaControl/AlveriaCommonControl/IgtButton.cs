@@ -9,7 +9,6 @@ using Alveria.AlveriaControl.AlveriaContainer;
 using Alveria.AlveriaControl.AlveriaCommonControl;
 using Alveria.AlveriaControl.AlveriaMenu;
 using Alveria.AlveriaControl.AlveriaType.AlveriaString;
-using Alveria.AlveriaControl.UndoBuffer;
 using Alveria.Properties;
 
 namespace Alveria.AlveriaControl.AlveriaCommonControl

@@ -12,7 +12,7 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
 	/// ラベルを表します
 	/// System.Windows.Forms.Labelのラッパークラスです。
 	/// </summary>
-	public class IgtLabel : Label, ILayoutControl
+	public class IgtLabel : Label, ILayoutControl, ILayoutContextMenuStrip, ILayoutToolTip
 	{
 		/// <summary>
 		/// レイアウトレーレーム以外のコントロールを定義する場合に使うLabelのテンプレートインスタンス

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace Alveria.AlveriaControl.AlveriaCommonControl
 {
-	public class IgtLinkLabel : LinkLabel, ILayoutControl
+	public class IgtLinkLabel : LinkLabel, ILayoutControl, ILayoutContextMenuStrip, ILayoutToolTip
 	{
 		/// <summary>
 		/// レイアウトフレーム以外のコントロールを定義する場合に使うLinkLabelのテンプレートインスタンス

@@ -6,7 +6,6 @@ using Alveria.AlveriaControl.DragModule;
 using Alveria.AlveriaControl.AlveriaComponent;
 using Alveria.AlveriaControl.AlveriaMenu;
 using Alveria.AlveriaControl.AlveriaType.AlveriaString;
-using Alveria.AlveriaControl.UndoBuffer;
 using Alveria.Properties;
 
 namespace Alveria.AlveriaControl.AlveriaCommonControl

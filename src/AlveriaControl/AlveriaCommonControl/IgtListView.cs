@@ -18,7 +18,7 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
     /// <summary>
     /// 拡張ListView
     /// </summary>
-    public class IgtListView : ListView, ILayoutControl
+    public class IgtListView : ListView, ILayoutControl, ILayoutContextMenuStrip, ILayoutToolTip
     {
         /// <summary>ドラッグ処理</summary>
         private DragControl DragCtrl;

@@ -12,7 +12,7 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
     /// <summary>
     /// 拡張MaskedTextBox
     /// </summary>
-    public class IgtMaskedTextBox : MaskedTextBox, ILayoutControl
+    public class IgtMaskedTextBox : MaskedTextBox, ILayoutControl, ILayoutContextMenuStrip, ILayoutToolTip
     {
         /// <summary>ドラッグ処理</summary>
         private DragControl DragCtrl;

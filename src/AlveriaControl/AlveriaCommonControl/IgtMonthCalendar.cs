@@ -1,5 +1,4 @@
 using Alveria.AlveriaControl.DragModule;
-using Alveria.AlveriaControl.AlveriaCommonControl.AlveriaMainLayout;
 using Alveria.AlveriaControl.AlveriaComponent;
 using Alveria.AlveriaControl.AlveriaMenu;
 using Alveria.AlveriaControl.AlveriaType.AlveriaDate;
@@ -113,7 +112,7 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
             // A plain MonthCalendar receives the copied values, so the property list shows the
             // standard control rather than this wrapper with its hidden and shadowed members.
             Control ret = new MonthCalendar();
-            Alveria.AlveriaControl.AlveriaCommonControl.AlveriaMainLayout.IgtControlUtility.CopyProperties(this, ret);
+            IgtControlUtility.CopyProperties(this, ret);
             return ret;
         }
 

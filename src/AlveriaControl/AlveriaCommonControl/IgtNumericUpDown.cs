@@ -1,5 +1,4 @@
 using Alveria.AlveriaControl.DragModule;
-using Alveria.AlveriaControl.AlveriaCommonControl.AlveriaMainLayout;
 using Alveria.AlveriaControl.AlveriaComponent;
 using Alveria.AlveriaControl.AlveriaMenu;
 using Alveria.AlveriaControl.AlveriaType.AlveriaString;
@@ -121,7 +120,7 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
             // A plain NumericUpDown receives the copied values, so the property list shows
             // standard members.
             Control ret = new NumericUpDown();
-            Alveria.AlveriaControl.AlveriaCommonControl.AlveriaMainLayout.IgtControlUtility.CopyProperties(this, ret);
+            IgtControlUtility.CopyProperties(this, ret);
             return ret;
         }
 

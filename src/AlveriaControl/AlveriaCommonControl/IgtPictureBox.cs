@@ -1,5 +1,4 @@
 using Alveria.AlveriaControl.DragModule;
-using Alveria.AlveriaControl.AlveriaCommonControl.AlveriaMainLayout;
 using Alveria.AlveriaControl.AlveriaComponent;
 using Alveria.AlveriaControl.AlveriaMenu;
 using Alveria.AlveriaControl.AlveriaType.AlveriaString;
@@ -64,7 +63,7 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
                 // Without a border the picture would be invisible on the design surface, so a
                 // 1-pixel dashed outline in a color derived from the parent's background is drawn.
                 // This needs a non-null Parent.
-                Pen dashBBlackLine = new Pen(Alveria.AlveriaControl.AlveriaCommonControl.AlveriaMainLayout.IgtControlUtility.GetDashColor(this.Parent.BackColor), 1);
+                Pen dashBBlackLine = new Pen(IgtControlUtility.GetDashColor(this.Parent.BackColor), 1);
                 // Width-1 and Height-1 keep the right and bottom edges inside the client area; a
                 // 100x50 box draws from (0,0) to (99,49).
                 Rectangle rect = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
@@ -140,7 +139,7 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
             // A plain PictureBox receives the copied values, so the property list shows standard
             // members.
             Control ret = new PictureBox();
-            Alveria.AlveriaControl.AlveriaCommonControl.AlveriaMainLayout.IgtControlUtility.CopyProperties(this, ret);
+            IgtControlUtility.CopyProperties(this, ret);
             return ret;
         }
 
@@ -291,7 +290,7 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
             else
             {
                 // In every other mode the handle state is derived from Dock by the shared utility.
-                Alveria.AlveriaControl.AlveriaCommonControl.AlveriaMainLayout.IgtControlUtility.SetSelectFrameForDock(this);
+                IgtControlUtility.SetSelectFrameForDock(this);
             }
         }
 

@@ -12,7 +12,7 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
     /// <summary>
     /// 進行状況バー
     /// </summary>
-    public class IgtProgressBar : ProgressBar, ILayoutControl
+    public class IgtProgressBar : ProgressBar, ILayoutControl, ILayoutContextMenuStrip, ILayoutToolTip
     {
         /// <summary>
         /// SourceProgressBarオブジェクトを返す

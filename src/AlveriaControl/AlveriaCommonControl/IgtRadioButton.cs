@@ -12,7 +12,7 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
     /// <summary>
     /// ラジオボタン
     /// </summary>
-    public class IgtRadioButton : RadioButton,ILayoutControl
+    public class IgtRadioButton : RadioButton,ILayoutControl, ILayoutContextMenuStrip, ILayoutToolTip
     {
         #region コンストラクタ
         /// <summary>
@@ -349,7 +349,7 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
             if (DragCtrl.CheckWndProc(ref m))
             {
                 // WM_LBUTTONDOWNをWM_XBUTTONDOWNに書き換える
-                if (m.Msg == Win32API.WM_LBUTTONDOWN)
+                if (m.Msg == DragControl.WM_LBUTTONDOWN)
                 {
                     // Replacing a left-button press with WM_XBUTTONDOWN before the base handles it
                     // keeps a click on the editing surface from acting like a normal left click on

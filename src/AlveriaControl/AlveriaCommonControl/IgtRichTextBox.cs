@@ -12,7 +12,7 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
     /// <summary>
     /// テキストボックス
     /// </summary>
-    public class IgtRichTextBox : RichTextBox, ILayoutControl
+    public class IgtRichTextBox : RichTextBox, ILayoutControl, ILayoutContextMenuStrip, ILayoutToolTip
     {
         /// <summary>
         /// SourceRichTextBoxオブジェクトを返す

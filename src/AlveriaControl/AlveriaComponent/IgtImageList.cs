@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using Alveria.AlveriaControl.DragModule;
 using Alveria.AlveriaControl.AlveriaCommonControl;
-using Alveria.AlveriaControl.AlveriaDesigner;
 using Alveria.AlveriaControl.AlveriaType;
 using Alveria.AlveriaControl.AlveriaType.AlveriaImage;
 
@@ -14,7 +13,7 @@ namespace Alveria.AlveriaControl.AlveriaComponent
     /// <summary>
     /// AlveriaComponent.ImageList
     /// </summary>
-    [Category(StaticVariables.CategoryActionString)]
+    [Category(IgtCategory.Action)]
     [DefaultValue((string)null), DefaultProperty("Images")]
     [RefreshProperties(RefreshProperties.Repaint)]
     [TypeConverter(typeof(ControlTypeConverter))]
@@ -34,7 +33,7 @@ namespace Alveria.AlveriaControl.AlveriaComponent
         /// <summary>
         /// 
         /// </summary>
-        [Category(StaticVariables.CategoryActionString)]
+        [Category(IgtCategory.Action)]
         [Description("ImageList 内の個々のイメージのサイズです。")]
         [DefaultValue(typeof(Size), "16, 16")]
         public Size ImageSize
@@ -55,7 +54,7 @@ namespace Alveria.AlveriaControl.AlveriaComponent
         /// <summary>
         /// 
         /// </summary>
-        [Category(StaticVariables.CategoryActionString)]
+        [Category(IgtCategory.Action)]
         [Description("透過として扱われる色です。")]
         [DefaultValue(typeof(Color), "Empty")]
         public Color TransparentColor
@@ -73,7 +72,7 @@ namespace Alveria.AlveriaControl.AlveriaComponent
         /// <summary>
         /// 
         /// </summary>
-        [Category(StaticVariables.CategoryDisplayString)]
+        [Category(IgtCategory.Display)]
         [Description("イメージの表示に使用する色の数です。")]
         [DefaultValue(ColorDepth.Depth8Bit)]
         public ColorDepth ColorDepth
@@ -97,7 +96,7 @@ namespace Alveria.AlveriaControl.AlveriaComponent
         /// <summary>
         /// 
         /// </summary>
-        [Category(StaticVariables.CategoryDisplayString)]
+        [Category(IgtCategory.Display)]
         [Description("この ImageList に保存されたイメージです。")]
         [MergableProperty(false)]
         [Editor(typeof(ImageListItemsTypeEditor), typeof(UITypeEditor))]

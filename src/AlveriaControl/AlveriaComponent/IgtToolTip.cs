@@ -139,6 +139,14 @@ namespace Alveria.AlveriaControl.AlveriaComponent
         }
 
         /// <summary>
+        /// コンポーネントにプレビューコントロールはありません。
+        /// </summary>
+        public Control CreatePreviewControl()
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
         /// 個別初期化
         /// </summary>
         public void InitLayoutParam()

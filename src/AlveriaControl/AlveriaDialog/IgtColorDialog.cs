@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Alveria.AlveriaControl.DragModule;
-using Alveria.AlveriaControl.AlveriaDesigner;
 using Alveria.AlveriaControl.AlveriaType;
 using Alveria.Properties;
 
@@ -73,6 +72,14 @@ namespace Alveria.AlveriaControl.AlveriaDialog
             var ctrl = new IgtColorDialog();
             ctrl.DisplayCtrl = new ComponentStrageItem(ctrl);
             return ctrl;
+        }
+
+        /// <summary>
+        /// コンポーネントにプレビューコントロールはありません。
+        /// </summary>
+        public Control CreatePreviewControl()
+        {
+            throw new System.NotSupportedException();
         }
 
         public void InitLayoutParam()

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Alveria.AlveriaControl.DragModule;
-using Alveria.AlveriaControl.AlveriaDesigner;
 using Alveria.AlveriaControl.AlveriaType;
 using Alveria.Properties;
 
@@ -17,7 +16,7 @@ namespace Alveria.AlveriaControl.AlveriaDialog
     {
         public static readonly IgtFolderBrowserDialog SourceFolderBrowserDialog = new IgtFolderBrowserDialog();
 
-        [Category(StaticVariables.CategoryFolderBrowserString)]
+        [Category(IgtCategory.BrowseFolders)]
         [Description("参照を開始するルートフォルダーの場所です。指定されたフォルダーとその下にあるサブフォルダーのみがダイアログ ボックスに表示されます。")]
         [DefaultValue(Environment.SpecialFolder.Desktop)]
         public Environment.SpecialFolder RootFolder { get; set; }
@@ -25,7 +24,7 @@ namespace Alveria.AlveriaControl.AlveriaDialog
         /// <summary>
         /// 
         /// </summary>
-        [Category(StaticVariables.CategoryFolderBrowserString)]
+        [Category(IgtCategory.BrowseFolders)]
         [Description("ダイアログ ボックスのツリー ビュー コントロールの上に表示される文字列です。この文字列は、ユーザー手順を指定するのに使用されます。")]
         [DefaultValue("")]
         public string Description { get; set; } = "";
@@ -33,7 +32,7 @@ namespace Alveria.AlveriaControl.AlveriaDialog
         /// <summary>
         /// 
         /// </summary>
-        [Category(StaticVariables.CategoryFolderBrowserString)]
+        [Category(IgtCategory.BrowseFolders)]
         [Description("ダイアログで最初に、またはユーザーによって最後に選択されたフォルダーのパスです。")]
         [DefaultValue("")]
         public string SelectedPath { get; set; } = "";
@@ -41,7 +40,7 @@ namespace Alveria.AlveriaControl.AlveriaDialog
         /// <summary>
         /// 
         /// </summary>
-        [Category(StaticVariables.CategoryFolderBrowserString)]
+        [Category(IgtCategory.BrowseFolders)]
         [Description("[新しいフォルダー] をダイアログ ボックスに含めます。")]
         [DefaultValue(true)]
         public bool ShowNewFolderButton { get; set; } = true;

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Alveria.AlveriaControl.DragModule;
-using Alveria.AlveriaControl.AlveriaDesigner;
 using Alveria.AlveriaControl.AlveriaType;
 using Alveria.Properties;
 
@@ -10,9 +9,9 @@ namespace Alveria.AlveriaControl.AlveriaDialog
 {
     /// <summary>
     /// Like the colour dialog wrapper, this derives from the dialog class and implements the layout
-    /// interface itself, with no preview interface.
+    /// and preview interfaces itself.
     /// </summary>
-    public class IgtFontDialog : FontDialog, ILayoutComponent
+    public class IgtFontDialog : FontDialog, ILayoutComponent, ILayoutPreviewable
     {
         public static readonly IgtFontDialog SourceFontDialog = new IgtFontDialog();
         [Browsable(false)]
@@ -67,6 +66,14 @@ namespace Alveria.AlveriaControl.AlveriaDialog
             var ctrl = new IgtFontDialog();
             ctrl.DisplayCtrl = new ComponentStrageItem(ctrl);
             return ctrl;
+        }
+
+        /// <summary>
+        /// コンポーネントにプレビューコントロールはありません。
+        /// </summary>
+        public Control CreatePreviewControl()
+        {
+            throw new System.NotSupportedException();
         }
 
         public void InitLayoutParam()

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using Alveria.AlveriaControl.DragModule;
-using Alveria.AlveriaControl.AlveriaDesigner;
 using Alveria.AlveriaControl.AlveriaType;
 using Alveria.AlveriaControl.AlveriaType.AlveriaString;
 using Alveria.Properties;
@@ -17,28 +16,28 @@ namespace Alveria.AlveriaControl.AlveriaDialog
     {
         public static readonly IgtMessageBox SourceMessageBox = new IgtMessageBox();
 
-        [Category(StaticVariables.CategoryDisplayString)]
+        [Category(IgtCategory.Display)]
         [Description("メッセージ ボックスのタイトル バーに表示するテキストです。")]
         [DefaultValue("")]
         public string Caption { get; set; } = "";
 
-        [Category(StaticVariables.CategoryDisplayString)]
+        [Category(IgtCategory.Display)]
         [Description("メッセージ ボックスに表示するテキストです。")]
         [DefaultValue("")]
         [Editor(typeof(StringTypeEditor), typeof(UITypeEditor))]
         public string Text { get; set; } = "";
 
-        [Category(StaticVariables.CategoryActionString)]
+        [Category(IgtCategory.Action)]
         [Description("メッセージ ボックスの既定のボタンです。")]
         [DefaultValue(MessageBoxDefaultButton.Button1)]
         public MessageBoxDefaultButton DefaultButton { get; set; }
 
-        [Category(StaticVariables.CategoryDisplayString)]
+        [Category(IgtCategory.Display)]
         [Description("メッセージ ボックスに表示するボタンを指定します。")]
         [DefaultValue(MessageBoxButtons.OK)]
         public MessageBoxButtons Buttons { get; set; }
 
-        [Category(StaticVariables.CategoryDisplayString)]
+        [Category(IgtCategory.Display)]
         [Description("メッセージ ボックスにヘルプボタンを表示するかどうかを指定します。")]
         [DefaultValue(false)]
         public bool DisplayHelpButton { get; set; }
@@ -47,17 +46,17 @@ namespace Alveria.AlveriaControl.AlveriaDialog
         /// Uses a separate enum, which Preview casts straight to MessageBoxIcon, so its values have
         /// to match that type's values.
         /// </summary>
-        [Category(StaticVariables.CategoryDisplayString)]
+        [Category(IgtCategory.Display)]
         [Description("メッセージ ボックスに表示するアイコンを指定します。")]
         [DefaultValue(IgtMessageBoxIcon.None)]
         public IgtMessageBoxIcon Icon { get; set; }
 
-        [Category(StaticVariables.CategoryDisplayString)]
+        [Category(IgtCategory.Display)]
         [Description("メッセージ ボックスのテキストを右揃えするかどうかを指定します。")]
         [DefaultValue(false)]
         public bool RightAlign { get; set; }
 
-        [Category(StaticVariables.CategoryDisplayString)]
+        [Category(IgtCategory.Display)]
         [Description("メッセージ ボックスのテキストが右から左へ読む順序で表示するかどうかを指定します。")]
         [DefaultValue(false)]
         public bool RtlReading { get; set; }

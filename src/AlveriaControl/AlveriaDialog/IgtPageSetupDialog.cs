@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using Alveria.AlveriaControl.DragModule;
-using Alveria.AlveriaControl.AlveriaDesigner;
 using Alveria.AlveriaControl.AlveriaType;
 using Alveria.Properties;
 
@@ -16,27 +15,27 @@ namespace Alveria.AlveriaControl.AlveriaDialog
     {
         public static readonly IgtPageSetupDialog SourcePageSetupDialog = new IgtPageSetupDialog();
 
-        [Category(StaticVariables.CategoryDataString)]
+        [Category(IgtCategory.Data)]
         [Description("ユーザーが選択できる最も小さい余白です。")]
         [DefaultValue(typeof(Margins), "0, 0, 0, 0")]
         public Margins MinMargins { get; set; } = new Margins(0, 0, 0, 0);
 
-        [Category(StaticVariables.CategoryActionString)]
+        [Category(IgtCategory.Action)]
         [Description("余白の編集を有効または無効にします。")]
         [DefaultValue(true)]
         public bool AllowMargins { get; set; } = true;
 
-        [Category(StaticVariables.CategoryActionString)]
+        [Category(IgtCategory.Action)]
         [Description("[向き] オプション ボタンを有効または無効にします。")]
         [DefaultValue(true)]
         public bool AllowOrientation { get; set; } = true;
 
-        [Category(StaticVariables.CategoryActionString)]
+        [Category(IgtCategory.Action)]
         [Description("用紙サイズの編集を有効または無効にします。")]
         [DefaultValue(true)]
         public bool AllowPaper { get; set; } = true;
 
-        [Category(StaticVariables.CategoryActionString)]
+        [Category(IgtCategory.Action)]
         [Description("[印刷] ボタンを有効または無効にします。")]
         [DefaultValue(true)]
         [Browsable(false)]
@@ -47,12 +46,12 @@ namespace Alveria.AlveriaControl.AlveriaDialog
         [Browsable(false)]
         public bool EnableMetric { get; set; }
 
-        [Category(StaticVariables.CategoryActionString)]
+        [Category(IgtCategory.Action)]
         [Description("ヘルプ ボタンを表示するかどうかを設定します。")]
         [DefaultValue(false)]
         public bool ShowHelp { get; set; }
 
-        [Category(StaticVariables.CategoryActionString)]
+        [Category(IgtCategory.Action)]
         [Description("[ネットワーク] ボタンを表示するかどうかを設定します。")]
         [DefaultValue(true)]
         [Browsable(false)]

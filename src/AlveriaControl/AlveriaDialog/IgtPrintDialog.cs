@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Alveria.AlveriaControl.DragModule;
-using Alveria.AlveriaControl.AlveriaDesigner;
 using Alveria.AlveriaControl.AlveriaType;
 using Alveria.Properties;
 
@@ -16,7 +15,7 @@ namespace Alveria.AlveriaControl.AlveriaDialog
     {
         public static readonly IgtPrintDialog SourcePrintDialog = new IgtPrintDialog();
 
-        [Category(StaticVariables.CategoryActionString)]
+        [Category(IgtCategory.Action)]
         [Description("[ファイルへ出力] チェック ボックスを有効、または無効にします。")]
         [DefaultValue(true)]
         public bool AllowPrintToFile { get; set; } = true;
@@ -26,27 +25,27 @@ namespace Alveria.AlveriaControl.AlveriaDialog
         [Browsable(false)]
         public bool AllowCurrentPage { get; set; }
 
-        [Category(StaticVariables.CategoryActionString)]
+        [Category(IgtCategory.Action)]
         [Description("[選択] オプション ボタンを有効または無効にします。")]
         [DefaultValue(false)]
         public bool AllowSelection { get; set; }
 
-        [Category(StaticVariables.CategoryActionString)]
+        [Category(IgtCategory.Action)]
         [Description("[ページ] オプション ボタンを有効、または無効にします。")]
         [DefaultValue(false)]
         public bool AllowSomePages { get; set; }
 
         [Description("[ファイルへ出力] チェック ボックスがオンにされているかを示します。")]
         [DefaultValue(false)]
-        [Category(StaticVariables.CategoryActionString)]
+        [Category(IgtCategory.Action)]
         public bool PrintToFile { get; set; }
 
-        [Category(StaticVariables.CategoryActionString)]
+        [Category(IgtCategory.Action)]
         [Description("ヘルプ ボタンを表示するかどうかを設定します。")]
         [DefaultValue(false)]
         public bool ShowHelp { get; set; }
 
-        [Category(StaticVariables.CategoryActionString)]
+        [Category(IgtCategory.Action)]
         [Description("[ネットワーク] ボタンが表示されているかどうかを設定します。")]
         [DefaultValue(true)]
         [Browsable(false)]

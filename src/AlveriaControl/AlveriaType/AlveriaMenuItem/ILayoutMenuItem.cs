@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.ComponentModel.Design;
 
-using Alveria.AlveriaControl.Properties;
 
 namespace Alveria.AlveriaControl.AlveriaType.AlveriaMenuItem
 {

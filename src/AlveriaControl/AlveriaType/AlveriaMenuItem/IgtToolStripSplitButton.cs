@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using Alveria.AlveriaDesigner;
 using Alveria.Properties;
 
 namespace Alveria.AlveriaControl.AlveriaType.AlveriaMenuItem

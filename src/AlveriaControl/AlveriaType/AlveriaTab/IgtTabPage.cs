@@ -368,6 +368,11 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaTab
 			return tab;
 		}
 
+		/// <summary>
+		/// イメージリストを持たないレイアウトコントロールを生成します。
+		/// </summary>
+		public ILayoutControl CreateLayoutControl() => new IgtTabPage(null);
+
 		public void InitLayoutParam()
 		{
 			Text = Name;
