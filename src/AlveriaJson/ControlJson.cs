@@ -84,6 +84,7 @@ namespace Alveria.AlveriaJson
         public ImageLayout BackgroundImageLayout { get; set; } = ImageLayout.Tile;
 
         [DefaultValue(typeof(Cursor), "Default")]
+        [JsonConverter(typeof(CursorJsonConverter))]
         public Cursor Cursor { get; set; } = System.Windows.Forms.Cursors.Default;
 
         [DefaultValue(typeof(Color), "")]

@@ -4,9 +4,25 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Alveria.AlveriaControl;
+using Xunit;
 
 namespace Alveria.Tests
 {
+    /// <summary>Every test shares the one main window, one at a time; it closes after the last.</summary>
+    [CollectionDefinition("Ui")]
+    public class UiCollection : ICollectionFixture<UiCollection.Closer>
+    {
+        public class Closer : IDisposable
+        {
+            public void Dispose()
+            {
+                Ui.Run(() => MainForm.IsSaved = true);
+                Ui.Run(() => Ui.Form.Close());
+                Ui.Thread.Join(10000);
+            }
+        }
+    }
+
     /// <summary>
     /// The program's main window, started as Program.Main starts it, on its own UI thread; tests
     /// drive it through its menus and handlers.
@@ -16,21 +32,24 @@ namespace Alveria.Tests
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
         public static readonly MainForm Form;
+        public static readonly Thread Thread;
 
         static Ui()
         {
             var ready = new ManualResetEvent(false);
+            MainForm form = null;
             var thread = new Thread(() =>
             {
                 Application.EnableVisualStyles();
-                var form = new MainForm();
+                form = new MainForm();
                 form.Shown += (s, e) => ready.Set();
-                typeof(Ui).GetField(nameof(Form)).SetValue(null, form);
                 Application.Run(form);
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             ready.WaitOne();
+            Form = form;
+            Thread = thread;
         }
 
         /// <summary>Runs on the UI thread and waits for it.</summary>

@@ -91,7 +91,7 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaGroup {
         /// 使用されているアイテムです。
         /// </summary>
         [Browsable(false)]
-        public List<IgtListViewItem> ReferenceItems => new List<IgtListViewItem>();
+        public List<IgtListViewItem> ReferenceItems { get; } = new List<IgtListViewItem>();
         #endregion
 
         #region メソッド

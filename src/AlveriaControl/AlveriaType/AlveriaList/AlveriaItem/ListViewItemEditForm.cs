@@ -502,7 +502,6 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaItem {
             for (var i = 0; i < editNodes.Count; i++) {
                 var node = (ListViewItemTreeNode)editNodes[i];
                 var item = node.BaseItem;
-                item.Group?.ReferenceItems.Add(item);
                 // Sub-item 0 is the item's own text column and is saved before the sub-items are
                 // cleared.
                 var subItem = item.SubItems[0];
@@ -520,6 +519,7 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaItem {
                 // The collection receives a clone made with null groups and image lists, not the
                 // node's BaseItem itself.
                 convertItems[i] = item.CloneListViewItem(null, null, null);
+                convertItems[i].Group?.ReferenceItems.Add(convertItems[i]);
             }
             items.AddRange(convertItems);
         }
