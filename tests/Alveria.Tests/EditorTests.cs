@@ -17,7 +17,7 @@ namespace Alveria.Tests
             Assert.Equal(5, Ui.Run(() => Ui.Get<MenuStrip>("AlveriaMenuStrip").Items.Count));
             Assert.True(Ui.Run(() => ((Form)MainForm.LayoutForm).Visible));
             Assert.Same(MainForm.LayoutForm, Ui.Run(() => ControlManager.CtrlPropertyGrid.SelectedObject));
-            Assert.Equal("無題 - Alveria", Ui.Run(() => Ui.Form.Text));
+            Assert.Equal("無題 - " + Application.ProductName, Ui.Run(() => Ui.Form.Text));
         }
 
         [Fact]
@@ -30,6 +30,18 @@ namespace Alveria.Tests
             Assert.Equal("Button1", a.Name);
             Assert.Equal("Button2", b.Name);
             Assert.IsAssignableFrom<ILayoutComponent>(tip);
+        }
+
+        [Fact]
+        public void NewProjectAsksToSaveUnsavedChanges()
+        {
+            Ui.NewProject();
+            Ui.Place("Button");
+            Ui.Run(() => MainForm.IsSaved = false);
+            Ui.Answer(() => Ui.Get<ToolStripItem>("NewProjectToolStripMenuItem").PerformClick(), DialogResult.Cancel);
+            Assert.Equal(2, Ui.Run(() => ControlManager.CtrlCombo.Items.Count));
+            Ui.Answer(() => Ui.Get<ToolStripItem>("NewProjectToolStripMenuItem").PerformClick(), DialogResult.No);
+            Assert.Equal(1, Ui.Run(() => ControlManager.CtrlCombo.Items.Count));
         }
     }
 }
