@@ -295,6 +295,16 @@ namespace Alveria.AlveriaJson
                 t.Key.LayoutToolTip = ControlJson.GetToolTip(downControls, t.Value);
             }
 
+            // A notify icon names its context menu; the lookup waits, as the tooltips do, until
+            // every component is built.
+            for (int i = 0; i < downControls.Length; i++)
+            {
+                if (downControls[i] is IgtNotifyIcon noti)
+                {
+                    noti.LayoutContextMenuStrip = ControlJson.GetContextMenuStrip(downControls, downJsons[i].ContextMenuStrip);
+                }
+            }
+
             // The result is a copy, so later changes to downControls are not seen by the caller.
             return downControls.ToArray();
         }
