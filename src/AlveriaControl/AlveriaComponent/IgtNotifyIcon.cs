@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
@@ -21,16 +20,6 @@ namespace Alveria.AlveriaControl.AlveriaComponent
         /// 生成元のインスタンス
         /// </summary>
         public static readonly IgtNotifyIcon SourceNotifyIcon = new IgtNotifyIcon();
-
-        /// <summary>
-        /// テキストの最大文字数
-        /// </summary>
-        private const int TextMaxLength = 63;
-
-        /// <summary>
-        /// 通知領域に表示するテキスト
-        /// </summary>
-        private string _Text = "";
 
         #region プロパティ
 
@@ -57,20 +46,7 @@ namespace Alveria.AlveriaControl.AlveriaComponent
         [Description("マウス ポインターを通知領域のアイコンの上に置いたときに表示されるテキストです。")]
         [DefaultValue("")]
         [Editor(typeof(StringTypeEditor), typeof(UITypeEditor))]
-        public string Text
-        {
-            get { return _Text; }
-            set
-            {
-                // A NotifyIcon refuses longer text, so it is refused here, before the preview
-                // would fail on it.
-                if (TextMaxLength < value.Length)
-                {
-                    throw new ArgumentOutOfRangeException(nameof(Text), "テキストは 63 文字以内で入力してください。");
-                }
-                _Text = value;
-            }
-        }
+        public string Text { get; set; } = "";
 
         /// <summary>
         /// バルーン ヒントに表示するアイコン
