@@ -356,8 +356,10 @@ namespace Alveria.AlveriaControl
         if( p != null && p.PropertyType == dstProp.PropertyType )
         {
           // Only values that differ from their defaults (resettable) are copied, so defaults on
-          // the target stay as they are; TabIndex is always copied so the tab order is kept.
-          if( p.CanResetValue(src) || dstProp.Name == "TabIndex" )
+          // the target stay as they are; TabIndex is always copied so the tab order is kept, and
+          // Location and Size, which have no reset method under Mono, whenever they are set.
+          if( p.CanResetValue(src) || dstProp.Name == "TabIndex"
+            || (dstProp.Name == "Location" || dstProp.Name == "Size") && p.ShouldSerializeValue(src) )
           {
             // Some property combinations are rejected by the target type at set time; each failure
             // skips that one property and the copy goes on.
