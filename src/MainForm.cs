@@ -354,6 +354,8 @@ namespace Alveria
         /// <summary>元に戻すメニューと再実行メニューの有効/無効を設定する</summary>
         public static void SetUndoEnabled(bool canUndo, bool canRedo)
         {
+            // A preview started with "/p" has no main window to update.
+            if (ThisForm == null) return;
             ThisForm.UndoToolStripMenuItem.Enabled = canUndo;
             ThisForm.UndoToolStripButton.Enabled = canUndo;
             ThisForm.RedoToolStripMenuItem.Enabled = canRedo;
