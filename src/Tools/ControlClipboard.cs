@@ -62,8 +62,9 @@ namespace Alveria.Tools
             }
 
             // The data is taken from the current selection inside the IgtClipboardData
-            // constructor. The second argument keeps it on the clipboard after the program exits.
-            Clipboard.SetDataObject(new IgtClipboardData(), true);
+            // constructor, and stored under its type name, which Mono's clipboard needs said
+            // outright. The second argument keeps it on the clipboard after the program exits.
+            Clipboard.SetDataObject(new DataObject(typeof(IgtClipboardData).FullName, new IgtClipboardData()), true);
         }
 
         /// <summary>

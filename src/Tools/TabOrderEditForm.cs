@@ -45,9 +45,10 @@ namespace Alveria.Tools
 			{
 				// ソート、選択ノード設定
 				this.TabOrderTreeView.TreeViewNodeSorter = new TabIndexComparer();
-				// Sort once by tab index, then clear Sorted so nodes inserted later by MoveNode
-				// stay where the user put them.
+				// Sort once by tab index, then clear the sorter and Sorted so nodes inserted later
+				// by MoveNode stay where the user put them (Mono sorts while a sorter is set).
 				this.TabOrderTreeView.Sort();
+				this.TabOrderTreeView.TreeViewNodeSorter = null;
 				this.TabOrderTreeView.Sorted = false;
 
 				// SetTreeNode selects the node of the currently selected control; if none was

@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using Alveria.AlveriaControl;
+using Alveria.AlveriaControl.AlveriaCommonControl;
+using Alveria.AlveriaControl.AlveriaComponent;
+using Alveria.AlveriaControl.AlveriaMenu;
+using Alveria.AlveriaControl.AlveriaType.AlveriaImage;
+using Alveria.AlveriaControl.AlveriaType.AlveriaTree;
+using Alveria.Tools;
+using Xunit;
+
+namespace Alveria.Tests
+{
+    /// <summary>The image list and notify icon components: their editor, saving and reopening, and preview.</summary>
+    [Collection("Ui")]
+    public class ComponentTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        /// <summary>Stands in for the property grid's dialog host; the dialog really runs modal and the test answers it.</summary>
+        class ModalService : IWindowsFormsEditorService
+        {
+            public void CloseDropDown() { }
+            public void DropDownControl(Control c) { }
+            public DialogResult ShowDialog(Form f) => f.ShowDialog();
+        }
+
+        static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Any).GetValue(target);
+        static void Press(Form form, string handler) => Ui.Call(form, handler, form, EventArgs.Empty);
+
+        static Bitmap Square(Color color)
+        {
+            var bitmap = new Bitmap(16, 16);
+            using (var g = Graphics.FromImage(bitmap)) g.Clear(color);
+            return bitmap;
+        }
+
+        static int[] Colors(IEnumerable<Image> images) => images.Select(i => ((Bitmap)i).GetPixel(8, 8).ToArgb()).ToArray();
+        static int[] Argb(params Color[] colors) => colors.Select(c => c.ToArgb()).ToArray();
+        static string[] Keys(IgtImageList list) => Ui.Run(() => list.Images.Values.Select(s => s.Key).ToArray());
+        static string[] ListKeys(IgtImageList list) => Ui.Run(() => list.BaseImages.Keys.Cast<string>().ToArray());
+
+        static IgtImageList ImageList(params string[] keys)
+        {
+            var list = (IgtImageList)Ui.Place("ImageList");
+            var colors = new[] { Color.Red, Color.Lime, Color.Blue };
+            Ui.Run(() => list.Images.AddRange(keys.Select((k, i) => new KeyImageStore(k, Square(colors[i]))).ToArray()));
+            return list;
+        }
+
+        /// <summary>Saves the project (as the menus do, without their dialog), opens the file in a new project and returns what it holds.</summary>
+        static ILayoutControl[] SaveAndReopen(string name)
+        {
+            var path = Path.Combine(Path.GetTempPath(), name);
+            File.Delete(path);
+            Assert.True(Ui.Run(() => (bool)Ui.Call(Ui.Get<AlveriaProject>("Project"), "Save", path)));
+            Ui.NewProject();
+            Ui.Run(() => MainForm.StartProcesses(new[] { path }));
+            return Ui.Run(() => ControlManager.CtrlCombo.Items.Cast<ILayoutControl>().ToArray());
+        }
+
+        /// <summary>Starts an action that opens a dialog of type T and returns the dialog, still open.</summary>
+        static T Open<T>(Action start, out IAsyncResult result) where T : Form
+        {
+            var before = Ui.Run(() => Application.OpenForms.Cast<Form>().ToArray());
+            result = Ui.Form.BeginInvoke(start);
+            for (var i = 0; i < 200; i++)
+            {
+                Thread.Sleep(50);
+                var dialog = Ui.Run(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !before.Contains(f)));
+                if (dialog != null) return dialog;
+            }
+            throw new TimeoutException("no " + typeof(T).Name);
+        }
+
+        /// <summary>Opens the image list's Images editor as the main property grid does (its entry's EditValue).</summary>
+        static ImageListItemsEditForm OpenImagesEditor(IgtImageList list, out IAsyncResult editing)
+            => Open<ImageListItemsEditForm>(() =>
+            {
+                ControlSelectManager.SelectControl(list);
+                var grid = ControlManager.CtrlPropertyGrid;
+                var root = grid.SelectedGridItem;
+                while (root.Parent != null) root = root.Parent;
+                var item = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>().Prepend(c)).First(i => i.PropertyDescriptor?.Name == "Images");
+                grid.SelectedGridItem = item;
+                item.GetType().GetMethod("EditValue", Any, null, new[] { typeof(IWindowsFormsEditorService) }, null).Invoke(item, new object[] { new ModalService() });
+            }, out editing);
+
+        [Fact]
+        public void ImageListImagesAndTreeViewChoicesSurviveSaveAndReopen()
+        {
+            Ui.NewProject();
+            var list = ImageList("red", "green", "blue");
+            var tree = (IgtTreeView)Ui.Place("TreeView");
+            Ui.Run(() =>
+            {
+                tree.ImageList = list;
+                tree.ImageIndex = new IgtImageKeyIndex(list) { Index = 2 };
+                var node = new IgtTreeNode("node");
+                tree.Nodes.Add(node);
+                node.ImageKey = new IgtImageKeyIndex(list) { Key = "green" };
+            });
+
+            var loaded = SaveAndReopen("alveria-imagelist-test.alveria");
+            var list2 = loaded.OfType<IgtImageList>().Single();
+            var tree2 = loaded.OfType<IgtTreeView>().Single();
+            Assert.NotSame(list, list2);
+            Assert.Equal(new[] { "red", "green", "blue" }, Keys(list2));
+            Assert.Equal(new[] { "red", "green", "blue" }, ListKeys(list2));
+            Assert.Equal(Argb(Color.Red, Color.Lime, Color.Blue), Ui.Run(() => Colors(list2.Images.Values.Select(s => s.Image))));
+            Assert.Same(list2, tree2.ImageList);
+            Assert.Same(list2.BaseImageList, Ui.Run(() => ((TreeView)tree2).ImageList));
+            Assert.Equal(2, tree2.ImageIndex.Index);
+            Assert.Equal("green", ((IgtTreeNode)tree2.Nodes[0]).ImageKey.Key);
+            Assert.Same(list2, ((IgtTreeNode)tree2.Nodes[0]).ImageKey.ImageList);
+        }
+
+        [Fact]
+        public void ImageListPutsImagesBackWhenSizeColourOrDepthChange()
+        {
+            Ui.NewProject();
+            var list = ImageList("red", "green");
+            // Windows' ImageList drops its images on each of these changes (Mono's only on a
+            // ColorDepth change), so the list is emptied first to stand for that.
+            string[] After(Action change) => Ui.Run(() => { list.BaseImages.Clear(); change(); return list.BaseImages.Keys.Cast<string>().ToArray(); });
+            Assert.Equal(new[] { "red", "green" }, After(() => list.ImageSize = new Size(32, 32)));
+            Assert.Equal(new Size(32, 32), Ui.Run(() => list.BaseImages[1].Size));
+            Assert.Equal(Argb(Color.Red, Color.Lime), Ui.Run(() => Colors(list.BaseImages.Cast<Image>())));
+            Assert.Equal(new[] { "red", "green" }, After(() => list.ColorDepth = ColorDepth.Depth32Bit));
+            Assert.Equal(new[] { "red", "green" }, After(() => list.TransparentColor = Color.Empty));
+        }
+
+        [Fact]
+        public void ImagesEditorAddsFileReordersAndUndoRestores()
+        {
+            Ui.NewProject();
+            var list = ImageList("red", "green");
+            var file = Path.Combine(Path.GetTempPath(), "alveria-blue.png");
+            using (var bitmap = Square(Color.Blue)) bitmap.Save(file, ImageFormat.Png);
+
+            var editor = OpenImagesEditor(list, out var editing);
+            Ui.Modal(() => Press(editor, "AddButton_Click"), f => f.GetType().Name == "DialogForm", f =>
+            {
+                var dialog = f.GetType().GetField("owner", Any).GetValue(f);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = file;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
+            });
+            // The added image is selected; it moves up one place.
+            Ui.Run(() => { Press(editor, "UpButton_Click"); editor.DialogResult = DialogResult.OK; });
+            Ui.Form.EndInvoke(editing);
+            Assert.Equal(new[] { "red", "alveria-blue.png", "green" }, Keys(list));
+            Assert.Equal(new[] { "red", "alveria-blue.png", "green" }, ListKeys(list));
+            Assert.Equal(Argb(Color.Red, Color.Blue, Color.Lime), Ui.Run(() => Colors(list.BaseImages.Cast<Image>())));
+
+            Ui.Click("UndoToolStripMenuItem");
+            Assert.Equal(new[] { "red", "green" }, Keys(list));
+            Assert.Equal(new[] { "red", "green" }, ListKeys(list));
+        }
+
+        [Fact]
+        public void ImageKeyRenameRefusesExistingKeyAndCancelKeepsImages()
+        {
+            Ui.NewProject();
+            var list = ImageList("red", "green");
+            var editor = OpenImagesEditor(list, out var editing);
+            Ui.Run(() => Field<ListBox>(editor, "MemberList").SelectedIndex = 1);
+            var rename = Open<ControlRenameForm>(() => Press(editor, "RenameButton_Click"), out var renaming);
+            Ui.Run(() => Field<TextBox>(rename, "EditText").Text = "red");
+            Ui.Answer(() => Press(rename, "OK_Click"), DialogResult.OK);
+            Assert.True(Ui.Run(() => rename.Visible && rename.DialogResult == DialogResult.None));
+            Ui.Run(() => { Field<TextBox>(rename, "EditText").Text = "lime"; Press(rename, "OK_Click"); });
+            Ui.Form.EndInvoke(renaming);
+            Assert.Equal(new[] { "red", "lime" }, Ui.Run(() => editor.Images.Select(s => s.Key).ToArray()));
+
+            Ui.Run(() => editor.DialogResult = DialogResult.Cancel);
+            Ui.Form.EndInvoke(editing);
+            Assert.Equal(new[] { "red", "green" }, Keys(list));
+            Assert.Equal(new[] { "red", "green" }, ListKeys(list));
+        }
+
+        [Fact]
+        public void NotifyIconSurvivesSaveAndReopenAndPreviewIconCarriesIt()
+        {
+            Ui.NewProject();
+            var iconFile = Path.Combine(Path.GetTempPath(), "alveria-notify.ico");
+            using (var bitmap = Square(Color.Yellow)) using (var icon = Icon.FromHandle(bitmap.GetHicon())) using (var stream = File.Create(iconFile)) icon.Save(stream);
+            var menu = (IgtContextMenuStrip)Ui.Place("ContextMenuStrip");
+            var notify = (IgtNotifyIcon)Ui.Place("NotifyIcon");
+            Ui.Run(() =>
+            {
+                notify.Text = "tray text";
+                notify.BalloonTipText = "balloon";
+                notify.BalloonTipTitle = "title";
+                notify.BalloonTipIcon = ToolTipIcon.Warning;
+                notify.LayoutContextMenuStrip = menu;
+                notify.Icon = new IconData(iconFile);
+            });
+
+            var loaded = SaveAndReopen("alveria-notifyicon-test.alveria");
+            var notify2 = loaded.OfType<IgtNotifyIcon>().Single();
+            Assert.NotSame(notify, notify2);
+            Assert.Equal(new object[] { "tray text", "balloon", "title", ToolTipIcon.Warning, true, iconFile },
+                new object[] { notify2.Text, notify2.BalloonTipText, notify2.BalloonTipTitle, notify2.BalloonTipIcon, notify2.Visible, notify2.Icon.IconPath });
+            Assert.Same(loaded.OfType<IgtContextMenuStrip>().Single(), notify2.LayoutContextMenuStrip);
+            Assert.Same(ControlManager.ComponentPanel, Ui.Run(() => notify2.DisplayCtrl.Parent));
+
+            // The preview builds its tray icons from the project, with its own menus.
+            Ui.Run(() =>
+            {
+                using (var preview = new PreviewControl(Ui.Get<AlveriaProject>("Project")))
+                {
+                    var tray = Field<NotifyIcon[]>(preview, "NotifyIcons").Single();
+                    var menus = Field<IgtContextMenuStrip[]>(preview, "ContextMenuStrips");
+                    Assert.Equal(new object[] { "tray text", "balloon", "title", ToolTipIcon.Warning },
+                        new object[] { tray.Text, tray.BalloonTipText, tray.BalloonTipTitle, tray.BalloonTipIcon });
+                    Assert.Same(notify2.Icon.Icon, tray.Icon);
+                    Assert.Same(menus.Single(), tray.ContextMenuStrip);
+                    Assert.NotSame(notify2.LayoutContextMenuStrip, tray.ContextMenuStrip);
+                    tray.Visible = false;
+                }
+            });
+        }
+    }
+}

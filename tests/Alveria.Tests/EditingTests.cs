@@ -1,0 +1,256 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Alveria.AlveriaControl;
+using Alveria.AlveriaControl.AlveriaContainer;
+using Alveria.AlveriaControl.DragModule;
+using Alveria.Tools;
+using Alveria.UndoRedo;
+using Xunit;
+
+namespace Alveria.Tests
+{
+    [Collection("Ui")]
+    public class EditingTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Any).GetValue(target);
+        static ILayoutControl Selected => Ui.Run(() => ControlSelectManager.SelectedCtrl);
+        static bool Listed(ILayoutControl ctrl) => Ui.Run(() => ControlManager.CtrlCombo.Items.Contains(ctrl));
+        static int Index(ILayoutControl ctrl) => Ui.Run(() => ctrl.Parent.Controls.GetChildIndex((Control)ctrl));
+
+        /// <summary>Starts an action that opens a dialog of type T and returns the dialog, still open.</summary>
+        static T Open<T>(Action start, out IAsyncResult result) where T : Form
+        {
+            var before = Ui.Run(() => Application.OpenForms.Cast<Form>().ToArray());
+            result = Ui.Form.BeginInvoke(start);
+            for (var i = 0; i < 200; i++)
+            {
+                Thread.Sleep(50);
+                var dialog = Ui.Run(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !before.Contains(f)));
+                if (dialog != null) return dialog;
+            }
+            throw new TimeoutException("no " + typeof(T).Name);
+        }
+
+        [Fact]
+        public void PlacedControlGoesIntoSelectedContainerAndComponentIntoPanel()
+        {
+            Ui.NewProject();
+            var box = Ui.Place("GroupBox");
+            var button = Ui.Place("Button");
+            var tip = (ILayoutComponent)Ui.Place("ToolTip");
+            Assert.Same(box, Ui.Run(() => button.Parent));
+            Assert.Same(ControlManager.ComponentPanel, Ui.Run(() => tip.DisplayCtrl.Parent));
+            Assert.True(Ui.Run(() => ControlManager.ComponentPanel.Visible));
+        }
+
+        [Fact]
+        public void SelectAllThenDragMovesSelectionAndHandleResizes()
+        {
+            Ui.NewProject();
+            var a = (Control)Ui.Place("Button");
+            var b = (Control)Ui.Place("Button");
+            Ui.Click("AllSelectToolStripMenuItem");
+            Assert.Equal(new[] { a, b }, Ui.Run(() => ControlSelectManager.GetSelectedCtrls()).Cast<Control>().OrderBy(c => c.Name));
+
+            // The layout form's mouse handlers drive ItemDragManager: press, move past the
+            // threshold, release.
+            var start = Ui.Run(() => a.Location);
+            var drag = Activator.CreateInstance(typeof(ILayoutControl).Assembly.GetType("Alveria.AlveriaControl.DragModule.ItemDragManager"), true);
+            Ui.Run(() => { Cursor.Position = new Point(300, 200); Ui.Call(drag, "Start", MainForm.LayoutForm); });
+            Thread.Sleep(150);
+            Ui.Run(() => { Cursor.Position = new Point(320, 210); Ui.Call(drag, "Move"); Ui.Call(drag, "End"); });
+            Assert.Equal(new Point(start.X + 20, start.Y + 10), Ui.Run(() => a.Location));
+            Assert.Same(MainForm.LayoutForm, Ui.Run(() => b.Parent));
+
+            // The bottom-right handle of b's selection frame.
+            var frame = Ui.Run(() => ((ILayoutControl)b).SelectedFrame);
+            var size = Ui.Run(() => b.Size);
+            var press = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+            Ui.Run(() => { Cursor.Position = new Point(300, 200); Ui.Call(frame, "DragPicture_MouseDown", frame, press); });
+            Ui.Run(() => { Cursor.Position = new Point(330, 215); Ui.Call(frame, "BottomRightPicture_MouseMove", frame, press); Ui.Call(frame, "DragPicture_MouseUp", frame, press); });
+            Assert.Equal(new Size(size.Width + 30, size.Height + 15), Ui.Run(() => b.Size));
+
+            Ui.Click("UndoToolStripMenuItem");
+            Assert.Equal(size, Ui.Run(() => b.Size));
+            Ui.Click("UndoToolStripMenuItem");
+            Assert.Equal(start, Ui.Run(() => a.Location));
+        }
+
+        [Fact]
+        public void RenameRefusesDuplicateAndEmptyNames()
+        {
+            Ui.NewProject();
+            Ui.Place("Button");
+            var button = Ui.Place("Button");
+            var dialog = Open<ControlRenameForm>(() => Ui.Handler("RenameButton_Click"), out var result);
+            var text = Field<TextBox>(dialog, "EditText");
+            var ok = Field<Button>(dialog, "OK");
+            foreach (var name in new[] { "Button1", " " })
+            {
+                Ui.Run(() => text.Text = name);
+                Ui.Answer(() => ok.PerformClick(), DialogResult.OK);
+                Assert.True(Ui.Run(() => dialog.Visible));
+            }
+            Ui.Run(() => { text.Text = "SaveButton"; ok.PerformClick(); });
+            Ui.Form.EndInvoke(result);
+            Assert.Equal("SaveButton", button.Name);
+            Assert.Same(button, Ui.Run(() => ControlManager.CtrlCombo.SelectedItem));
+        }
+
+        [Fact]
+        public void UndoThenRedoAnAdd()
+        {
+            Ui.NewProject();
+            var button = Ui.Place("Button");
+            Ui.Click("UndoToolStripMenuItem");
+            Assert.False(Ui.Run(() => button.LayoutVisible));
+            Assert.False(Listed(button));
+            Ui.Click("RedoToolStripMenuItem");
+            Assert.True(Ui.Run(() => button.LayoutVisible));
+            Assert.True(Listed(button));
+        }
+
+        [Fact]
+        public void UndoGoesBackwardsAndANewChangeClearsRedo()
+        {
+            Ui.NewProject();
+            var a = Ui.Place("Button");
+            var b = Ui.Place("Button");
+            Ui.Click("UndoToolStripMenuItem");
+            Ui.Click("UndoToolStripMenuItem");
+            Ui.Click("RedoToolStripMenuItem");
+            Assert.True(Listed(a));
+            Assert.False(Listed(b));
+            Ui.Place("Label");
+            Assert.False(Ui.Run(() => UndoManager.CanRedo));
+            Ui.Click("RedoToolStripMenuItem");
+            Assert.False(Listed(b));
+        }
+
+        [Fact]
+        public void CopyPasteCutAndDelete()
+        {
+            Ui.NewProject();
+            var original = Ui.Place("Button");
+            Ui.Click("CopyToolStripMenuItem");
+            Ui.Click("PasteToolStripMenuItem");
+            var pasted = Selected;
+            Assert.NotSame(original, pasted);
+            Assert.Equal("Button2", pasted.Name);
+            Ui.Click("CutToolStripMenuItem");
+            Assert.False(Ui.Run(() => pasted.LayoutVisible));
+            Ui.Click("PasteToolStripMenuItem");
+            var again = Selected;
+            Assert.Equal("Button2", again.Name);
+            Ui.Click("DeleteToolStripMenuItem");
+            Assert.False(Ui.Run(() => again.LayoutVisible));
+            Assert.False(Listed(again));
+            Assert.True(Listed(original));
+        }
+
+        [Fact]
+        public void PasteOfCopiedContainerBringsItsChildren()
+        {
+            Ui.NewProject();
+            var box = Ui.Place("Panel");
+            Ui.Place("Button");
+            Ui.Run(() => ControlSelectManager.SelectControl(box));
+            Ui.Click("CopyToolStripMenuItem");
+            Ui.Click("PasteToolStripMenuItem");
+            var copy = (Control)Selected;
+            Assert.IsType<IgtPanel>(copy);
+            var child = Ui.Run(() => copy.Controls.OfType<ILayoutControl>().Single());
+            Assert.Equal("Button2", child.Name);
+            Assert.True(Listed(child));
+        }
+
+        [Fact]
+        public void BringToFrontAndSendToBack()
+        {
+            Ui.NewProject();
+            var a = Ui.Place("Button");
+            var b = Ui.Place("Button");
+            Ui.Run(() => ControlSelectManager.SelectControl(a));
+            Ui.Click("FrontMoveMenuItem");
+            Assert.True(Index(a) < Index(b));
+            Ui.Click("BackMoveMenuItem");
+            Assert.True(Index(a) > Index(b));
+        }
+
+        [Fact]
+        public void AddAndDeleteTabPagesWithUndo()
+        {
+            Ui.NewProject();
+            var tabs = (IgtTabControl)Ui.Place("TabControl");
+            Ui.Handler("TabAddMenuItem_Click");
+            var page = Ui.Run(() => tabs.SelectedTab);
+            Assert.Equal(new[] { "TabPage1", "TabPage2", "TabPage3" }, Ui.Run(() => tabs.TabPages.Cast<TabPage>().Select(p => p.Name).ToArray()));
+            Ui.Run(() => ControlSelectManager.SelectControl(tabs));
+            Ui.Handler("TabDeleteMenuItem_Click");
+            Assert.Equal(2, Ui.Run(() => tabs.TabCount));
+            Assert.False(Listed((ILayoutControl)page));
+            Ui.Click("UndoToolStripMenuItem");
+            Assert.Same(page, Ui.Run(() => tabs.TabPages[2]));
+            Assert.True(Listed((ILayoutControl)page));
+        }
+
+        [Fact]
+        public void TabOrderDialogReordersControls()
+        {
+            Ui.NewProject();
+            var a = (Control)Ui.Place("Button");
+            var b = (Control)Ui.Place("Button");
+            // The dialog opens on the selected control, b; Up puts it before a.
+            Ui.Modal(() => Ui.Click("TabOrderToolStripMenuItem"), f => f is TabOrderEditForm, f =>
+            {
+                Field<Button>(f, "UpButton").PerformClick();
+                Field<Button>(f, "OK").PerformClick();
+            });
+            Assert.Equal(new[] { 1, 0 }, Ui.Run(() => new[] { a.TabIndex, b.TabIndex }));
+        }
+
+        [Fact]
+        public void SortComponentPanelByTypeThenByName()
+        {
+            Ui.NewProject();
+            var tip = Ui.Place("ToolTip");
+            Ui.Run(() => tip.Name = "AToolTip");
+            Ui.Place("NotifyIcon");
+            Ui.Place("ImageList");
+            string[] Order() => Ui.Run(() => ControlManager.ComponentPanel.Controls.Cast<Control>()
+                .OrderBy(c => c.Top).ThenBy(c => c.Left).Select(c => ((ComponentStrageItem)c).BaseCtrl.Name).ToArray());
+            Ui.Click("TypeNameSortMenuItem");
+            Assert.Equal(new[] { "ImageList1", "NotifyIcon1", "AToolTip" }, Order());
+            Ui.Click("NameSortMenuItem");
+            Assert.Equal(new[] { "AToolTip", "ImageList1", "NotifyIcon1" }, Order());
+        }
+
+        [Fact]
+        public void AddingDeeperThanNestLimitIsRefused()
+        {
+            Ui.NewProject();
+            // Each box goes into the one before it: a box at depth 30 still takes one (depth 31),
+            // the box at depth 31 takes nothing more.
+            for (var i = 0; i < 31; i++)
+                Assert.True(Ui.Run(() =>
+                {
+                    var box = IgtGroupBox.SourceGroupBox.CreateLayoutControl();
+                    box.InitLayoutParam();
+                    return ControlManager.AddControls(new[] { box }, 0);
+                }));
+            var deepest = Selected;
+            Assert.Equal(31, Ui.Run(() => IgtControlUtility.GetNestCount((Control)deepest, MainForm.LayoutForm)));
+            var count = Ui.Run(() => ControlManager.CtrlCombo.Items.Count);
+            Ui.Answer(() => Ui.Place("Button"), DialogResult.OK);
+            Assert.Equal(count, Ui.Run(() => ControlManager.CtrlCombo.Items.Count));
+            Assert.Empty(Ui.Run(() => ((Control)deepest).Controls.OfType<ILayoutControl>().ToArray()));
+            Assert.False(Ui.Run(() => UndoManager.CanUndo));
+        }
+    }
+}
