@@ -88,7 +88,6 @@ namespace Alveria.Tools
             // The form is built last because it needs the preview menus.
             PreviewForm = project.LayoutForm.CreatePreviewForm(ContextMenuStrips);
             PreviewForm.KeyDown += new KeyEventHandler(OnKeyDown);
-            PreviewForm.FormClosing += new FormClosingEventHandler(OnFormClosing);
 
             // These two items form the tray icon's menu, letting the user bring the preview
             // forward or leave it without a visible window.
@@ -102,8 +101,8 @@ namespace Alveria.Tools
             CloseMenuItem = new ToolStripMenuItem(closeName, null,
                 (sender, e) =>
                 {
-                    // Hiding ends the modal ShowDialog in ShowPreview.
-                    PreviewForm.Hide();
+                    // Closing ends the modal ShowDialog in ShowPreview.
+                    PreviewForm.Close();
                 });
 
             NotifyMenu = new ContextMenuStrip();
@@ -152,21 +151,9 @@ namespace Alveria.Tools
                 return;
             }
 
-            // Escape only hides the form. Hiding ends ShowDialog without disposing the form, so
-            // the same instance can be shown again.
-            PreviewForm.Hide();
-        }
-
-        /// <summary>
-        /// プレビューフォームのクロージングイベントを処理します。
-        /// </summary>
-        /// <param name="sender">イベントソース</param>
-        /// <param name="e">クラスFormClosingEventArgsのインスタンス</param>
-        private void OnFormClosing(object sender, FormClosingEventArgs e)
-        {
-            // 閉じるを抑止して、非表示にする。
-            e.Cancel = true;
-            PreviewForm.Hide();
+            // Closing a modal form ends ShowDialog without disposing it; under Mono, hiding it
+            // instead leaves the main window disabled.
+            PreviewForm.Close();
         }
 
         /// <summary>

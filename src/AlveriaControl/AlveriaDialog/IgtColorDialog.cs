@@ -91,7 +91,8 @@ namespace Alveria.AlveriaControl.AlveriaDialog
         {
             // The preview uses a separate ColorDialog, which is disposed once shown, so the
             // designed instance itself is never displayed.
-            using (var dialog = new ColorDialog())
+            // Color has no reset method under Mono, so the copy would skip it.
+            using (var dialog = new ColorDialog { Color = Color })
             {
                 ComponentBase.ShowDialog(this, dialog);
             }

@@ -1,0 +1,460 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using Alveria.AlveriaControl;
+using Alveria.AlveriaControl.AlveriaComponent;
+using Alveria.AlveriaControl.AlveriaContainer;
+using Alveria.AlveriaControl.AlveriaDialog;
+using Alveria.AlveriaControl.AlveriaMenu;
+using Alveria.AlveriaControl.AlveriaCommonControl;
+using Alveria.AlveriaControl.AlveriaType.AlveriaMenuItem;
+using Alveria.AlveriaControl.AlveriaType.AlveriaTab;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Alveria.Tests
+{
+    [Collection("Ui")]
+    public class ProjectTests : IDisposable
+    {
+        [Fact]
+        public void SaveAsThenOverwriteWriteTheLayout()
+        {
+            Ui.NewProject();
+            var button = (IgtButton)Ui.Place("Button");
+            Ui.Run(() => MainForm.IsSaved = false);
+            var path = Temp();
+            Drive(Menu("SaveToolStripMenuItem"), ("DialogForm", FileName(path)));
+            Assert.Contains("\"Button1\"", File.ReadAllText(path));
+            Assert.Equal(Path.GetFileNameWithoutExtension(path) + " - " + Application.ProductName, Ui.Run(() => Ui.Form.Text));
+            Ui.Run(() => { button.Text = "changed"; MainForm.IsSaved = false; });
+            Drive(Menu("OverwriteToolStripMenuItem"));
+            Assert.Contains("\"changed\"", File.ReadAllText(path));
+            Assert.True(Ui.Run(() => MainForm.IsSaved));
+        }
+
+        [Fact]
+        public void ExitAsksToSaveUnsavedChanges()
+        {
+            Ui.NewProject();
+            Ui.Place("Button");
+            Ui.Run(() => MainForm.IsSaved = false);
+            Drive(Menu("ExitToolStripMenuItem"), ("MessageBoxForm", Reply(DialogResult.Cancel)));
+            Assert.Contains("無題 は変更されています", Said);
+            Assert.True(Ui.Run(() => Ui.Form.Visible));
+        }
+
+        [Fact]
+        public void ConfirmYesGoesOnOnlyOnceSaved()
+        {
+            Ui.NewProject();
+            Ui.Place("Button");
+            Ui.Run(() => MainForm.IsSaved = false);
+            var path = Temp();
+            bool? goOn = null;
+            // Without a file, Yes asks where to save; cancelling that keeps the project.
+            Drive(() => goOn = Project.Confirm(), ("MessageBoxForm", Reply(DialogResult.Yes)), ("DialogForm", f => f.DialogResult = DialogResult.Cancel));
+            Assert.False(goOn);
+            Drive(() => goOn = Project.Confirm(), ("MessageBoxForm", Reply(DialogResult.Yes)), ("DialogForm", FileName(path)));
+            Assert.True(goOn);
+            Assert.True(File.Exists(path));
+            // With a file, Yes overwrites it without asking where.
+            File.Delete(path);
+            Drive(() => goOn = Project.Confirm(), ("MessageBoxForm", Reply(DialogResult.Yes)));
+            Assert.True(goOn);
+            Assert.True(File.Exists(path));
+        }
+
+        [Fact]
+        public void OpenAndDropLoadAFileIntoAnUntouchedWindow()
+        {
+            var path = SavedLayout();
+            Ui.NewProject();
+            Drive(Menu("OpenToolStripMenuItem"), ("DialogForm", FileName(path)));
+            Assert.Equal("saved", Item<IgtButton>("Button1").Text);
+            Assert.Equal(Path.GetFileNameWithoutExtension(path) + " - " + Application.ProductName, Ui.Run(() => Ui.Form.Text));
+            Ui.NewProject();
+            Ui.Run(() => MainForm.OpenDropFiles(new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy)));
+            Assert.Equal("saved", Item<IgtButton>("Button1").Text);
+        }
+
+        [Fact]
+        public void LoadRefusesABrokenFileAsksForANewerOneAndReadsAnOlderEncryptedOne()
+        {
+            var path = SavedLayout();
+            var json = File.ReadAllText(path);
+            bool? loaded = null;
+            void Load(params (string, Action<Form>)[] answers) => Drive(() =>
+            {
+                using (var project = new AlveriaProject())
+                    loaded = project.Load(path) && ((IgtButton)project.LayoutControls.Single(c => c.Name == "Button1")).Text == "saved";
+            }, answers);
+            File.WriteAllText(path, "{broken");
+            Load(("MessageBoxForm", Reply(DialogResult.OK)));
+            Assert.False(loaded);
+            Assert.Contains("ファイルの読み込みに失敗しました", Said);
+            File.WriteAllText(path, json.Replace("\"Version\":\"1.0.0.0\"", "\"Version\":\"99.0.0.0\""));
+            Load(("MessageBoxForm", Reply(DialogResult.No)));
+            Assert.False(loaded);
+            Assert.Contains("新しいバージョンで保存されています", Said);
+            File.WriteAllText(path, Encrypt.EncryptString(json));
+            Load();
+            Assert.True(loaded);
+        }
+
+        [Fact]
+        public void ContainersComponentsDialogsAndToolStripSurviveSaveAndOpen()
+        {
+            Ui.NewProject();
+            Ui.Place("GroupBox");
+            Ui.Place("Button");
+            Ui.Run(() => ControlSelectManager.SelectForm());
+            Ui.Place("Panel");
+            Ui.Place("CheckBox");
+            Ui.Run(() => ControlSelectManager.SelectForm());
+            var tabs = (IgtTabControl)Ui.Place("TabControl");
+            Ui.Handler("TabAddMenuItem_Click");
+            var pages = Ui.Run(() => tabs.TabPages.Cast<IgtTabPage>().ToArray());
+            Ui.Run(() => { pages[0].Text = "one"; pages[1].Text = "two"; pages[2].Text = "three"; ControlSelectManager.SelectControl(pages[0]); });
+            var label = (IgtLabel)Ui.Place("Label");
+            Ui.Run(() => ControlSelectManager.SelectControl(pages[2]));
+            Ui.Place("TextBox");
+            var tip = (IgtToolTip)Ui.Place("ToolTip");
+            var menu = (IgtContextMenuStrip)Ui.Place("ContextMenuStrip");
+            var strip = (IgtToolStrip)Ui.Place("ToolStrip");
+            Ui.Run(() =>
+            {
+                var button = (IgtButton)ControlManager.GetControlFromName("Button1");
+                button.LayoutToolTip = tip;
+                button.ToolTipText = "button tip";
+                label.LayoutToolTip = tip;
+                label.ToolTipText = "label tip";
+                label.LayoutContextMenuStrip = menu;
+                strip.Items.Add(new IgtToolStripTextBox { Name = "ToolStripTextBox1", MaxLength = 7 });
+            });
+            foreach (var (type, property, value) in Dialogs)
+            {
+                var dialog = Ui.Place(type);
+                Ui.Run(() => TypeDescriptor.GetProperties(dialog)[property].SetValue(dialog, value));
+            }
+            var path = Temp();
+            Drive(Menu("SaveToolStripMenuItem"), ("DialogForm", FileName(path)));
+            // A child named in the file that doesn't exist is passed over.
+            File.WriteAllText(path, File.ReadAllText(path).Replace("\"Controls\":[\"Button1\"]", "\"Controls\":[\"Ghost\",\"Button1\"]"));
+            Open(path);
+
+            Assert.Equal(new[] { "Button1" }, Children("GroupBox1"));
+            Assert.Equal(new[] { "CheckBox1" }, Children("Panel1"));
+            Assert.Equal(new[] { "one", "two", "three" }, Ui.Run(() => Item<IgtTabControl>("TabControl1").TabPages.Cast<TabPage>().Select(p => p.Text).ToArray()));
+            Assert.Equal(new[] { "Label1", "", "TextBox1" }, Ui.Run(() => Item<IgtTabControl>("TabControl1").TabPages.Cast<TabPage>().Select(p => string.Join(",", p.Controls.Cast<Control>().Select(c => c.Name))).ToArray()));
+            Ui.Run(() =>
+            {
+                Assert.Equal("ToolTip1", Item<IgtButton>("Button1").LayoutToolTip.Name);
+                Assert.Equal("button tip", Item<IgtButton>("Button1").ToolTipText);
+                Assert.Equal("ToolTip1", Item<IgtLabel>("Label1").LayoutToolTip.Name);
+                Assert.Equal("label tip", Item<IgtLabel>("Label1").ToolTipText);
+                Assert.Equal("ContextMenuStrip1", Item<IgtLabel>("Label1").LayoutContextMenuStrip.Name);
+                Assert.Equal(7, ((IgtToolStripTextBox)Item<IgtToolStrip>("ToolStrip1").Items.Cast<ToolStripItem>().Single()).MaxLength);
+                foreach (var (type, property, value) in Dialogs)
+                {
+                    var dialog = Item<object>(type + "1");
+                    Assert.Equal(value, TypeDescriptor.GetProperties(dialog)[property].GetValue(dialog));
+                }
+            });
+        }
+
+        static readonly (string type, string property, object value)[] Dialogs =
+        {
+            ("ColorDialog", "FullOpen", true), ("FontDialog", "ShowColor", true), ("FolderBrowserDialog", "Description", "folder"),
+            ("MessageBox", "Text", "message"), ("OpenFileDialog", "Title", "open"), ("PageSetupDialog", "AllowPaper", false),
+            ("PrintDialog", "AllowSomePages", true), ("SaveFileDialog", "Title", "save"),
+        };
+
+        [Fact]
+        public void PreviewShowsTheDesignedFormUntilEscape()
+        {
+            Ui.NewProject();
+            var button = (IgtButton)Ui.Place("Button");
+            Ui.Run(() => button.Text = "designed");
+            string[] shown = null;
+            var mainShown = true;
+            var enabled = PreviewForm(f =>
+            {
+                shown = f.Controls.Cast<Control>().Select(c => c.GetType().Name + ":" + c.Text).ToArray();
+                mainShown = Ui.Form.Visible;
+            });
+            Assert.Equal(new[] { "Button:designed" }, shown);
+            Assert.False(mainShown);
+            Assert.True(Ui.Run(() => Ui.Form.Visible));
+            Assert.True(enabled);
+        }
+
+        [Fact]
+        public void PreviewOfADialogItemShowsTheRealDialog()
+        {
+            Ui.NewProject();
+            var item = (IgtColorDialog)Ui.Place("ColorDialog");
+            Ui.Run(() => { item.Color = Color.Red; item.FullOpen = true; });
+            Ui.Handler("PreviewContextMenuStrip_Opening", new CancelEventArgs());
+            ColorDialog shown = null;
+            Drive(() => Ui.Get<ContextMenuStrip>("PreviewContextMenuStrip").Items[2].PerformClick(), ("DialogForm", f => { shown = (ColorDialog)Field(f, "owner"); f.DialogResult = DialogResult.Cancel; }));
+            Assert.True(shown.FullOpen);
+            Assert.Equal(Color.Red.ToArgb(), shown.Color.ToArgb());
+        }
+
+        [Fact]
+        public void VersionDialogShowsTheVersion()
+        {
+            string text = null;
+            Drive(Menu("VersionToolStripMenuItem"), ("VersionForm", f => { text = ((Label)Field(f, "VersionLabel")).Text; f.Close(); }));
+            Assert.StartsWith("Alveria Version 1.0.0.0", text);
+        }
+
+        [Fact]
+        public void SettingsMenusStoreTheOpeningModeAndThePreviewNotification()
+        {
+            var settings = Properties.Settings.Default;
+            var (mode, notification) = (settings.OpeningMode, settings.PreviewNotification);
+            try
+            {
+                // Each menu stores its choice, and the menu shows the stored choice when it opens.
+                foreach (var (menu, value) in new[] { ("PreviewModeToolStripMenuItem", OpeningMode.Preview), ("EditModeToolStripMenuItem", OpeningMode.Edit) })
+                {
+                    Ui.Click(menu);
+                    Ui.Handler("SettingToolStripMenuItem_DropDownOpening");
+                    Assert.Equal(value, settings.OpeningMode);
+                    Assert.True(Ui.Run(() => Ui.Get<ToolStripMenuItem>(menu).Checked));
+                }
+                // The notification item shows the stored value when the menu opens, a click turns it
+                // over, and the preview's balloon follows it.
+                Ui.NewProject();
+                var item = Ui.Get<ToolStripMenuItem>("PreviewNotificationToolStripMenuItem");
+                foreach (var on in new[] { true, false })
+                {
+                    settings.PreviewNotification = !on;
+                    settings.Save();
+                    Ui.Run(() => item.Checked = on);
+                    Ui.Handler("SettingToolStripMenuItem_DropDownOpening");
+                    Ui.Click("PreviewNotificationToolStripMenuItem");
+                    Assert.Equal(on, settings.PreviewNotification);
+                    var balloon = false;
+                    PreviewForm(f => balloon = Application.OpenForms.Cast<Form>().Any(b => b.Visible && b.GetType().Name == "BalloonWindow"));
+                    Assert.Equal(on, balloon);
+                }
+            }
+            finally
+            {
+                settings.OpeningMode = mode;
+                settings.PreviewNotification = notification;
+                settings.Save();
+            }
+        }
+
+        [Fact]
+        public void RegisteringAlveriaFilesWritesTheCurrentUsersClasses()
+        {
+            const string ext = @"Software\Classes\.alveria";
+            var app = @"Software\Classes\" + Application.ProductName;
+            var before = Registry.CurrentUser.OpenSubKey(ext)?.GetValue("");
+            try
+            {
+                Drive(Menu("AlveriaFileSettingToolStripMenuItem"), ("MessageBoxForm", Reply(DialogResult.No)));
+                Assert.Equal(before, Registry.CurrentUser.OpenSubKey(ext)?.GetValue(""));
+                Drive(Menu("AlveriaFileSettingToolStripMenuItem"), ("MessageBoxForm", Reply(DialogResult.Yes)), ("MessageBoxForm", Reply(DialogResult.OK)));
+                Assert.Equal(Application.ProductName, Registry.CurrentUser.OpenSubKey(ext).GetValue(""));
+                Assert.Equal($"\"{Application.ExecutablePath}\" \"%1\"", Registry.CurrentUser.OpenSubKey(app + @"\shell\open\command").GetValue(""));
+                Assert.Equal($"\"{Application.ExecutablePath}\" /p \"%1\"", Registry.CurrentUser.OpenSubKey(app + @"\shell\play\command").GetValue(""));
+                Assert.Equal($"\"{Application.ExecutablePath}\" /e \"%1\"", Registry.CurrentUser.OpenSubKey(app + @"\shell\edit\command").GetValue(""));
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(app, false);
+                if (before == null) Registry.CurrentUser.DeleteSubKeyTree(ext, false);
+                else Registry.CurrentUser.CreateSubKey(ext).SetValue("", before);
+            }
+        }
+
+        [Fact]
+        public void ProgramPreviewsOrEditsByItsArguments()
+        {
+            var path = SavedLayout();
+            var settings = Properties.Settings.Default;
+            var mode = settings.OpeningMode;
+            string[] Previewed(params string[] args)
+            {
+                string[] shown = null;
+                Drive(() => Ui.Call(typeof(Program), "Main", (object)args), ("Form", f => { shown = f.Controls.Cast<Control>().Select(c => c.Text).ToArray(); Escape(f); }));
+                ReEnable();
+                return shown;
+            }
+            try
+            {
+                Assert.Equal(new[] { "saved" }, Previewed("/p", path));
+                settings.OpeningMode = OpeningMode.Preview;
+                Assert.Equal(new[] { "saved" }, Previewed(path));
+            }
+            finally
+            {
+                settings.OpeningMode = mode;
+            }
+            var broken = Temp();
+            File.WriteAllText(broken, "{broken");
+            Drive(() => Ui.Call(typeof(Program), "Main", (object)new[] { "/p", broken }), ("MessageBoxForm", Reply(DialogResult.OK)));
+            Assert.Contains("ファイルの読み込みに失敗しました", Said);
+
+            // The editor takes its own process (with fresh settings: the opening mode is Edit there).
+            var other = Temp();
+            File.Copy(path, other);
+            var config = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "alveria-" + Guid.NewGuid().ToString("N"))).FullName;
+            var children = new[] { $"/e \"{path}\"", "/e", $"\"{other}\"" }.Select(args =>
+            {
+                var info = new ProcessStartInfo("mono", $"\"{typeof(Program).Assembly.Location}\" {args}") { UseShellExecute = false };
+                info.EnvironmentVariables["XDG_CONFIG_HOME"] = info.EnvironmentVariables["XDG_DATA_HOME"] = config;
+                return Process.Start(info);
+            }).ToArray();
+            try
+            {
+                var expected = new[] { Path.GetFileNameWithoutExtension(path) + " - Alveria", "無題 - Alveria", Path.GetFileNameWithoutExtension(other) + " - Alveria" };
+                for (var i = 0; i < 300 && expected.Except(WindowTitles()).Any(); i++) Thread.Sleep(100);
+                Assert.Empty(expected.Except(WindowTitles()));
+            }
+            finally
+            {
+                foreach (var child in children.Where(c => !c.HasExited)) { child.Kill(); child.WaitForExit(); }
+                Directory.Delete(config, true);
+            }
+        }
+
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        static string Said;
+
+        static AlveriaProject Project => Ui.Get<AlveriaProject>("Project");
+        readonly List<string> temps = new List<string>();
+        public void Dispose() => temps.ForEach(File.Delete);
+
+        string Temp()
+        {
+            temps.Add(Path.Combine(Path.GetTempPath(), "alveria-" + Guid.NewGuid().ToString("N") + ".alveria"));
+            return temps.Last();
+        }
+        static Action Menu(string item) => () => Ui.Get<ToolStripItem>(item).PerformClick();
+        static T Item<T>(string name) => Ui.Run(() => (T)ControlManager.GetControlFromName(name));
+
+        /// <summary>Saves a layout holding a button with the text "saved" through File > Save as.</summary>
+        string SavedLayout()
+        {
+            Ui.NewProject();
+            var button = (IgtButton)Ui.Place("Button");
+            Ui.Run(() => button.Text = "saved");
+            var path = Temp();
+            Drive(Menu("SaveToolStripMenuItem"), ("DialogForm", FileName(path)));
+            return path;
+        }
+
+        /// <summary>Opens a file in an untouched window, as File > Open and a drop do for their first file.</summary>
+        static void Open(string path)
+        {
+            Ui.NewProject();
+            Drive(() => MainForm.StartProcesses(new[] { path }));
+        }
+
+        static string[] Children(string name) => Ui.Run(() => Item<Control>(name).Controls.Cast<Control>().Select(c => c.Name).ToArray());
+
+        static void Escape(Form preview) => typeof(Form).GetMethod("OnKeyDown", Any).Invoke(preview, new object[] { new KeyEventArgs(Keys.Escape) });
+
+        /// <summary>
+        /// Under Mono a modal form ended by Hide leaves the other windows disabled; puts them back for
+        /// the next tests and tells whether the main window was left enabled.
+        /// </summary>
+        static bool ReEnable()
+        {
+            var enabled = Ui.Run(() => Ui.Form.Enabled);
+            Ui.Run(() => { foreach (Form f in Application.OpenForms) if (f != Ui.Get<Form>("DummyForm")) f.Enabled = true; });
+            return enabled;
+        }
+
+        /// <summary>Previews the layout through Preview > Form, lets look see it, and ends it with Escape.</summary>
+        static bool PreviewForm(Action<Form> look)
+        {
+            Drive(Menu("FormToolStripMenuItem"), ("Form", f => { look(f); Escape(f); }));
+            return ReEnable();
+        }
+
+        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11.so.6")] static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+        [DllImport("libX11.so.6")] static extern int XFetchName(IntPtr display, IntPtr window, out IntPtr name);
+        [DllImport("libX11.so.6")] static extern int XFree(IntPtr data);
+        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>The titles of the top-level windows on the display (every process's).</summary>
+        static string[] WindowTitles()
+        {
+            var display = XOpenDisplay(IntPtr.Zero);
+            XQueryTree(display, XDefaultRootWindow(display), out _, out _, out var children, out var count);
+            var titles = new List<string>();
+            for (var i = 0; i < count; i++)
+                if (XFetchName(display, Marshal.ReadIntPtr(children, i * IntPtr.Size), out var name) != 0 && name != IntPtr.Zero)
+                {
+                    titles.Add(Marshal.PtrToStringAnsi(name));
+                    XFree(name);
+                }
+            if (children != IntPtr.Zero) XFree(children);
+            XCloseDisplay(display);
+            return titles.ToArray();
+        }
+
+        static object Field(object o, string name)
+        {
+            for (var t = o.GetType(); ; t = t.BaseType)
+                if (t.GetField(name, Any) is FieldInfo f) return f.GetValue(o);
+        }
+
+        /// <summary>Answers a message box, keeping its text in Said.</summary>
+        static Action<Form> Reply(DialogResult result) => f => { Said = (string)Field(f, "msgbox_text"); f.DialogResult = result; };
+
+        /// <summary>Answers a file dialog with a path, as typing it and pressing its OK button does.</summary>
+        static Action<Form> FileName(string path) => f =>
+        {
+            var dialog = Field(f, "owner");
+            ((ComboBox)Field(dialog, "fileNameComboBox")).Text = path;
+            ((Button)Field(dialog, "openSaveButton")).PerformClick();
+        };
+
+        /// <summary>
+        /// Starts an action on the UI thread, answers the windows it opens one after another (by type
+        /// name), and waits for it; an action that doesn't end (an unexpected window) fails the test.
+        /// </summary>
+        static void Drive(Action start, params (string type, Action<Form> answer)[] steps)
+        {
+            var seen = Ui.Run(() => Application.OpenForms.Cast<Form>().ToList());
+            var run = Ui.Form.BeginInvoke(start);
+            foreach (var (type, answer) in steps)
+            {
+                Form form = null;
+                for (var i = 0; i < 200 && form == null; i++)
+                {
+                    Thread.Sleep(50);
+                    form = Ui.Run(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => !seen.Contains(f) && f.Visible && f.GetType().Name == type));
+                }
+                if (form == null) throw new TimeoutException("no " + type);
+                seen.Add(form);
+                Ui.Run(() => answer(form));
+            }
+            if (!run.AsyncWaitHandle.WaitOne(10000))
+            {
+                Ui.Run(() => Application.OpenForms.Cast<Form>().Where(f => !seen.Contains(f) && f.Visible).ToList().ForEach(f => f.DialogResult = DialogResult.Cancel));
+                throw new TimeoutException("an unexpected window");
+            }
+            Ui.Form.EndInvoke(run);
+        }
+    }
+}
