@@ -43,6 +43,11 @@ namespace Alveria.ModuleControl
 		{
 			base.OnSelectedObjectsChanged(e);
 
+			// Mono's Refresh sets the same objects again (and a modal editor's dialog refreshes
+			// the grid); the values captured before the edit are kept.
+			if (this.IsRefreshNow)
+				return;
+
 			// A new selection clears activation; only a later WM_MOUSEACTIVATE sets it again.
 			this.IsActivate = false;
 

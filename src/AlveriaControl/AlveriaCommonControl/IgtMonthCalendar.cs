@@ -173,7 +173,10 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
         /// </summary>
         [MergableProperty(false)]
         [System.ComponentModel.Editor(typeof(Alveria.AlveriaControl.AlveriaType.AlveriaDate.DateTypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
-        public new DateTime[] AnnuallyBoldedDates { get { return base.AnnuallyBoldedDates; } set { base.AnnuallyBoldedDates = value; } }
+        public new DateTime[] AnnuallyBoldedDates { get { return this._AnnuallyBoldedDates; } set { this._AnnuallyBoldedDates = value ?? new DateTime[0]; base.AnnuallyBoldedDates = value; } }
+
+        /// <summary>The array last set: returned as the same instance, so Mono's property grid sees the change.</summary>
+        private DateTime[] _AnnuallyBoldedDates = new DateTime[0];
 
         /// <summary>  初期値の確認メソッド :  初期値でなければTrue</summary>
         private bool ShouldSerializeAnnuallyBoldedDates()
@@ -195,7 +198,10 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
         /// </summary>
         [MergableProperty(false)]
         [Editor(typeof(Alveria.AlveriaControl.AlveriaType.AlveriaDate.DateTypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
-        public new DateTime[] BoldedDates { get { return base.BoldedDates; } set { base.BoldedDates = value; } }
+        public new DateTime[] BoldedDates { get { return this._BoldedDates; } set { this._BoldedDates = value ?? new DateTime[0]; base.BoldedDates = value; } }
+
+        /// <summary>The array last set: returned as the same instance, so Mono's property grid sees the change.</summary>
+        private DateTime[] _BoldedDates = new DateTime[0];
 
         /// <summary>  初期値の確認メソッド :  初期値でなければTrue</summary>
         private bool ShouldSerializeBoldedDates()
@@ -216,7 +222,10 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
         /// </summary>
         [MergableProperty(false)]
         [Editor(typeof(Alveria.AlveriaControl.AlveriaType.AlveriaDate.DateTypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
-        public new DateTime[] MonthlyBoldedDates { get { return base.MonthlyBoldedDates; } set { base.MonthlyBoldedDates = value; } }
+        public new DateTime[] MonthlyBoldedDates { get { return this._MonthlyBoldedDates; } set { this._MonthlyBoldedDates = value ?? new DateTime[0]; base.MonthlyBoldedDates = value; } }
+
+        /// <summary>The array last set: returned as the same instance, so Mono's property grid sees the change.</summary>
+        private DateTime[] _MonthlyBoldedDates = new DateTime[0];
 
         /// <summary>  初期値の確認メソッド :  初期値でなければTrue</summary>
         private bool ShouldSerializeMonthlyBoldedDates()

@@ -73,7 +73,11 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaMenuItem
 			// The designed size becomes the minimum, so the dialog can grow but never shrink below
 			// its layout.
 			this.MinimumSize = this.Size;
-			MenuItemCombo.DataSource = MenuItems;
+			// Mono cannot make the list's window while its text is null (the source items have no
+			// Text, and a data source is bound only later), so the items are listed by type name.
+			MenuItemCombo.DisplayMember = "TypeName";
+			MenuItemCombo.Items.AddRange(MenuItems);
+			MenuItemCombo.SelectedIndex = 0;
 
 			// 初期アイテムのクローンを生成
 			for( int i=0; i<items.Count; i++)

@@ -1,0 +1,354 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using Alveria.AlveriaControl;
+using Alveria.AlveriaControl.AlveriaCommonControl;
+using Alveria.AlveriaControl.AlveriaComponent;
+using Alveria.AlveriaControl.AlveriaContainer;
+using Alveria.AlveriaControl.AlveriaMenu;
+using Alveria.AlveriaControl.AlveriaType.AlveriaImage;
+using Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaItem;
+using Xunit;
+
+namespace Alveria.Tests
+{
+    /// <summary>
+    /// Edits properties through the main property grid's own editing path (the grid entry's
+    /// EditValue), with a stand-in editor service that plays the user's part in the drop-down or
+    /// dialog; then undoes through the Edit menu.
+    /// </summary>
+    [Collection("Ui")]
+    public class PropertyEditorTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        /// <summary>Stands in for the grid's drop-down and dialog host; keeps what the user's part throws.</summary>
+        class Service : IWindowsFormsEditorService
+        {
+            public Action<Control> Drop;
+            public Func<Form, DialogResult> Dialog;
+            public Exception Error;
+            public void CloseDropDown() { }
+            public void DropDownControl(Control c) => Try(() => Drop(c));
+
+            /// <summary>
+            /// Shows the dialog while the user's part runs. Its windows are made first: one that
+            /// cannot be made then fails the test here, where under Mono's own loop it would end
+            /// the program.
+            /// </summary>
+            public DialogResult ShowDialog(Form f)
+            {
+                var result = DialogResult.Cancel;
+                Try(() =>
+                {
+                    foreach (var c in All(f)) _ = c.Handle;
+                    f.Show();
+                    Application.DoEvents();
+                    result = Dialog(f);
+                });
+                f.Hide();
+                return result;
+            }
+
+            void Try(Action user)
+            {
+                try { user(); }
+                catch (Exception e) { Error = e; }
+            }
+        }
+
+        static Service Drop(Action<Control> user) => new Service { Drop = user };
+        static Service Dialog(Func<Form, DialogResult> user) => new Service { Dialog = user };
+
+        /// <summary>Edits a property of the control as the main grid does (on the UI thread).</summary>
+        static void Edit(ILayoutControl ctrl, string property, Service service)
+            => Ui.Run(() => EditIn(ControlManager.CtrlPropertyGrid, ctrl, property, service));
+
+        static void EditIn(PropertyGrid grid, object selected, string property, Service service)
+        {
+            if (grid == ControlManager.CtrlPropertyGrid) ControlSelectManager.SelectControl((ILayoutControl)selected);
+            var item = Item(grid, property);
+            grid.SelectedGridItem = item;
+            // The grid entry swallows what the editor throws; the user's part rethrows it here.
+            item.GetType().GetMethod("EditValue", Any, null, new[] { typeof(IWindowsFormsEditorService) }, null).Invoke(item, new object[] { service });
+            if (service.Error != null) throw service.Error;
+        }
+
+        /// <summary>The text the grid shows for a property of the selected control.</summary>
+        static string Shown(ILayoutControl ctrl, string property) => Ui.Run(() =>
+        {
+            ControlSelectManager.SelectControl(ctrl);
+            var item = Item(ControlManager.CtrlPropertyGrid, property);
+            return item.PropertyDescriptor.Converter.ConvertToString(item.Value);
+        });
+
+        static GridItem Item(PropertyGrid grid, string property)
+        {
+            var root = grid.SelectedGridItem;
+            while (root.Parent != null) root = root.Parent;
+            return Find(root, property);
+        }
+
+        static GridItem Find(GridItem parent, string property)
+        {
+            foreach (GridItem item in parent.GridItems)
+            {
+                if (item.PropertyDescriptor?.Name == property) return item;
+                if (item.GridItemType == GridItemType.Category && Find(item, property) is GridItem found) return found;
+            }
+            return null;
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+            => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
+
+        static void Press(Form form, string handler) => Ui.Call(form, handler, form, EventArgs.Empty);
+
+        static void Undo() => Ui.Click("UndoToolStripMenuItem");
+
+        [Fact]
+        public void ToolTipTextTakesTwoLinesFromDropDown()
+        {
+            Ui.NewProject();
+            var button = (IgtButton)Ui.Place("Button");
+            Edit(button, "ToolTipText", Drop(c => Find<TextBox>(c, "EditorTextBox").Text = "line1\r\nline2"));
+            Assert.Equal("line1\r\nline2", button.ToolTipText);
+            Undo();
+            Assert.Equal("", button.ToolTipText);
+        }
+
+        [Fact]
+        public void ListBoxItemsEditOneALineAndCancelKeepsThem()
+        {
+            Ui.NewProject();
+            var list = (IgtListBox)Ui.Place("ListBox");
+            Edit(list, "Items", Dialog(f => { Find<TextBox>(f, "EditorTextBox").Text = "a\r\nb\r\n"; return DialogResult.OK; }));
+            Assert.Equal(new[] { "a", "b" }, list.Items.Cast<string>());
+            string[] shown = null;
+            Edit(list, "Items", Dialog(f => { shown = Find<TextBox>(f, "EditorTextBox").Lines; Find<TextBox>(f, "EditorTextBox").Text = "c"; return DialogResult.Cancel; }));
+            Assert.Equal(new[] { "a", "b" }, shown);
+            Assert.Equal(new[] { "a", "b" }, list.Items.Cast<string>());
+            Undo();
+            Assert.Empty(list.Items);
+        }
+
+        [Fact]
+        public void ToolTipChosenForButtonShowsByName()
+        {
+            Ui.NewProject();
+            var button = (IgtButton)Ui.Place("Button");
+            var tip = (IgtToolTip)Ui.Place("ToolTip");
+            Assert.Equal("(なし)", Shown(button, "LayoutToolTip"));
+            // The list holds only tool tips after the blank row: row 1 is the tool tip.
+            Edit(button, "LayoutToolTip", Drop(c => Find<ListBox>(c, "CtrlSelectListBox").SelectedIndex = 1));
+            Assert.Same(tip, button.LayoutToolTip);
+            Assert.Equal(tip.Name, Shown(button, "LayoutToolTip"));
+            Undo();
+            Assert.Null(button.LayoutToolTip);
+        }
+
+        [Fact]
+        public void TreeViewImageIndexAndKeyChosenFromImageList()
+        {
+            Ui.NewProject();
+            var images = (IgtImageList)Ui.Place("ImageList");
+            Ui.Run(() => images.Images.AddRange(new[] { new KeyImageStore("red", new Bitmap(16, 16)), new KeyImageStore("blue", new Bitmap(16, 16)) }));
+            var tree = (IgtTreeView)Ui.Place("TreeView");
+            Edit(tree, "ImageList", Drop(c => Find<ListBox>(c, "CtrlSelectListBox").SelectedIndex = 1));
+            Assert.Same(images, tree.ImageList);
+
+            Edit(tree, "ImageIndex", Drop(c => Find<ListBox>(c, "ImageSelectList").SelectedIndex = 1));
+            Assert.Equal(1, tree.ImageIndex.Index);
+            Assert.Same(images, tree.ImageIndex.ImageList);
+            Assert.Equal(1, ((TreeView)tree).ImageIndex);
+            Undo();
+            Assert.Equal(0, tree.ImageIndex.Index);
+
+            // Row 0 is (なし), so row 2 is the second image.
+            Edit(tree, "ImageKey", Drop(c => Find<ListBox>(c, "ImageSelectList").SelectedIndex = 2));
+            Assert.Equal("blue", tree.ImageKey.Key);
+            Assert.Equal("blue", ((TreeView)tree).ImageKey);
+            Assert.Equal("blue", Shown(tree, "ImageKey"));
+            Edit(tree, "ImageKey", Drop(c => Find<ListBox>(c, "ImageSelectList").SelectedIndex = 0));
+            Assert.Equal("", tree.ImageKey.Key);
+            Assert.Equal("(なし)", Shown(tree, "ImageKey"));
+            Undo();
+            Assert.Equal("blue", tree.ImageKey.Key);
+        }
+
+        [Fact]
+        public void ListViewGroupsAddedCancelledUndoneAndRedone()
+        {
+            Ui.NewProject();
+            var view = (IgtListView)Ui.Place("ListView");
+            Edit(view, "Groups", Dialog(f => { Press(f, "AddButton_Click"); Press(f, "AddButton_Click"); return DialogResult.OK; }));
+            Assert.Equal(2, view.Groups.Count);
+            Assert.Equal(2, ((ListView)view).Groups.Count);
+            Edit(view, "Groups", Dialog(f => { Press(f, "AddButton_Click"); return DialogResult.Cancel; }));
+            Assert.Equal(2, view.Groups.Count);
+            Undo();
+            Assert.Equal(0, view.Groups.Count);
+            Assert.Equal(0, ((ListView)view).Groups.Count);
+            Ui.Click("RedoToolStripMenuItem");
+            Assert.Equal(2, ((ListView)view).Groups.Count);
+        }
+
+        [Fact]
+        public void ListViewItemAddedWithGroupKeepsItThroughGroupEdits()
+        {
+            Ui.NewProject();
+            var view = (IgtListView)Ui.Place("ListView");
+            Edit(view, "Groups", Dialog(f => { Press(f, "AddButton_Click"); Press(f, "AddButton_Click"); return DialogResult.OK; }));
+            string shownBefore = null, shownAfter = null;
+            Edit(view, "Items", Dialog(f =>
+            {
+                Press(f, "AddButton_Click");
+                var grid = Find<PropertyGrid>(f, "MemberPropertyGrid");
+                var item = Item(grid, "Group");
+                shownBefore = item.PropertyDescriptor.Converter.ConvertToString(item.Value);
+                // Row 0 is (なし): row 2 is the second group.
+                EditIn(grid, grid.SelectedObject, "Group", Drop(c => Find<ListBox>(c, "GroupSelectList").SelectedIndex = 2));
+                item = Item(grid, "Group");
+                shownAfter = item.PropertyDescriptor.Converter.ConvertToString(item.Value);
+                return DialogResult.OK;
+            }));
+            Assert.Equal("(なし)", shownBefore);
+            Assert.Equal(view.Groups[1].Name, shownAfter);
+            Assert.Equal(1, view.Items.Count);
+            var added = (IgtListViewItem)view.Items[0];
+            Assert.Same(view.Groups[1], added.Group);
+            Assert.Same(view.Groups[1].BaseGroup, ((ListView)view).Items[0].Group);
+
+            // The group editor works on copies: the item follows its group to the copy, and back on undo.
+            var group = view.Groups[1];
+            Edit(view, "Groups", Dialog(f => DialogResult.OK));
+            Assert.NotSame(group, view.Groups[1]);
+            Assert.Same(view.Groups[1], added.Group);
+            Assert.Same(view.Groups[1].BaseGroup, ((ListView)view).Items[0].Group);
+            Undo();
+            Assert.Same(group, added.Group);
+            Assert.Same(group.BaseGroup, ((ListView)view).Items[0].Group);
+            Undo();
+            Assert.Equal(0, view.Items.Count);
+        }
+
+        [Fact]
+        public void TreeNodesAddedNestedCancelledAndUndone()
+        {
+            Ui.NewProject();
+            var tree = (IgtTreeView)Ui.Place("TreeView");
+            Edit(tree, "Nodes", Dialog(f =>
+            {
+                Press(f, "AddButton_Click"); Press(f, "ChildAddButton_Click"); Press(f, "ChildAddButton_Click");
+                Press(f, "AddButton_Click");
+                return DialogResult.OK;
+            }));
+            Assert.Equal(2, tree.Nodes.Count);
+            Assert.Equal(1, tree.Nodes[0].Nodes.Count);
+            Assert.Equal(1, tree.Nodes[0].Nodes[0].Nodes.Count);
+            var first = tree.Nodes[0].Text;
+
+            // Renaming and deleting in the editor, then cancelling, leaves the nodes as they were.
+            Edit(tree, "Nodes", Dialog(f =>
+            {
+                var nodes = Find<TreeView>(f, "MemberTree");
+                nodes.SelectedNode = nodes.Nodes[0];
+                ((TreeNode)Find<PropertyGrid>(f, "MemberPropertyGrid").SelectedObject).Text = "renamed";
+                nodes.SelectedNode = nodes.Nodes[1];
+                Press(f, "DeleteButton_Click");
+                return DialogResult.Cancel;
+            }));
+            Assert.Equal(2, tree.Nodes.Count);
+            Assert.Equal(first, tree.Nodes[0].Text);
+            Undo();
+            Assert.Equal(0, tree.Nodes.Count);
+        }
+
+        [Fact]
+        public void MonthCalendarBoldedDatesAddedFromDateEditor()
+        {
+            Ui.NewProject();
+            var calendar = (IgtMonthCalendar)Ui.Place("MonthCalendar");
+            var start = new DateTime(2024, 5, 3);
+            Edit(calendar, "BoldedDates", Dialog(f =>
+            {
+                Find<MonthCalendar>(f, "SettingMonthCalendar").SelectionRange = new SelectionRange(start, start.AddDays(2));
+                Press(f, "AddButton_Click");
+                return DialogResult.OK;
+            }));
+            Assert.Equal(new[] { start, start.AddDays(1), start.AddDays(2) }, calendar.BoldedDates);
+            Undo();
+            Assert.Empty(calendar.BoldedDates);
+        }
+
+        [Fact]
+        public void FormIconLoadedFromChosenFile()
+        {
+            Ui.NewProject();
+            var form = (IgtForm)MainForm.LayoutForm;
+            var before = form.Icon;
+            var path = Path.Combine(Path.GetTempPath(), "alveria-icon-test.png");
+            using (var bitmap = new Bitmap(16, 16)) bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            try
+            {
+                // The editor opens the open-file dialog itself; the user types the file's path and presses Open.
+                Ui.Modal(() => EditIn(ControlManager.CtrlPropertyGrid, form, "Icon", new Service()),
+                    f => f.GetType().Name == "DialogForm",
+                    f =>
+                    {
+                        var dialog = f.GetType().GetField("owner", Any).GetValue(f);
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = path;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
+                    });
+                Assert.Equal(path, form.Icon.IconPath);
+                Undo();
+                Assert.Same(before, form.Icon);
+            }
+            finally
+            {
+                // A failed undo leaves the form without an icon, which would break every later new project.
+                if (form.Icon == null) Ui.Run(() => form.Icon = before);
+            }
+        }
+
+        [Fact]
+        public void ListViewColumnsAddedAndUndone()
+        {
+            Ui.NewProject();
+            var view = (IgtListView)Ui.Place("ListView");
+            Edit(view, "Columns", Dialog(f => { Press(f, "AddButton_Click"); Press(f, "AddButton_Click"); return DialogResult.OK; }));
+            Assert.Equal(2, view.Columns.Count);
+            Undo();
+            Assert.Equal(0, view.Columns.Count);
+        }
+
+        [Fact]
+        public void MenuStripItemsAddedAndUndone()
+        {
+            Ui.NewProject();
+            var menu = (IgtMenuStrip)Ui.Place("MenuStrip");
+            Edit(menu, "Items", Dialog(f => { Press(f, "AddButton_Click"); return DialogResult.OK; }));
+            Assert.Single(menu.Items.Cast<ToolStripItem>());
+            Undo();
+            Assert.Empty(menu.Items);
+        }
+
+        [Fact]
+        public void TabPagesAddedAndUndone()
+        {
+            Ui.NewProject();
+            var tabs = (IgtTabControl)Ui.Place("TabControl");
+            var pages = tabs.TabPages.Cast<TabPage>().ToArray();
+            Edit(tabs, "TabPages", Dialog(f => { Press(f, "AddButton_Click"); return DialogResult.OK; }));
+            Assert.Equal(pages.Length + 1, tabs.TabPages.Count);
+            Undo();
+            Assert.Equal(pages, tabs.TabPages.Cast<TabPage>());
+        }
+    }
+}
