@@ -3,13 +3,15 @@ namespace Alveria.Properties
     internal sealed partial class Settings
     {
         /// <summary>
-        /// 保存済みの設定値を読み込み直します。
+        /// 設定を初期化します。
         /// </summary>
-        public new void Reload()
+        public Settings()
         {
-            // Mono's Reload gives the defaults instead of the saved values, so there the values
-            // this process holds stay, and other windows' changes are taken up at the next start.
-            if (System.Type.GetType("Mono.Runtime") == null) base.Reload();
+            // Mono saves roaming settings but never reads them back, so there every setting is
+            // kept in the local user settings instead.
+            if (System.Type.GetType("Mono.Runtime") != null)
+                foreach (System.Configuration.SettingsProperty property in Properties)
+                    property.Attributes.Remove(typeof(System.Configuration.SettingsManageabilityAttribute));
         }
     }
 }

@@ -219,6 +219,86 @@ namespace Alveria.Tests
         }
 
         [Fact]
+        public void HelpFileAndLinksAreHandedToTheirViewers()
+        {
+            // With nothing to open a link, the error is shown and the program goes on.
+            Drive(Menu("MailToolStripMenuItem"), ("MessageBoxForm", Reply(DialogResult.OK)));
+            Assert.NotEmpty(Said);
+
+            // Stand-ins for the help viewer and the handlers, found on PATH, write what they are given.
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "alveria-" + Guid.NewGuid().ToString("N"))).FullName;
+            var log = Path.Combine(dir, "log");
+            var handlers = new[] { "chmsee", "mailto:contact@mail.example", "https://com.nicovideo.jp/community/co0000000", "https://twitter.com/example_user" };
+            foreach (var handler in handlers.Select(h => Path.Combine(dir, h.Replace("//", "/"))))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(handler));
+                File.WriteAllText(handler, $"#!/bin/sh\necho \"$0 $*\" >> \"{log}\"\n");
+                Process.Start(new ProcessStartInfo("chmod", $"+x \"{handler}\"") { UseShellExecute = false }).WaitForExit();
+            }
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            try
+            {
+                foreach (var menu in new[] { "HelpViewToolStripMenuItem", "MailToolStripMenuItem", "CommunityToolStripMenuItem", "TwitterToolStripMenuItem" })
+                    Drive(Menu(menu));
+                string[] Given() => File.Exists(log) ? File.ReadAllLines(log).Select(l => l.Substring(dir.Length + 1).Trim()).ToArray() : new string[0];
+                for (var i = 0; i < 100 && Given().Length < handlers.Length; i++) Thread.Sleep(50);
+                Assert.Equal(new[] { "chmsee Igetaヘルプ.chm" }.Concat(handlers.Skip(1)).OrderBy(h => h), Given().OrderBy(h => h));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void NewWindowAndEveryOpenedFileButTheFirstStartAnotherProcess()
+        {
+            Ui.Click("NewWindowToolStripMenuItem");
+            Assert.Equal(new[] { "" }, Started());
+            var path = SavedLayout();
+            var other = Temp();
+            File.Copy(path, other);
+            Ui.NewProject();
+            Drive(() => MainForm.StartProcesses(new[] { path, other }));
+            Assert.Equal("saved", Item<IgtButton>("Button1").Text);
+            Assert.Equal(new[] { "/e " + other }, Started());
+        }
+
+        [Fact]
+        public void WindowBoundsAndPanelWidthAreRememberedForTheNextStart()
+        {
+            var settings = Properties.Settings.Default;
+            var saved = (settings.WindowLocation, settings.WindowSize, settings.PropertyPanelWidth, settings.IsMaxWindow);
+            var panel = Ui.Get<Control>("PropertySplitPanel");
+            var before = Ui.Run(() => (Ui.Form.Bounds, panel.Width));
+            (Rectangle, int) Now() => Ui.Run(() => (Ui.Form.Bounds, panel.Width));
+            try
+            {
+                // Closing saves the window's bounds and the panel's width; the next start reads them
+                // back and puts them in place.
+                Ui.Run(() => { Ui.Form.Bounds = new Rectangle(40, 30, 900, 640); panel.Width = 260; });
+                Ui.Handler("MainForm_FormClosed", new FormClosedEventArgs(CloseReason.UserClosing));
+                settings.Reload();
+                Ui.Run(() => { Ui.Form.Bounds = new Rectangle(10, 20, 800, 600); panel.Width = 300; });
+                Ui.Handler("MainForm_Load");
+                Assert.Equal((new Rectangle(40, 30, 900, 640), 260), Now());
+                // Bounds off every screen are not used.
+                settings.WindowLocation = new Point(-5000, 0);
+                Ui.Run(() => Ui.Form.Bounds = new Rectangle(10, 20, 800, 600));
+                Ui.Handler("MainForm_Load");
+                Assert.Equal(new Rectangle(10, 20, 800, 600), Now().Item1);
+            }
+            finally
+            {
+                (settings.WindowLocation, settings.WindowSize, settings.PropertyPanelWidth, settings.IsMaxWindow) = saved;
+                settings.Save();
+                Ui.Run(() => { Ui.Form.Bounds = before.Item1; panel.Width = before.Item2; });
+            }
+        }
+
+        [Fact]
         public void SettingsMenusStoreTheOpeningModeAndThePreviewNotification()
         {
             var settings = Properties.Settings.Default;
@@ -410,6 +490,30 @@ namespace Alveria.Tests
             if (children != IntPtr.Zero) XFree(children);
             XCloseDisplay(display);
             return titles.ToArray();
+        }
+
+        /// <summary>
+        /// The arguments of the processes this program has just started again (the test runner here),
+        /// which are ended before they run.
+        /// </summary>
+        static string[] Started()
+        {
+            var self = Process.GetCurrentProcess().Id.ToString();
+            var started = new List<string>();
+            foreach (var dir in Directory.GetDirectories("/proc").Where(d => Path.GetFileName(d).All(char.IsDigit)))
+            {
+                try
+                {
+                    var stat = File.ReadAllText(dir + "/stat");
+                    if (stat.Substring(stat.LastIndexOf(')') + 2).Split(' ')[1] != self) continue;
+                    var args = File.ReadAllText(dir + "/cmdline").Split('\0').SkipWhile(a => a != Application.ExecutablePath).ToArray();
+                    if (args.Length == 0) continue;
+                    started.Add(string.Join(" ", args.Skip(1)).Trim());
+                    Process.GetProcessById(int.Parse(Path.GetFileName(dir))).Kill();
+                }
+                catch (IOException) { }
+            }
+            return started.ToArray();
         }
 
         static object Field(object o, string name)
