@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Alveria.AlveriaControl;
@@ -80,6 +81,33 @@ namespace Alveria.Tests
             Assert.Equal(size, Ui.Run(() => b.Size));
             Ui.Click("UndoToolStripMenuItem");
             Assert.Equal(start, Ui.Run(() => a.Location));
+        }
+
+        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] static extern int XFlush(IntPtr display);
+        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libXtst.so.6")] static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, UIntPtr delay);
+        [DllImport("libXtst.so.6")] static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, UIntPtr delay);
+
+        [Fact]
+        public void TheMouseDragsASelectedControlThroughItsFrame()
+        {
+            Ui.NewProject();
+            var button = (Control)Ui.Place("Button");
+            var start = Ui.Run(() => button.Location);
+            var at = Ui.Run(() => button.PointToScreen(new Point(button.Width / 2, button.Height / 2)));
+            // The X server's own pointer: press inside the selection frame, move, release.
+            var display = XOpenDisplay(IntPtr.Zero);
+            foreach (var (dx, dy, press) in new[] { (0, 0, (bool?)null), (0, 0, true), (10, 5, null), (40, 20, null), (40, 20, false) })
+            {
+                if (press == null) XTestFakeMotionEvent(display, -1, at.X + dx, at.Y + dy, UIntPtr.Zero);
+                else XTestFakeButtonEvent(display, 1, press.Value, UIntPtr.Zero);
+                XFlush(display);
+                Thread.Sleep(200);
+            }
+            XCloseDisplay(display);
+            for (var i = 0; i < 20 && Ui.Run(() => button.Location) == start; i++) Thread.Sleep(100);
+            Assert.Equal(new Point(start.X + 40, start.Y + 20), Ui.Run(() => button.Location));
         }
 
         [Fact]

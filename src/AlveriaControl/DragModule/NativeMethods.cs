@@ -1,6 +1,9 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Linq;
+using System.Reflection;
 
 namespace Alveria.AlveriaControl.DragModule
 {
@@ -66,6 +69,33 @@ namespace Alveria.AlveriaControl.DragModule
 
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         internal static extern IntPtr SetFocus(IntPtr hwnd);
+
+        [StructLayout(LayoutKind.Sequential)]
+        struct XRectangle
+        {
+            public short X, Y;
+            public ushort Width, Height;
+        }
+
+        [DllImport("libXext.so.6")]
+        static extern void XShapeCombineRectangles(IntPtr display, IntPtr window, int kind, int x, int y, XRectangle[] rectangles, int count, int operation, int ordering);
+
+        /// <summary>
+        /// Mono's X11 driver only clips a form's painting to its Region, so the X window is given the
+        /// same shape, the whole rectangle less the hole, which also lets the mouse through the hole.
+        /// </summary>
+        internal static void SetWindowShape(System.Windows.Forms.Form form, Rectangle whole, Rectangle hole)
+        {
+            const BindingFlags any = BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            var forms = typeof(System.Windows.Forms.Form).Assembly;
+            var display = (IntPtr)forms.GetType("System.Windows.Forms.XplatUIX11").GetField("DisplayHandle", any).GetValue(null);
+            var hwnd = forms.GetType("System.Windows.Forms.Hwnd");
+            var window = (IntPtr)hwnd.GetField("whole_window", any).GetValue(hwnd.GetMethod("ObjectFromHandle", any).Invoke(null, new object[] { form.Handle }));
+            var region = new Region(whole);
+            region.Exclude(hole);
+            var rectangles = region.GetRegionScans(new Matrix()).Select(r => new XRectangle { X = (short)r.X, Y = (short)r.Y, Width = (ushort)r.Width, Height = (ushort)r.Height }).ToArray();
+            XShapeCombineRectangles(display, window, 0, 0, 0, rectangles, rectangles.Length, 0, 0);
+        }
 
     }
 }

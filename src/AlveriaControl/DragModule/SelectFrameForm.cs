@@ -507,6 +507,7 @@ namespace Alveria.AlveriaControl.DragModule
             path.AddRectangle(whole);
             path.AddRectangle(center);
             Region = new Region(path);
+            if (Type.GetType("Mono.Runtime") != null) NativeMethods.SetWindowShape(this, whole, center);
             Refresh();
             LayoutBase.Update();
         }
