@@ -162,7 +162,7 @@ namespace Alveria.ModuleControl
 
         /// <summary>
         /// While the button is down, the base handler runs only once the pointer actually moves,
-        /// which starts the drag; the flag is then cleared so hover selection resumes.
+        /// which starts the drag; the flag is cleared before it, so hover selection resumes.
         /// </summary>
         protected override void OnMouseMove(MouseEventArgs e)
         {
@@ -170,8 +170,10 @@ namespace Alveria.ModuleControl
             {
                 if (DragBasePoint != e.Location)
                 {
-                    base.OnMouseMove(e);
+                    // Cleared first: the drag runs inside the base handler, and Mono goes on sending
+                    // moves to the tree during it, which would start the drag again.
                     IsMouseDown = false;
+                    base.OnMouseMove(e);
                 }
             }
             else

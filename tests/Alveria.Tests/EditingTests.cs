@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Alveria.AlveriaControl;
+using Alveria.AlveriaControl.AlveriaCommonControl;
 using Alveria.AlveriaControl.AlveriaContainer;
 using Alveria.AlveriaControl.DragModule;
 using Alveria.Tools;
@@ -89,25 +90,43 @@ namespace Alveria.Tests
         [DllImport("libXtst.so.6")] static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, UIntPtr delay);
         [DllImport("libXtst.so.6")] static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, UIntPtr delay);
 
-        [Fact]
-        public void TheMouseDragsASelectedControlThroughItsFrame()
+        /// <summary>Drives the X server's own pointer: moves to each point, pressing or releasing the left button there.</summary>
+        static void Pointer(params (Point at, bool? press)[] steps)
         {
-            Ui.NewProject();
-            var button = (Control)Ui.Place("Button");
-            var start = Ui.Run(() => button.Location);
-            var at = Ui.Run(() => button.PointToScreen(new Point(button.Width / 2, button.Height / 2)));
-            // The X server's own pointer: press inside the selection frame, move, release.
             var display = XOpenDisplay(IntPtr.Zero);
-            foreach (var (dx, dy, press) in new[] { (0, 0, (bool?)null), (0, 0, true), (10, 5, null), (40, 20, null), (40, 20, false) })
+            foreach (var (at, press) in steps)
             {
-                if (press == null) XTestFakeMotionEvent(display, -1, at.X + dx, at.Y + dy, UIntPtr.Zero);
-                else XTestFakeButtonEvent(display, 1, press.Value, UIntPtr.Zero);
+                XTestFakeMotionEvent(display, -1, at.X, at.Y, UIntPtr.Zero);
+                if (press != null) XTestFakeButtonEvent(display, 1, press.Value, UIntPtr.Zero);
                 XFlush(display);
                 Thread.Sleep(200);
             }
             XCloseDisplay(display);
-            for (var i = 0; i < 20 && Ui.Run(() => button.Location) == start; i++) Thread.Sleep(100);
-            Assert.Equal(new Point(start.X + 40, start.Y + 20), Ui.Run(() => button.Location));
+        }
+
+        [Fact]
+        public void TheMouseDragsAToolboxItemOntoTheFormThenTheControlThroughItsFrame()
+        {
+            Ui.NewProject();
+            var item = Ui.Run(() =>
+            {
+                var tree = Ui.Get<TreeView>("CtrlTree");
+                var node = tree.Nodes.Cast<TreeNode>().SelectMany(c => c.Nodes.Cast<TreeNode>()).First(n => n.Text == "CheckBox");
+                node.EnsureVisible();
+                return tree.PointToScreen(new Point(node.Bounds.X + 10, node.Bounds.Y + node.Bounds.Height / 2));
+            });
+            var drop = Ui.Run(() => MainForm.LayoutForm.PointToScreen(new Point(20, 30)));
+            Pointer((item, null), (item, true), (new Point(item.X + 10, item.Y + 3), null), (new Point(drop.X - 10, drop.Y), null), (drop, null), (drop, false));
+            var box = (Control)Selected;
+            Assert.IsType<IgtCheckBox>(box);
+            Assert.Same(MainForm.LayoutForm, Ui.Run(() => box.Parent));
+
+            // A press inside the selection frame reaches the control, which its container drags.
+            var start = Ui.Run(() => box.Location);
+            var at = Ui.Run(() => box.PointToScreen(new Point(box.Width / 2, box.Height / 2)));
+            Pointer((at, null), (at, true), (new Point(at.X + 10, at.Y + 5), null), (new Point(at.X + 40, at.Y + 20), null), (new Point(at.X + 40, at.Y + 20), false));
+            for (var i = 0; i < 20 && Ui.Run(() => box.Location) == start; i++) Thread.Sleep(100);
+            Assert.Equal(new Point(start.X + 40, start.Y + 20), Ui.Run(() => box.Location));
         }
 
         [Fact]
