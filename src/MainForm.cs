@@ -190,7 +190,8 @@ namespace Alveria
             ControlManager.Clear();
 
             LayoutForm.BaseLocation = new Point(10, 10);
-            LayoutForm.ContextMenuStrip = CtrlContextMenu;
+            // IgtForm hides ContextMenuStrip from the property grid, so the menu goes to the base property.
+            ((Control)LayoutForm).ContextMenuStrip = CtrlContextMenu;
             LayoutForm.MdiParent = this;
             ControlManager.AddForm(LayoutForm);
             // Only layout controls that are components go to the component panel. False is passed

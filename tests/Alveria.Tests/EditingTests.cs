@@ -90,14 +90,14 @@ namespace Alveria.Tests
         [DllImport("libXtst.so.6")] static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, UIntPtr delay);
         [DllImport("libXtst.so.6")] static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, UIntPtr delay);
 
-        /// <summary>Drives the X server's own pointer: moves to each point, pressing or releasing the left button there.</summary>
-        static void Pointer(params (Point at, bool? press)[] steps)
+        /// <summary>Drives the X server's own pointer: moves to each point, pressing or releasing the button there.</summary>
+        static void Pointer(uint button, params (Point at, bool? press)[] steps)
         {
             var display = XOpenDisplay(IntPtr.Zero);
             foreach (var (at, press) in steps)
             {
                 XTestFakeMotionEvent(display, -1, at.X, at.Y, UIntPtr.Zero);
-                if (press != null) XTestFakeButtonEvent(display, 1, press.Value, UIntPtr.Zero);
+                if (press != null) XTestFakeButtonEvent(display, button, press.Value, UIntPtr.Zero);
                 XFlush(display);
                 Thread.Sleep(200);
             }
@@ -105,7 +105,7 @@ namespace Alveria.Tests
         }
 
         [Fact]
-        public void TheMouseDragsAToolboxItemOntoTheFormThenTheControlThroughItsFrame()
+        public void TheMouseDragsAToolboxItemOntoTheFormThenTheControlAndRightClicksIt()
         {
             Ui.NewProject();
             var item = Ui.Run(() =>
@@ -116,7 +116,7 @@ namespace Alveria.Tests
                 return tree.PointToScreen(new Point(node.Bounds.X + 10, node.Bounds.Y + node.Bounds.Height / 2));
             });
             var drop = Ui.Run(() => MainForm.LayoutForm.PointToScreen(new Point(20, 30)));
-            Pointer((item, null), (item, true), (new Point(item.X + 10, item.Y + 3), null), (new Point(drop.X - 10, drop.Y), null), (drop, null), (drop, false));
+            Pointer(1, (item, null), (item, true), (new Point(item.X + 10, item.Y + 3), null), (new Point(drop.X - 10, drop.Y), null), (drop, null), (drop, false));
             var box = (Control)Selected;
             Assert.IsType<IgtCheckBox>(box);
             Assert.Same(MainForm.LayoutForm, Ui.Run(() => box.Parent));
@@ -124,9 +124,16 @@ namespace Alveria.Tests
             // A press inside the selection frame reaches the control, which its container drags.
             var start = Ui.Run(() => box.Location);
             var at = Ui.Run(() => box.PointToScreen(new Point(box.Width / 2, box.Height / 2)));
-            Pointer((at, null), (at, true), (new Point(at.X + 10, at.Y + 5), null), (new Point(at.X + 40, at.Y + 20), null), (new Point(at.X + 40, at.Y + 20), false));
+            Pointer(1, (at, null), (at, true), (new Point(at.X + 10, at.Y + 5), null), (new Point(at.X + 40, at.Y + 20), null), (new Point(at.X + 40, at.Y + 20), false));
             for (var i = 0; i < 20 && Ui.Run(() => box.Location) == start; i++) Thread.Sleep(100);
             Assert.Equal(new Point(start.X + 40, start.Y + 20), Ui.Run(() => box.Location));
+
+            // A right-click on it opens the designer's menu, with the items for one control.
+            var menu = Ui.Get<ContextMenuStrip>("CtrlContextMenu");
+            Pointer(3, (new Point(at.X + 40, at.Y + 20), true), (new Point(at.X + 40, at.Y + 20), false));
+            for (var i = 0; i < 20 && !Ui.Run(() => menu.Visible); i++) Thread.Sleep(100);
+            Assert.True(Ui.Run(() => menu.Visible && Ui.Get<ToolStripItem>("FrontMoveMenuItem").Visible));
+            Ui.Run(() => menu.Close());
         }
 
         [Fact]
