@@ -91,10 +91,13 @@ namespace Alveria.AlveriaControl.DragModule
             var display = (IntPtr)forms.GetType("System.Windows.Forms.XplatUIX11").GetField("DisplayHandle", any).GetValue(null);
             var hwnd = forms.GetType("System.Windows.Forms.Hwnd");
             var window = (IntPtr)hwnd.GetField("whole_window", any).GetValue(hwnd.GetMethod("ObjectFromHandle", any).Invoke(null, new object[] { form.Handle }));
-            var region = new Region(whole);
-            region.Exclude(hole);
-            var rectangles = region.GetRegionScans(new Matrix()).Select(r => new XRectangle { X = (short)r.X, Y = (short)r.Y, Width = (ushort)r.Width, Height = (ushort)r.Height }).ToArray();
-            XShapeCombineRectangles(display, window, 0, 0, 0, rectangles, rectangles.Length, 0, 0);
+            using (var region = new Region(whole))
+            using (var matrix = new Matrix())
+            {
+                region.Exclude(hole);
+                var rectangles = region.GetRegionScans(matrix).Select(r => new XRectangle { X = (short)r.X, Y = (short)r.Y, Width = (ushort)r.Width, Height = (ushort)r.Height }).ToArray();
+                XShapeCombineRectangles(display, window, 0, 0, 0, rectangles, rectangles.Length, 0, 0);
+            }
         }
 
     }
