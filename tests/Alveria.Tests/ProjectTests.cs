@@ -226,7 +226,7 @@ namespace Alveria.Tests
             Assert.NotEmpty(Said);
 
             // Stand-ins for the help viewer and the handlers, found on PATH, write what they are given.
-            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "alveria-" + Guid.NewGuid().ToString("N"))).FullName;
+            var dir = Directory.CreateDirectory(TempName()).FullName;
             var log = Path.Combine(dir, "log");
             var handlers = new[] { "chmsee", "mailto:contact@mail.example", "https://com.nicovideo.jp/community/co0000000", "https://twitter.com/example_user" };
             foreach (var handler in handlers.Select(h => Path.Combine(dir, h.Replace("//", "/"))))
@@ -393,7 +393,7 @@ namespace Alveria.Tests
             // The editor takes its own process (with fresh settings: the opening mode is Edit there).
             var other = Temp();
             File.Copy(path, other);
-            var config = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "alveria-" + Guid.NewGuid().ToString("N"))).FullName;
+            var config = Directory.CreateDirectory(TempName()).FullName;
             var children = new[] { $"/e \"{path}\"", "/e", $"\"{other}\"" }.Select(args =>
             {
                 var info = new ProcessStartInfo("mono", $"\"{typeof(Program).Assembly.Location}\" {args}") { UseShellExecute = false };
@@ -420,9 +420,12 @@ namespace Alveria.Tests
         readonly List<string> temps = new List<string>();
         public void Dispose() => temps.ForEach(File.Delete);
 
+        /// <summary>A new path in the temporary folder.</summary>
+        static string TempName() => Path.Combine(Path.GetTempPath(), "alveria-" + Guid.NewGuid().ToString("N"));
+
         string Temp()
         {
-            temps.Add(Path.Combine(Path.GetTempPath(), "alveria-" + Guid.NewGuid().ToString("N") + ".alveria"));
+            temps.Add(TempName() + ".alveria");
             return temps.Last();
         }
         static Action Menu(string item) => () => Ui.Get<ToolStripItem>(item).PerformClick();
