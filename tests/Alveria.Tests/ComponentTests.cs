@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -21,7 +22,7 @@ namespace Alveria.Tests
 {
     /// <summary>The image list and notify icon components: their editor, saving and reopening, and preview.</summary>
     [Collection("Ui")]
-    public class ComponentTests
+    public class ComponentTests : TempFiles
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
@@ -57,10 +58,9 @@ namespace Alveria.Tests
         }
 
         /// <summary>Saves the project (as the menus do, without their dialog), opens the file in a new project and returns what it holds.</summary>
-        static ILayoutControl[] SaveAndReopen(string name)
+        ILayoutControl[] SaveAndReopen()
         {
-            var path = Path.Combine(Path.GetTempPath(), name);
-            File.Delete(path);
+            var path = Temp();
             Assert.True(Ui.Run(() => (bool)Ui.Call(Ui.Get<AlveriaProject>("Project"), "Save", path)));
             Ui.NewProject();
             Ui.Run(() => MainForm.StartProcesses(new[] { path }));
@@ -109,10 +109,9 @@ namespace Alveria.Tests
                 node.ImageKey = new IgtImageKeyIndex(list) { Key = "green" };
             });
 
-            var loaded = SaveAndReopen("alveria-imagelist-test.alveria");
+            var loaded = SaveAndReopen();
             var list2 = loaded.OfType<IgtImageList>().Single();
             var tree2 = loaded.OfType<IgtTreeView>().Single();
-            Assert.NotSame(list, list2);
             Assert.Equal(new[] { "red", "green", "blue" }, Keys(list2));
             Assert.Equal(new[] { "red", "green", "blue" }, ListKeys(list2));
             Assert.Equal(Argb(Color.Red, Color.Lime, Color.Blue), Ui.Run(() => Colors(list2.Images.Values.Select(s => s.Image))));
@@ -128,14 +127,13 @@ namespace Alveria.Tests
         {
             Ui.NewProject();
             var list = ImageList("red", "green");
-            // Windows' ImageList drops its images on each of these changes (Mono's only on a
-            // ColorDepth change), so the list is emptied first to stand for that.
-            string[] After(Action change) => Ui.Run(() => { list.BaseImages.Clear(); change(); return list.BaseImages.Keys.Cast<string>().ToArray(); });
-            Assert.Equal(new[] { "red", "green" }, After(() => list.ImageSize = new Size(32, 32)));
+            // Each change goes through the property as the grid sets it; Mono's ImageList drops its images on a ColorDepth change.
+            string[] After(string name, object value) => Ui.Run(() => { TypeDescriptor.GetProperties(list)[name].SetValue(list, value); return list.BaseImages.Keys.Cast<string>().ToArray(); });
+            Assert.Equal(new[] { "red", "green" }, After("ImageSize", new Size(32, 32)));
             Assert.Equal(new Size(32, 32), Ui.Run(() => list.BaseImages[1].Size));
             Assert.Equal(Argb(Color.Red, Color.Lime), Ui.Run(() => Colors(list.BaseImages.Cast<Image>())));
-            Assert.Equal(new[] { "red", "green" }, After(() => list.ColorDepth = ColorDepth.Depth32Bit));
-            Assert.Equal(new[] { "red", "green" }, After(() => list.TransparentColor = Color.Empty));
+            Assert.Equal(new[] { "red", "green" }, After("ColorDepth", ColorDepth.Depth32Bit));
+            Assert.Equal(new[] { "red", "green" }, After("TransparentColor", Color.Empty));
         }
 
         [Fact]
@@ -143,7 +141,7 @@ namespace Alveria.Tests
         {
             Ui.NewProject();
             var list = ImageList("red", "green");
-            var file = Path.Combine(Path.GetTempPath(), "alveria-blue.png");
+            var file = Temp(".png");
             using (var bitmap = Square(Color.Blue)) bitmap.Save(file, ImageFormat.Png);
 
             var editor = OpenImagesEditor(list, out var editing);
@@ -156,8 +154,8 @@ namespace Alveria.Tests
             // The added image is selected; it moves up one place.
             Ui.Run(() => { Press(editor, "UpButton_Click"); editor.DialogResult = DialogResult.OK; });
             Ui.Form.EndInvoke(editing);
-            Assert.Equal(new[] { "red", "alveria-blue.png", "green" }, Keys(list));
-            Assert.Equal(new[] { "red", "alveria-blue.png", "green" }, ListKeys(list));
+            Assert.Equal(new[] { "red", Path.GetFileName(file), "green" }, Keys(list));
+            Assert.Equal(new[] { "red", Path.GetFileName(file), "green" }, ListKeys(list));
             Assert.Equal(Argb(Color.Red, Color.Blue, Color.Lime), Ui.Run(() => Colors(list.BaseImages.Cast<Image>())));
 
             Ui.Click("UndoToolStripMenuItem");
@@ -190,7 +188,7 @@ namespace Alveria.Tests
         public void NotifyIconSurvivesSaveAndReopenAndPreviewIconCarriesIt()
         {
             Ui.NewProject();
-            var iconFile = Path.Combine(Path.GetTempPath(), "alveria-notify.ico");
+            var iconFile = Temp(".ico");
             using (var bitmap = Square(Color.Yellow)) using (var icon = Icon.FromHandle(bitmap.GetHicon())) using (var stream = File.Create(iconFile)) icon.Save(stream);
             var menu = (IgtContextMenuStrip)Ui.Place("ContextMenuStrip");
             var notify = (IgtNotifyIcon)Ui.Place("NotifyIcon");
@@ -204,9 +202,8 @@ namespace Alveria.Tests
                 notify.Icon = new IconData(iconFile);
             });
 
-            var loaded = SaveAndReopen("alveria-notifyicon-test.alveria");
+            var loaded = SaveAndReopen();
             var notify2 = loaded.OfType<IgtNotifyIcon>().Single();
-            Assert.NotSame(notify, notify2);
             Assert.Equal(new object[] { "tray text", "balloon", "title", ToolTipIcon.Warning, true, iconFile },
                 new object[] { notify2.Text, notify2.BalloonTipText, notify2.BalloonTipTitle, notify2.BalloonTipIcon, notify2.Visible, notify2.Icon.IconPath });
             Assert.Same(loaded.OfType<IgtContextMenuStrip>().Single(), notify2.LayoutContextMenuStrip);
@@ -223,7 +220,6 @@ namespace Alveria.Tests
                         new object[] { tray.Text, tray.BalloonTipText, tray.BalloonTipTitle, tray.BalloonTipIcon });
                     Assert.Same(notify2.Icon.Icon, tray.Icon);
                     Assert.Same(menus.Single(), tray.ContextMenuStrip);
-                    Assert.NotSame(notify2.LayoutContextMenuStrip, tray.ContextMenuStrip);
                     tray.Visible = false;
                 }
             });

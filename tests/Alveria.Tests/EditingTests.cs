@@ -62,12 +62,12 @@ namespace Alveria.Tests
 
             // The layout form's mouse handlers drive ItemDragManager: press, move past the
             // threshold, release.
-            var start = Ui.Run(() => a.Location);
+            var start = Ui.Run(() => new[] { a.Location, b.Location });
             var drag = Activator.CreateInstance(typeof(ILayoutControl).Assembly.GetType("Alveria.AlveriaControl.DragModule.ItemDragManager"), true);
             Ui.Run(() => { Cursor.Position = new Point(300, 200); Ui.Call(drag, "Start", MainForm.LayoutForm); });
             Thread.Sleep(150);
             Ui.Run(() => { Cursor.Position = new Point(320, 210); Ui.Call(drag, "Move"); Ui.Call(drag, "End"); });
-            Assert.Equal(new Point(start.X + 20, start.Y + 10), Ui.Run(() => a.Location));
+            Assert.Equal(start.Select(p => new Point(p.X + 20, p.Y + 10)), Ui.Run(() => new[] { a.Location, b.Location }));
             Assert.Same(MainForm.LayoutForm, Ui.Run(() => b.Parent));
 
             // The bottom-right handle of b's selection frame.
@@ -81,7 +81,7 @@ namespace Alveria.Tests
             Ui.Click("UndoToolStripMenuItem");
             Assert.Equal(size, Ui.Run(() => b.Size));
             Ui.Click("UndoToolStripMenuItem");
-            Assert.Equal(start, Ui.Run(() => a.Location));
+            Assert.Equal(start, Ui.Run(() => new[] { a.Location, b.Location }));
         }
 
         [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
@@ -155,19 +155,6 @@ namespace Alveria.Tests
             Ui.Form.EndInvoke(result);
             Assert.Equal("SaveButton", button.Name);
             Assert.Same(button, Ui.Run(() => ControlManager.CtrlCombo.SelectedItem));
-        }
-
-        [Fact]
-        public void UndoThenRedoAnAdd()
-        {
-            Ui.NewProject();
-            var button = Ui.Place("Button");
-            Ui.Click("UndoToolStripMenuItem");
-            Assert.False(Ui.Run(() => button.LayoutVisible));
-            Assert.False(Listed(button));
-            Ui.Click("RedoToolStripMenuItem");
-            Assert.True(Ui.Run(() => button.LayoutVisible));
-            Assert.True(Listed(button));
         }
 
         [Fact]

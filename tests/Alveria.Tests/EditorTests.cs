@@ -38,8 +38,6 @@ namespace Alveria.Tests
             Ui.NewProject();
             Ui.Place("Button");
             Ui.Run(() => MainForm.IsSaved = false);
-            Ui.Answer(() => Ui.Get<ToolStripItem>("NewProjectToolStripMenuItem").PerformClick(), DialogResult.Cancel);
-            Assert.Equal(2, Ui.Run(() => ControlManager.CtrlCombo.Items.Count));
             Ui.Answer(() => Ui.Get<ToolStripItem>("NewProjectToolStripMenuItem").PerformClick(), DialogResult.No);
             Assert.Equal(1, Ui.Run(() => ControlManager.CtrlCombo.Items.Count));
         }

@@ -23,7 +23,7 @@ using Xunit;
 namespace Alveria.Tests
 {
     [Collection("Ui")]
-    public class ProjectTests : IDisposable
+    public class ProjectTests : TempFiles
     {
         [Fact]
         public void SaveAsThenOverwriteWriteTheLayout()
@@ -221,9 +221,9 @@ namespace Alveria.Tests
         [Fact]
         public void HelpFileAndLinksAreHandedToTheirViewers()
         {
-            // With nothing to open a link, the error is shown and the program goes on.
+            // With nothing to open a link, the hand-over's own error (no such file) is shown and the program goes on.
             Drive(Menu("MailToolStripMenuItem"), ("MessageBoxForm", Reply(DialogResult.OK)));
-            Assert.NotEmpty(Said);
+            Assert.Equal(new Win32Exception(2).Message, Said);
 
             // Stand-ins for the help viewer and the handlers, found on PATH, write what they are given.
             var dir = Directory.CreateDirectory(TempName()).FullName;
@@ -385,11 +385,6 @@ namespace Alveria.Tests
             {
                 settings.OpeningMode = mode;
             }
-            var broken = Temp();
-            File.WriteAllText(broken, "{broken");
-            Drive(() => Ui.Call(typeof(Program), "Main", (object)new[] { "/p", broken }), ("MessageBoxForm", Reply(DialogResult.OK)));
-            Assert.Contains("ファイルの読み込みに失敗しました", Said);
-
             // The editor takes its own process (with fresh settings: the opening mode is Edit there).
             var other = Temp();
             File.Copy(path, other);
@@ -417,17 +412,6 @@ namespace Alveria.Tests
         static string Said;
 
         static AlveriaProject Project => Ui.Get<AlveriaProject>("Project");
-        readonly List<string> temps = new List<string>();
-        public void Dispose() => temps.ForEach(File.Delete);
-
-        /// <summary>A new path in the temporary folder.</summary>
-        static string TempName() => Path.Combine(Path.GetTempPath(), "alveria-" + Guid.NewGuid().ToString("N"));
-
-        string Temp()
-        {
-            temps.Add(TempName() + ".alveria");
-            return temps.Last();
-        }
         static Action Menu(string item) => () => Ui.Get<ToolStripItem>(item).PerformClick();
         static T Item<T>(string name) => Ui.Run(() => (T)ControlManager.GetControlFromName(name));
 

@@ -22,7 +22,7 @@ namespace Alveria.Tests
     /// dialog; then undoes through the Edit menu.
     /// </summary>
     [Collection("Ui")]
-    public class PropertyEditorTests
+    public class PropertyEditorTests : TempFiles
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
@@ -293,7 +293,7 @@ namespace Alveria.Tests
             Ui.NewProject();
             var form = (IgtForm)MainForm.LayoutForm;
             var before = form.Icon;
-            var path = Path.Combine(Path.GetTempPath(), "alveria-icon-test.png");
+            var path = Temp(".png");
             using (var bitmap = new Bitmap(16, 16)) bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Png);
             try
             {

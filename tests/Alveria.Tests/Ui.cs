@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -20,6 +22,22 @@ namespace Alveria.Tests
                 Ui.Run(() => Ui.Form.Close());
                 Ui.Thread.Join(10000);
             }
+        }
+    }
+
+    /// <summary>A test's temporary files: new names in the temporary folder, removed after the test.</summary>
+    public abstract class TempFiles : IDisposable
+    {
+        readonly List<string> temps = new List<string>();
+        public void Dispose() => temps.ForEach(File.Delete);
+
+        /// <summary>A new path in the temporary folder.</summary>
+        protected static string TempName() => Path.Combine(Path.GetTempPath(), "alveria-" + Guid.NewGuid().ToString("N"));
+
+        protected string Temp(string extension = ".alveria")
+        {
+            temps.Add(TempName() + extension);
+            return temps.Last();
         }
     }
 

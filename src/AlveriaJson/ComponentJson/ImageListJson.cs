@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Alveria.AlveriaControl;
@@ -14,8 +13,8 @@ using Newtonsoft.Json.Converters;
 namespace Alveria.AlveriaJson.ComponentJson
 {
     /// <summary>
-    /// JSON form of an image list. Each image is kept with its key as the Base64 text of its PNG
-    /// bytes, in image-index order.
+    /// JSON form of an image list. Each image is kept with its key as the Base64 text that EncodeImage
+    /// makes of its image, in image-index order.
     /// </summary>
     public class ImageListJson : LayoutComponentJson
     {
@@ -36,7 +35,7 @@ namespace Alveria.AlveriaJson.ComponentJson
                 Images = imageList.Images.Values.Select(store => new ImageStoreJson()
                 {
                     Key = store.Key,
-                    Image = EncodePng(store.Image)
+                    Image = EncodeImage(store.Image)
                 }).ToArray();
             }
         }
@@ -76,18 +75,6 @@ namespace Alveria.AlveriaJson.ComponentJson
                     image => new KeyImageStore(image.Key, DecodeImage(image.Image))).ToArray());
             }
             return imageList;
-        }
-
-        /// <summary>
-        /// イメージを PNG の Base64 文字列にします。
-        /// </summary>
-        private static String EncodePng(Image image)
-        {
-            using (MemoryStream stream = new MemoryStream())
-            {
-                image.Save(stream, ImageFormat.Png);
-                return Convert.ToBase64String(stream.ToArray());
-            }
         }
 
         #endregion Methods
