@@ -70,6 +70,11 @@ namespace Alveria.ModuleControl
 				{
 					this.DescCollections[i] = TypeDescriptor.GetProperties(this.SelectedObjects[i]);
 				}
+
+				// The grid may keep a row selected for the new objects without raising
+				// SelectedGridItemChanged (Mono's does), so its values before the edit are taken here.
+				if (this.SelectedGridItem?.PropertyDescriptor != null)
+					this.SetOldValues(this.SelectedGridItem);
 			}
 		}
 

@@ -124,6 +124,20 @@ namespace Alveria.Tests
         }
 
         [Fact]
+        public void TextSetInTheRowKeptForAPlacedControlIsUndone()
+        {
+            Ui.NewProject();
+            var grid = ControlManager.CtrlPropertyGrid;
+            Ui.Run(() => grid.SelectedGridItem = Item(grid, "Text"));
+            var box = (Control)Ui.Place("TextBox");
+            // The grid keeps the Text row for the new control; Enter in the row sets the value so.
+            Ui.Run(() => grid.SelectedGridItem.GetType().GetMethod("SetValue").Invoke(grid.SelectedGridItem, new object[] { "abc", null }));
+            Assert.Equal("abc", Ui.Run(() => box.Text));
+            Undo();
+            Assert.Equal("", Ui.Run(() => box.Text));
+        }
+
+        [Fact]
         public void ListBoxItemsEditOneALineAndCancelKeepsThem()
         {
             Ui.NewProject();
