@@ -15,6 +15,9 @@ using Alveria.AlveriaControl.AlveriaContainer;
 using Alveria.AlveriaControl.AlveriaDialog;
 using Alveria.AlveriaControl.AlveriaMenu;
 using Alveria.AlveriaControl.AlveriaCommonControl;
+using Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaColumn;
+using Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaGroup;
+using Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaItem;
 using Alveria.AlveriaControl.AlveriaType.AlveriaMenuItem;
 using Alveria.AlveriaControl.AlveriaType.AlveriaTab;
 using Microsoft.Win32;
@@ -168,6 +171,30 @@ namespace Alveria.Tests
                     var dialog = Item<object>(type + "1");
                     Assert.Equal(value, TypeDescriptor.GetProperties(dialog)[property].GetValue(dialog));
                 }
+            });
+        }
+
+        [Fact]
+        public void ListViewColumnsGroupsAndItemsInThemSurviveSaveAndOpen()
+        {
+            Ui.NewProject();
+            var view = (IgtListView)Ui.Place("ListView");
+            Ui.Run(() =>
+            {
+                view.Columns.AddRange(new ColumnHeader[] { new IgtColumnHeader(null) { Text = "Name" }, new IgtColumnHeader(null) { Text = "Size", Width = 100 } });
+                var groups = new[] { new IgtListViewGroup { Name = "ListViewGroup1", Header = "one" }, new IgtListViewGroup { Name = "ListViewGroup2", Header = "two" } };
+                view.Groups.AddRange(groups);
+                view.Items.AddRange(new[] { new IgtListViewItem(groups, null, null) { Text = "a", Group = groups[1] }, new IgtListViewItem(groups, null, null) { Text = "b", Group = groups[0] } });
+            });
+            var path = Temp();
+            Drive(Menu("SaveToolStripMenuItem"), ("DialogForm", FileName(path)));
+            Open(path);
+            var opened = Item<IgtListView>("ListView1");
+            Ui.Run(() =>
+            {
+                Assert.Equal(new[] { "Name 60", "Size 100" }, opened.Columns.Cast<ColumnHeader>().Select(c => c.Text + " " + c.Width));
+                Assert.Equal(new[] { "ListViewGroup1 one", "ListViewGroup2 two" }, opened.Groups.Select(g => g.Name + " " + g.Header));
+                Assert.Equal(new[] { "a two", "b one" }, opened.Items.ToArray().Select(i => i.Text + " " + ((ListViewItem)i).Group?.Header));
             });
         }
 

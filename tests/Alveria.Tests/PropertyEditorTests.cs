@@ -1,8 +1,10 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using Alveria.AlveriaControl;
@@ -285,17 +287,27 @@ namespace Alveria.Tests
         }
 
         [Fact]
-        public void MonthCalendarBoldedDatesAddedFromDateEditor()
+        public void MonthCalendarBoldedDatesAddedFromDateEditorAcrossTheYearsEndInDateOrder()
         {
             Ui.NewProject();
             var calendar = (IgtMonthCalendar)Ui.Place("MonthCalendar");
-            var start = new DateTime(2024, 5, 3);
-            Edit(calendar, "BoldedDates", Dialog(f =>
+            var start = new DateTime(2026, 12, 30);
+            var culture = Ui.Run(() => Thread.CurrentThread.CurrentCulture);
+            // Where the month comes first, the dates' text order is not their date order.
+            Ui.Run(() => Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US"));
+            try
             {
-                Find<MonthCalendar>(f, "SettingMonthCalendar").SelectionRange = new SelectionRange(start, start.AddDays(2));
-                Press(f, "AddButton_Click");
-                return DialogResult.OK;
-            }));
+                Edit(calendar, "BoldedDates", Dialog(f =>
+                {
+                    Find<MonthCalendar>(f, "SettingMonthCalendar").SelectionRange = new SelectionRange(start, start.AddDays(2));
+                    Press(f, "AddButton_Click");
+                    return DialogResult.OK;
+                }));
+            }
+            finally
+            {
+                Ui.Run(() => Thread.CurrentThread.CurrentCulture = culture);
+            }
             Assert.Equal(new[] { start, start.AddDays(1), start.AddDays(2) }, calendar.BoldedDates);
             Undo();
             Assert.Empty(calendar.BoldedDates);

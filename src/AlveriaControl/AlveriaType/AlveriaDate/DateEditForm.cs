@@ -7,7 +7,8 @@ using System.Windows.Forms;
 namespace Alveria.AlveriaControl.AlveriaType.AlveriaDate
 {
     /// <summary>
-    /// Edits a list of dates. The ListBox is Sorted, so items stay in ascending date order.
+    /// Edits a list of dates. Items are kept in ascending date order by the form itself: a Sorted
+    /// ListBox orders them by their text, which is not date order where the month comes first.
     /// </summary>
     public class DateEditForm : Form
     {
@@ -21,7 +22,7 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaDate
         public DateEditForm(DateTime[] dates)
         {
             InitializeComponent();
-            var array = dates.Cast<object>().ToArray();
+            var array = dates.OrderBy(date => date).Cast<object>().ToArray();
             MemberList.Items.AddRange(array);
             if (0 < MemberList.Items.Count)
             {
@@ -43,7 +44,9 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaDate
                 dates[ii] = date;
             }
             MemberList.BeginUpdate();
-            MemberList.Items.AddRange(dates.Cast<object>().ToArray());
+            var all = Dates.Concat(dates).OrderBy(date => date).Cast<object>().ToArray();
+            MemberList.Items.Clear();
+            MemberList.Items.AddRange(all);
             // Sorting makes duplicates adjacent. ii is not advanced after a removal, so runs of
             // three or more collapse to one item.
             for (var ii = 1; ii < MemberList.Items.Count; )
@@ -141,7 +144,6 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaDate
             this.MemberList.Name = "MemberList";
             this.MemberList.SelectionMode = SelectionMode.MultiExtended;
             this.MemberList.Size = new Size(156, 160);
-            this.MemberList.Sorted = true;
             this.MemberList.TabIndex = 3;
             this.MemberList.SelectedIndexChanged += new EventHandler(this.MemberList_SelectedIndexChanged);
             this.MemberList.Format += new ListControlConvertEventHandler(this.MemberList_Format);

@@ -29,11 +29,13 @@ namespace Alveria.AlveriaJson.CommonControlJson.SubControlJson
         }
 
         /// <summary>
-        /// Copies matching properties from the group into this object.
+        /// Copies matching properties from the group into this object, and the Name, which the group
+        /// hides from the property grid and so from the copy.
         /// </summary>
         public ListViewGroupJson(IgtListViewGroup group)
         {
             IgtControlUtility.CopyProperties(group, this);
+            Name = group.Name;
         }
 
         /// <summary>

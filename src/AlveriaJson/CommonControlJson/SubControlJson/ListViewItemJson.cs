@@ -61,12 +61,13 @@ namespace Alveria.AlveriaJson.CommonControlJson.SubControlJson
         }
 
         /// <summary>
-        /// Index and key are copied separately after CopyProperties, because the item keeps them in
-        /// wrapper objects.
+        /// Group, index and key are copied separately after CopyProperties, because the item keeps
+        /// them in wrapper objects.
         /// </summary>
         public ListViewItemJson(IgtListViewItem item)
         {
             IgtControlUtility.CopyProperties(item, this);
+            this.Group = item.Group?.Name ?? "";
 
             if (item.ImageIndex != null && 0 <= item.ImageIndex.Index)
             {

@@ -112,6 +112,22 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaColumn
             }
         }
         /// <summary>
+        /// Under Mono the base Text has no default or reset method, so the property copy behind
+        /// saving, cloning and preview would skip it; this default lets a set text be copied.
+        /// </summary>
+        [DefaultValue("")]
+        public new string Text
+        {
+            get
+            {
+                return base.Text;
+            }
+            set
+            {
+                base.Text = value;
+            }
+        }
+        /// <summary>
         /// A new auto property, so the base Tag is not read or written through this type.
         /// </summary>
         [Browsable(false)]
