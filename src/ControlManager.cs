@@ -109,13 +109,16 @@ namespace Alveria
         public static bool AddControls(ILayoutControl[] ctrls, int nest)
         {
             // The target parent depends on the selection. A selected container receives the
-            // controls. A selected form or component sends them to the layout form. Any other
-            // selection sends them to its own parent.
+            // controls; a tab control takes only tab pages, so, as under the mouse, its selected
+            // page receives them, and one with no pages is passed over like any other control.
+            // A selected form or component sends them to the layout form. Any other selection
+            // sends them to its own parent.
             object selCtrl = ControlSelectManager.SelectedCtrl;
+            var tabCtrl = selCtrl as IgtTabControl;
             Control currentCtrl; // 現在位置から開始するためのコントロール
-            if (selCtrl is ILayoutContainer)
+            if (selCtrl is ILayoutContainer && tabCtrl?.TabCount != 0)
             {
-                currentCtrl = (Control)selCtrl;
+                currentCtrl = tabCtrl?.SelectedTab ?? (Control)selCtrl;
             }
             else if (selCtrl is IgtForm || selCtrl is ILayoutComponent)
             {
@@ -505,14 +508,14 @@ namespace Alveria
         }
 
         /// <summary>
-        /// 子コントロールを見つけてコンボに追加
+        /// 表示されている子コントロールを見つけてコンボに追加（削除・Undoで隠れているものは載せない）
         /// </summary>
         /// <param name="parent"></param>
         private static void AddChildControl(Control parent)
         {
             foreach (Control ctrl in parent.Controls)
             {
-                if (ctrl is ILayoutControl)
+                if ((ctrl as ILayoutControl)?.LayoutVisible == true)
                 {
                     if (ctrl is ILayoutContainer)
                     {

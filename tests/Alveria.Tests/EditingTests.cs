@@ -49,6 +49,10 @@ namespace Alveria.Tests
             Assert.Same(box, Ui.Run(() => button.Parent));
             Assert.Same(ControlManager.ComponentPanel, Ui.Run(() => tip.DisplayCtrl.Parent));
             Assert.True(Ui.Run(() => ControlManager.ComponentPanel.Visible));
+            // A tab control takes only tab pages: a control placed with one selected goes to its page.
+            var tabs = (IgtTabControl)Ui.Place("TabControl");
+            var inPage = Ui.Place("Button");
+            Assert.Same(Ui.Run(() => tabs.SelectedTab), Ui.Run(() => inPage.Parent));
         }
 
         [Fact]
@@ -239,6 +243,25 @@ namespace Alveria.Tests
             Ui.Click("UndoToolStripMenuItem");
             Assert.Same(page, Ui.Run(() => tabs.TabPages[2]));
             Assert.True(Listed((ILayoutControl)page));
+        }
+
+        [Fact]
+        public void RedoOfAContainerListsOnlyItsShownChildren()
+        {
+            Ui.NewProject();
+            var tabs = (IgtTabControl)Ui.Place("TabControl");
+            Ui.Handler("TabAddMenuItem_Click");
+            Ui.Place("Button");
+            Ui.Run(() => ControlSelectManager.SelectControl(tabs));
+            Ui.Handler("TabDeleteMenuItem_Click");
+            for (var i = 0; i < 4; i++) Ui.Click("UndoToolStripMenuItem");
+            // Redo adds the tab control, the page, the button on it, then deletes the page.
+            foreach (var more in new[] { new string[0], new[] { "TabPage3" }, new[] { "Button1", "TabPage3" }, new string[0] })
+            {
+                Ui.Click("RedoToolStripMenuItem");
+                Assert.Equal(new[] { "Form", "TabControl1", "TabPage1", "TabPage2" }.Concat(more).OrderBy(n => n),
+                    Ui.Run(() => ControlManager.CtrlCombo.Items.Cast<ILayout>().Select(c => c.Name).OrderBy(n => n).ToArray()));
+            }
         }
 
         [Fact]
