@@ -94,13 +94,15 @@ namespace Alveria.Tests
         [DllImport("libXtst.so.6")] static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, UIntPtr delay);
         [DllImport("libXtst.so.6")] static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, UIntPtr delay);
 
-        /// <summary>Drives the X server's own pointer: moves to each point, pressing or releasing the button there.</summary>
+        /// <summary>Drives the X server's own pointer: moves to each point (a point it is at already makes no move), pressing or releasing the button there.</summary>
         static void Pointer(uint button, params (Point at, bool? press)[] steps)
         {
             var display = XOpenDisplay(IntPtr.Zero);
+            Point? last = null;
             foreach (var (at, press) in steps)
             {
-                XTestFakeMotionEvent(display, -1, at.X, at.Y, UIntPtr.Zero);
+                if (at != last) XTestFakeMotionEvent(display, -1, at.X, at.Y, UIntPtr.Zero);
+                last = at;
                 if (press != null) XTestFakeButtonEvent(display, button, press.Value, UIntPtr.Zero);
                 XFlush(display);
                 Thread.Sleep(200);
@@ -138,6 +140,31 @@ namespace Alveria.Tests
             for (var i = 0; i < 20 && !Ui.Run(() => menu.Visible); i++) Thread.Sleep(100);
             Assert.True(Ui.Run(() => menu.Visible && Ui.Get<ToolStripItem>("FrontMoveMenuItem").Visible));
             Ui.Run(() => menu.Close());
+
+            // A plain click on the empty form selects the form, not the menu bar at its top.
+            Ui.Place("MenuStrip");
+            var combo = (Control)Ui.Place("ComboBox");
+            var empty = Ui.Run(() => MainForm.LayoutForm.PointToScreen(new Point(MainForm.LayoutForm.ClientSize) - new Size(10, 10)));
+            Pointer(1, (empty, null), (empty, true), (empty, false));
+            Assert.Same(MainForm.LayoutForm, Selected);
+
+            // A press in the combo box's text part selects it, and a drag from there moves it.
+            start = Ui.Run(() => combo.Location);
+            at = Ui.Run(() => combo.PointToScreen(new Point(10, combo.Height / 2)));
+            Pointer(1, (at, null), (at, true), (new Point(at.X + 10, at.Y + 5), null), (new Point(at.X + 40, at.Y + 20), null), (new Point(at.X + 40, at.Y + 20), false));
+            Assert.Same(combo, Selected);
+            Assert.Equal(new Point(start.X + 40, start.Y + 20), Ui.Run(() => combo.Location));
+
+            // A group box moves with its child by its move handle, its frame comes back and the menus work.
+            var group = (Control)Ui.Place("GroupBox");
+            var child = Ui.Place("Button");
+            Ui.Run(() => ControlSelectManager.SelectControl((ILayoutControl)group));
+            start = Ui.Run(() => group.Location);
+            at = Ui.Run(() => group.PointToScreen(new Point(4, 4)));
+            Pointer(1, (at, null), (at, true), (new Point(at.X + 10, at.Y + 5), null), (new Point(at.X + 100, at.Y + 60), null), (new Point(at.X + 100, at.Y + 60), false));
+            Assert.Equal(new Point(start.X + 100, start.Y + 60), Ui.Run(() => group.Location));
+            Assert.Same(group, Ui.Run(() => child.Parent));
+            Assert.True(Ui.Run(() => ((ILayoutControl)group).IsSelected && Ui.Get<MenuStrip>("AlveriaMenuStrip").Enabled));
         }
 
         [Fact]

@@ -43,9 +43,9 @@ namespace Alveria.AlveriaControl.DragModule
 			}
 
 			MainForm.SetKeyboardEnabled(false);
-			// The band has zero size until the first move, so a click without movement shows no
-			// frame.
-			this.Size = new Size();
+			// The band starts empty at the press point, so a click without movement shows no frame
+			// and meets nothing (Mono keeps a minimum size where the band last was).
+			this.Bounds = new Rectangle(this.DragBasePoint, new Size());
 			this.Parent = parent;
 			this.BringToFront();
 			this.Show();

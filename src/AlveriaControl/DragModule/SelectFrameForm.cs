@@ -460,7 +460,9 @@ namespace Alveria.AlveriaControl.DragModule
                     // here.
                     DragIcon.Parent = MainForm.LayoutForm;//Resizeイベントが呼ばれないので通知
                 }
-                DragIcon.Visible = Visible;
+                // The handle that is dragging stays while it holds the capture (Mono takes the
+                // capture from a hidden control, and the drag's end would never come).
+                DragIcon.Visible = Visible || DragIcon.Capture;
             }
 
             if (Visible)
