@@ -174,10 +174,12 @@ namespace Alveria
             Project = new AlveriaProject();
             if (FilePath != null)
             {
-                // A file that fails to load closes the window. Close only asks the form to close;
-                // the layout below is still initialised.
+                // A file that fails to load closes the window, and nothing else runs.
                 if (!Project.Load(FilePath))
+                {
                     Close();
+                    return;
+                }
             }
             InitLayoutForm();
         }

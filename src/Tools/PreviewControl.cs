@@ -87,6 +87,8 @@ namespace Alveria.Tools
 
             // The form is built last because it needs the preview menus.
             PreviewForm = project.LayoutForm.CreatePreviewForm(ContextMenuStrips);
+            // コントロールにフォーカスがあってもEscapeキーを受け取れるよう、キーをプレビューする。
+            PreviewForm.KeyPreview = true;
             PreviewForm.KeyDown += new KeyEventHandler(OnKeyDown);
 
             // These two items form the tray icon's menu, letting the user bring the preview

@@ -139,7 +139,9 @@ namespace Alveria.Tests
             Pointer(3, (new Point(at.X + 40, at.Y + 20), true), (new Point(at.X + 40, at.Y + 20), false));
             for (var i = 0; i < 20 && !Ui.Run(() => menu.Visible); i++) Thread.Sleep(100);
             Assert.True(Ui.Run(() => menu.Visible && Ui.Get<ToolStripItem>("FrontMoveMenuItem").Visible));
-            Ui.Run(() => menu.Close());
+            // A click away closes it, as a user closes it (Close alone leaves Mono's keys captured by the menu).
+            var away = Ui.Run(() => { var area = MainForm.LayoutForm.Parent; return area.PointToScreen(new Point(area.Width - 5, area.Height - 5)); });
+            Pointer(1, (away, true), (away, false));
 
             // A plain click on the empty form selects the form, not the menu bar at its top.
             Ui.Place("MenuStrip");

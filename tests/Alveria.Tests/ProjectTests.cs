@@ -213,15 +213,14 @@ namespace Alveria.Tests
             Ui.Run(() => button.Text = "designed");
             string[] shown = null;
             var mainShown = true;
-            var enabled = PreviewForm(f =>
+            PreviewForm(f =>
             {
-                shown = f.Controls.Cast<Control>().Select(c => c.GetType().Name + ":" + c.Text).ToArray();
+                shown = f.Controls.Cast<Control>().Select(c => c.GetType().Name + ":" + c.Text + (c.Focused ? " (focused)" : "")).ToArray();
                 mainShown = Ui.Form.Visible;
             });
-            Assert.Equal(new[] { "Button:designed" }, shown);
+            Assert.Equal(new[] { "Button:designed (focused)" }, shown);
             Assert.False(mainShown);
-            Assert.True(Ui.Run(() => Ui.Form.Visible));
-            Assert.True(enabled);
+            Assert.True(Ui.Run(() => Ui.Form.Visible && Ui.Form.Enabled));
         }
 
         [Fact]
@@ -399,7 +398,6 @@ namespace Alveria.Tests
             {
                 string[] shown = null;
                 Drive(() => Ui.Call(typeof(Program), "Main", (object)args), ("Form", f => { shown = f.Controls.Cast<Control>().Select(c => c.Text).ToArray(); Escape(f); }));
-                ReEnable();
                 return shown;
             }
             try
@@ -416,21 +414,40 @@ namespace Alveria.Tests
             var other = Temp();
             File.Copy(path, other);
             var config = Directory.CreateDirectory(TempName()).FullName;
-            var children = new[] { $"/e \"{path}\"", "/e", $"\"{other}\"" }.Select(args =>
-            {
-                var info = new ProcessStartInfo("mono", $"\"{typeof(Program).Assembly.Location}\" {args}") { UseShellExecute = false };
-                info.EnvironmentVariables["XDG_CONFIG_HOME"] = info.EnvironmentVariables["XDG_DATA_HOME"] = config;
-                return Process.Start(info);
-            }).ToArray();
+            var children = new[] { $"/e \"{path}\"", "/e", $"\"{other}\"" }.Select(args => Child(args, config)).ToArray();
             try
             {
                 var expected = new[] { Path.GetFileNameWithoutExtension(path) + " - Alveria", "無題 - Alveria", Path.GetFileNameWithoutExtension(other) + " - Alveria" };
-                for (var i = 0; i < 300 && expected.Except(WindowTitles()).Any(); i++) Thread.Sleep(100);
-                Assert.Empty(expected.Except(WindowTitles()));
+                for (var i = 0; i < 300 && expected.Except(Windows().Select(w => w.title)).Any(); i++) Thread.Sleep(100);
+                Assert.Empty(expected.Except(Windows().Select(w => w.title)));
             }
             finally
             {
                 foreach (var child in children.Where(c => !c.HasExited)) { child.Kill(); child.WaitForExit(); }
+                Directory.Delete(config, true);
+            }
+        }
+
+        [Fact]
+        public void ProgramEditingABrokenFileEndsAfterTheError()
+        {
+            var broken = Temp();
+            File.WriteAllText(broken, "{broken");
+            var config = Directory.CreateDirectory(TempName()).FullName;
+            var child = Child($"/e \"{broken}\"", config);
+            try
+            {
+                // The main window, then the error box over it, bear the product name alone. Once the box is
+                // there the main window is mapped and takes the X focus; Enter goes to the box's button.
+                IntPtr[] Named() => Windows().Where(w => w.title == "Alveria").Select(w => w.window).ToArray();
+                for (var i = 0; i < 300 && Named().Length < 2; i++) Thread.Sleep(100);
+                Key(Named().First(), 0xff0d);
+                Assert.True(child.WaitForExit(10000));
+                Assert.Equal(0, child.ExitCode);
+            }
+            finally
+            {
+                if (!child.HasExited) child.Kill();
                 Directory.Delete(config, true);
             }
         }
@@ -462,24 +479,18 @@ namespace Alveria.Tests
 
         static string[] Children(string name) => Ui.Run(() => Item<Control>(name).Controls.Cast<Control>().Select(c => c.Name).ToArray());
 
-        static void Escape(Form preview) => typeof(Form).GetMethod("OnKeyDown", Any).Invoke(preview, new object[] { new KeyEventArgs(Keys.Escape) });
-
-        /// <summary>
-        /// Under Mono a modal form ended by Hide leaves the other windows disabled; puts them back for
-        /// the next tests and tells whether the main window was left enabled.
-        /// </summary>
-        static bool ReEnable()
-        {
-            var enabled = Ui.Run(() => Ui.Form.Enabled);
-            Ui.Run(() => { foreach (Form f in Application.OpenForms) if (f != Ui.Get<Form>("DummyForm")) f.Enabled = true; });
-            return enabled;
-        }
+        /// <summary>Presses Escape on the keyboard in the preview, which hands it to its focused control.</summary>
+        static void Escape(Form preview) => Key(preview.Handle, 0xff1b);
 
         /// <summary>Previews the layout through Preview > Form, lets look see it, and ends it with Escape.</summary>
-        static bool PreviewForm(Action<Form> look)
+        static void PreviewForm(Action<Form> look) => Drive(Menu("FormToolStripMenuItem"), ("Form", f => { look(f); Escape(f); }));
+
+        /// <summary>Starts the program in its own process, with its settings in the given folder.</summary>
+        static Process Child(string args, string config)
         {
-            Drive(Menu("FormToolStripMenuItem"), ("Form", f => { look(f); Escape(f); }));
-            return ReEnable();
+            var info = new ProcessStartInfo("mono", $"\"{typeof(Program).Assembly.Location}\" {args}") { UseShellExecute = false };
+            info.EnvironmentVariables["XDG_CONFIG_HOME"] = info.EnvironmentVariables["XDG_DATA_HOME"] = config;
+            return Process.Start(info);
         }
 
         [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
@@ -488,22 +499,41 @@ namespace Alveria.Tests
         [DllImport("libX11.so.6")] static extern int XFetchName(IntPtr display, IntPtr window, out IntPtr name);
         [DllImport("libX11.so.6")] static extern int XFree(IntPtr data);
         [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libX11.so.6")] static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+        [DllImport("libX11.so.6")] static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+        [DllImport("libX11.so.6")] static extern int XFlush(IntPtr display);
+        [DllImport("libXtst.so.6")] static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool press, UIntPtr delay);
 
-        /// <summary>The titles of the top-level windows on the display (every process's).</summary>
-        static string[] WindowTitles()
+        /// <summary>The titled top-level windows on the display (every process's), from bottom to top.</summary>
+        static (IntPtr window, string title)[] Windows()
         {
             var display = XOpenDisplay(IntPtr.Zero);
             XQueryTree(display, XDefaultRootWindow(display), out _, out _, out var children, out var count);
-            var titles = new List<string>();
+            var windows = new List<(IntPtr, string)>();
             for (var i = 0; i < count; i++)
                 if (XFetchName(display, Marshal.ReadIntPtr(children, i * IntPtr.Size), out var name) != 0 && name != IntPtr.Zero)
                 {
-                    titles.Add(Marshal.PtrToStringAnsi(name));
+                    windows.Add((Marshal.ReadIntPtr(children, i * IntPtr.Size), Marshal.PtrToStringAnsi(name)));
                     XFree(name);
                 }
             if (children != IntPtr.Zero) XFree(children);
             XCloseDisplay(display);
-            return titles.ToArray();
+            return windows.ToArray();
+        }
+
+        /// <summary>
+        /// Presses a key on the X server's own keyboard with the X focus on one of a program's windows, so
+        /// the key takes the path of a user's press: the program hands it to its focused control.
+        /// </summary>
+        static void Key(IntPtr window, int keysym)
+        {
+            var display = XOpenDisplay(IntPtr.Zero);
+            XSetInputFocus(display, window, 1, IntPtr.Zero);
+            var code = XKeysymToKeycode(display, (IntPtr)keysym);
+            XTestFakeKeyEvent(display, code, true, UIntPtr.Zero);
+            XTestFakeKeyEvent(display, code, false, UIntPtr.Zero);
+            XFlush(display);
+            XCloseDisplay(display);
         }
 
         /// <summary>
