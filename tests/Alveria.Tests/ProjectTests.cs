@@ -429,6 +429,20 @@ namespace Alveria.Tests
         }
 
         [Fact]
+        public void UndoAndRedoKeysReachTheMenusWhileAPlacedControlIsSelected()
+        {
+            Ui.NewProject();
+            var button = Ui.Place("Button");
+            // Placing shows the button's selection frame, which Mono focuses as it shows it.
+            foreach (var (key, listed) in new[] { (0x7a, false), (0x79, true) })
+            {
+                Key(Ui.Run(() => Ui.Form.Handle), 0xffe3, key);
+                for (var i = 0; i < 20 && Ui.Run(() => ControlManager.CtrlCombo.Items.Contains(button)) != listed; i++) Thread.Sleep(100);
+                Assert.Equal(listed, Ui.Run(() => ControlManager.CtrlCombo.Items.Contains(button)));
+            }
+        }
+
+        [Fact]
         public void ProgramEditingABrokenFileEndsAfterTheError()
         {
             var broken = Temp();
@@ -522,16 +536,16 @@ namespace Alveria.Tests
         }
 
         /// <summary>
-        /// Presses a key on the X server's own keyboard with the X focus on one of a program's windows, so
+        /// Presses keys (a modifier first) on the X server's own keyboard with the X focus on one of a program's windows, so
         /// the key takes the path of a user's press: the program hands it to its focused control.
         /// </summary>
-        static void Key(IntPtr window, int keysym)
+        static void Key(IntPtr window, params int[] keysyms)
         {
             var display = XOpenDisplay(IntPtr.Zero);
             XSetInputFocus(display, window, 1, IntPtr.Zero);
-            var code = XKeysymToKeycode(display, (IntPtr)keysym);
-            XTestFakeKeyEvent(display, code, true, UIntPtr.Zero);
-            XTestFakeKeyEvent(display, code, false, UIntPtr.Zero);
+            var codes = keysyms.Select(k => XKeysymToKeycode(display, (IntPtr)k)).ToArray();
+            foreach (var code in codes) XTestFakeKeyEvent(display, code, true, UIntPtr.Zero);
+            foreach (var code in codes.AsEnumerable().Reverse()) XTestFakeKeyEvent(display, code, false, UIntPtr.Zero);
             XFlush(display);
             XCloseDisplay(display);
         }
@@ -544,6 +558,8 @@ namespace Alveria.Tests
         {
             var self = Process.GetCurrentProcess().Id.ToString();
             var started = new List<string>();
+            // A child that has not yet run the program still shows this process's command line; it is looked for again.
+            for (var tries = 0; started.Count == 0 && tries < 50; tries++, Thread.Sleep(100))
             foreach (var dir in Directory.GetDirectories("/proc").Where(d => Path.GetFileName(d).All(char.IsDigit)))
             {
                 try

@@ -475,6 +475,14 @@ namespace Alveria.AlveriaControl.DragModule
         }
         #endregion
 
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value);
+            // Mono focuses every form it shows and raises no Activated here, so the owner's
+            // focused control takes the keyboard back.
+            if (value) Owner?.ActiveControl?.Focus();
+        }
+
         protected override void WndProc(ref Message m)
         {
             const int WM_MOUSEACTIVATE = 0x0021;
