@@ -229,6 +229,22 @@ namespace Alveria.Tests
         }
 
         [Fact]
+        public void UndoOfACutComponentBringsItBackOnce()
+        {
+            Ui.NewProject();
+            var list = new[] { Ui.Place("ImageList"), Ui.Place("ImageList"), Ui.Place("ImageList") }.Last();
+            Ui.Place("ToolTip");
+            var dialog = Open<ControlRenameForm>(() => Ui.Handler("RenameButton_Click"), out var renaming);
+            Ui.Run(() => { Field<TextBox>(dialog, "EditText").Text = "aTip"; Field<Button>(dialog, "OK").PerformClick(); });
+            Ui.Form.EndInvoke(renaming);
+            Ui.Run(() => ControlSelectManager.SelectControl(list));
+            Ui.Click("CutToolStripMenuItem");
+            Ui.Click("UndoToolStripMenuItem");
+            Assert.Equal(new[] { "aTip", "Form", "ImageList1", "ImageList2", "ImageList3" }, Ui.Run(() => ControlManager.CtrlCombo.Items.Cast<ILayoutControl>().Select(c => c.Name).OrderBy(n => n)));
+            Assert.Equal(4, Ui.Run(() => ControlManager.ComponentPanel.Controls.Cast<Control>().Count(c => c.Visible)));
+        }
+
+        [Fact]
         public void PasteOfCopiedContainerBringsItsChildren()
         {
             Ui.NewProject();
