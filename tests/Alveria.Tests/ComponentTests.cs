@@ -34,8 +34,6 @@ namespace Alveria.Tests
             public DialogResult ShowDialog(Form f) => f.ShowDialog();
         }
 
-        static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Any).GetValue(target);
-        static void Press(Form form, string handler) => Ui.Call(form, handler, form, EventArgs.Empty);
 
         static Bitmap Square(Color color)
         {
@@ -67,23 +65,9 @@ namespace Alveria.Tests
             return Ui.Run(() => ControlManager.CtrlCombo.Items.Cast<ILayoutControl>().ToArray());
         }
 
-        /// <summary>Starts an action that opens a dialog of type T and returns the dialog, still open.</summary>
-        static T Open<T>(Action start, out IAsyncResult result) where T : Form
-        {
-            var before = Ui.Run(() => Application.OpenForms.Cast<Form>().ToArray());
-            result = Ui.Form.BeginInvoke(start);
-            for (var i = 0; i < 200; i++)
-            {
-                Thread.Sleep(50);
-                var dialog = Ui.Run(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !before.Contains(f)));
-                if (dialog != null) return dialog;
-            }
-            throw new TimeoutException("no " + typeof(T).Name);
-        }
-
         /// <summary>Opens the image list's Images editor as the main property grid does (its entry's EditValue).</summary>
         static ImageListItemsEditForm OpenImagesEditor(IgtImageList list, out IAsyncResult editing)
-            => Open<ImageListItemsEditForm>(() =>
+            => Ui.Open<ImageListItemsEditForm>(() =>
             {
                 ControlSelectManager.SelectControl(list);
                 var grid = ControlManager.CtrlPropertyGrid;
@@ -145,14 +129,9 @@ namespace Alveria.Tests
             using (var bitmap = Square(Color.Blue)) bitmap.Save(file, ImageFormat.Png);
 
             var editor = OpenImagesEditor(list, out var editing);
-            Ui.Modal(() => Press(editor, "AddButton_Click"), f => f.GetType().Name == "DialogForm", f =>
-            {
-                var dialog = f.GetType().GetField("owner", Any).GetValue(f);
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = file;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
-            });
+            Ui.Drive(() => Ui.Press(editor, "AddButton_Click"), ("DialogForm", Ui.FileName(file)));
             // The added image is selected; it moves up one place.
-            Ui.Run(() => { Press(editor, "UpButton_Click"); editor.DialogResult = DialogResult.OK; });
+            Ui.Run(() => { Ui.Press(editor, "UpButton_Click"); editor.DialogResult = DialogResult.OK; });
             Ui.Form.EndInvoke(editing);
             Assert.Equal(new[] { "red", Path.GetFileName(file), "green" }, Keys(list));
             Assert.Equal(new[] { "red", Path.GetFileName(file), "green" }, ListKeys(list));
@@ -169,12 +148,12 @@ namespace Alveria.Tests
             Ui.NewProject();
             var list = ImageList("red", "green");
             var editor = OpenImagesEditor(list, out var editing);
-            Ui.Run(() => Field<ListBox>(editor, "MemberList").SelectedIndex = 1);
-            var rename = Open<ControlRenameForm>(() => Press(editor, "RenameButton_Click"), out var renaming);
-            Ui.Run(() => Field<TextBox>(rename, "EditText").Text = "red");
-            Ui.Answer(() => Press(rename, "OK_Click"), DialogResult.OK);
+            Ui.Run(() => Ui.Field<ListBox>(editor, "MemberList").SelectedIndex = 1);
+            var rename = Ui.Open<ControlRenameForm>(() => Ui.Press(editor, "RenameButton_Click"), out var renaming);
+            Ui.Run(() => Ui.Field<TextBox>(rename, "EditText").Text = "red");
+            Ui.Answer(() => Ui.Press(rename, "OK_Click"), DialogResult.OK);
             Assert.True(Ui.Run(() => rename.Visible && rename.DialogResult == DialogResult.None));
-            Ui.Run(() => { Field<TextBox>(rename, "EditText").Text = "lime"; Press(rename, "OK_Click"); });
+            Ui.Run(() => { Ui.Field<TextBox>(rename, "EditText").Text = "lime"; Ui.Press(rename, "OK_Click"); });
             Ui.Form.EndInvoke(renaming);
             Assert.Equal(new[] { "red", "lime" }, Ui.Run(() => editor.Images.Select(s => s.Key).ToArray()));
 
@@ -214,8 +193,8 @@ namespace Alveria.Tests
             {
                 using (var preview = new PreviewControl(Ui.Get<AlveriaProject>("Project")))
                 {
-                    var tray = Field<NotifyIcon[]>(preview, "NotifyIcons").Single();
-                    var menus = Field<IgtContextMenuStrip[]>(preview, "ContextMenuStrips");
+                    var tray = Ui.Field<NotifyIcon[]>(preview, "NotifyIcons").Single();
+                    var menus = Ui.Field<IgtContextMenuStrip[]>(preview, "ContextMenuStrips");
                     Assert.Equal(new object[] { "tray text", "balloon", "title", ToolTipIcon.Warning },
                         new object[] { tray.Text, tray.BalloonTipText, tray.BalloonTipTitle, tray.BalloonTipIcon });
                     Assert.Same(notify2.Icon.Icon, tray.Icon);

@@ -18,26 +18,9 @@ namespace Alveria.Tests
     [Collection("Ui")]
     public class EditingTests
     {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-
-        static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Any).GetValue(target);
         static ILayoutControl Selected => Ui.Run(() => ControlSelectManager.SelectedCtrl);
         static bool Listed(ILayoutControl ctrl) => Ui.Run(() => ControlManager.CtrlCombo.Items.Contains(ctrl));
         static int Index(ILayoutControl ctrl) => Ui.Run(() => ctrl.Parent.Controls.GetChildIndex((Control)ctrl));
-
-        /// <summary>Starts an action that opens a dialog of type T and returns the dialog, still open.</summary>
-        static T Open<T>(Action start, out IAsyncResult result) where T : Form
-        {
-            var before = Ui.Run(() => Application.OpenForms.Cast<Form>().ToArray());
-            result = Ui.Form.BeginInvoke(start);
-            for (var i = 0; i < 200; i++)
-            {
-                Thread.Sleep(50);
-                var dialog = Ui.Run(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !before.Contains(f)));
-                if (dialog != null) return dialog;
-            }
-            throw new TimeoutException("no " + typeof(T).Name);
-        }
 
         [Fact]
         public void PlacedControlGoesIntoSelectedContainerAndComponentIntoPanel()
@@ -175,9 +158,9 @@ namespace Alveria.Tests
             Ui.NewProject();
             Ui.Place("Button");
             var button = Ui.Place("Button");
-            var dialog = Open<ControlRenameForm>(() => Ui.Handler("RenameButton_Click"), out var result);
-            var text = Field<TextBox>(dialog, "EditText");
-            var ok = Field<Button>(dialog, "OK");
+            var dialog = Ui.Open<ControlRenameForm>(() => Ui.Handler("RenameButton_Click"), out var result);
+            var text = Ui.Field<TextBox>(dialog, "EditText");
+            var ok = Ui.Field<Button>(dialog, "OK");
             foreach (var name in new[] { "Button1", " " })
             {
                 Ui.Run(() => text.Text = name);
@@ -234,8 +217,8 @@ namespace Alveria.Tests
             Ui.NewProject();
             var list = new[] { Ui.Place("ImageList"), Ui.Place("ImageList"), Ui.Place("ImageList") }.Last();
             Ui.Place("ToolTip");
-            var dialog = Open<ControlRenameForm>(() => Ui.Handler("RenameButton_Click"), out var renaming);
-            Ui.Run(() => { Field<TextBox>(dialog, "EditText").Text = "aTip"; Field<Button>(dialog, "OK").PerformClick(); });
+            var dialog = Ui.Open<ControlRenameForm>(() => Ui.Handler("RenameButton_Click"), out var renaming);
+            Ui.Run(() => { Ui.Field<TextBox>(dialog, "EditText").Text = "aTip"; Ui.Field<Button>(dialog, "OK").PerformClick(); });
             Ui.Form.EndInvoke(renaming);
             Ui.Run(() => ControlSelectManager.SelectControl(list));
             Ui.Click("CutToolStripMenuItem");
@@ -316,11 +299,11 @@ namespace Alveria.Tests
             var a = (Control)Ui.Place("Button");
             var b = (Control)Ui.Place("Button");
             // The dialog opens on the selected control, b; Up puts it before a.
-            Ui.Modal(() => Ui.Click("TabOrderToolStripMenuItem"), f => f is TabOrderEditForm, f =>
+            Ui.Drive(() => Ui.Click("TabOrderToolStripMenuItem"), (nameof(TabOrderEditForm), f =>
             {
-                Field<Button>(f, "UpButton").PerformClick();
-                Field<Button>(f, "OK").PerformClick();
-            });
+                Ui.Field<Button>(f, "UpButton").PerformClick();
+                Ui.Field<Button>(f, "OK").PerformClick();
+            }));
             Assert.Equal(new[] { 1, 0 }, Ui.Run(() => new[] { a.TabIndex, b.TabIndex }));
         }
 

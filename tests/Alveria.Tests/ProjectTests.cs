@@ -35,11 +35,11 @@ namespace Alveria.Tests
             var button = (IgtButton)Ui.Place("Button");
             Ui.Run(() => MainForm.IsSaved = false);
             var path = Temp();
-            Drive(Menu("SaveToolStripMenuItem"), ("DialogForm", FileName(path)));
+            Ui.Drive(Menu("SaveToolStripMenuItem"), ("DialogForm", Ui.FileName(path)));
             Assert.Contains("\"Button1\"", File.ReadAllText(path));
             Assert.Equal(Path.GetFileNameWithoutExtension(path) + " - " + Application.ProductName, Ui.Run(() => Ui.Form.Text));
             Ui.Run(() => { button.Text = "changed"; MainForm.IsSaved = false; });
-            Drive(Menu("OverwriteToolStripMenuItem"));
+            Ui.Drive(Menu("OverwriteToolStripMenuItem"));
             Assert.Contains("\"changed\"", File.ReadAllText(path));
             Assert.True(Ui.Run(() => MainForm.IsSaved));
         }
@@ -50,8 +50,8 @@ namespace Alveria.Tests
             Ui.NewProject();
             Ui.Place("Button");
             Ui.Run(() => MainForm.IsSaved = false);
-            Drive(Menu("ExitToolStripMenuItem"), ("MessageBoxForm", Reply(DialogResult.Cancel)));
-            Assert.Contains("無題 は変更されています", Said);
+            Ui.Drive(Menu("ExitToolStripMenuItem"), ("MessageBoxForm", Ui.Reply(DialogResult.Cancel)));
+            Assert.Contains("無題 は変更されています", Ui.Said);
             Assert.True(Ui.Run(() => Ui.Form.Visible));
         }
 
@@ -64,14 +64,14 @@ namespace Alveria.Tests
             var path = Temp();
             bool? goOn = null;
             // Without a file, Yes asks where to save; cancelling that keeps the project.
-            Drive(() => goOn = Project.Confirm(), ("MessageBoxForm", Reply(DialogResult.Yes)), ("DialogForm", f => f.DialogResult = DialogResult.Cancel));
+            Ui.Drive(() => goOn = Project.Confirm(), ("MessageBoxForm", Ui.Reply(DialogResult.Yes)), ("DialogForm", f => f.DialogResult = DialogResult.Cancel));
             Assert.False(goOn);
-            Drive(() => goOn = Project.Confirm(), ("MessageBoxForm", Reply(DialogResult.Yes)), ("DialogForm", FileName(path)));
+            Ui.Drive(() => goOn = Project.Confirm(), ("MessageBoxForm", Ui.Reply(DialogResult.Yes)), ("DialogForm", Ui.FileName(path)));
             Assert.True(goOn);
             Assert.True(File.Exists(path));
             // With a file, Yes overwrites it without asking where.
             File.Delete(path);
-            Drive(() => goOn = Project.Confirm(), ("MessageBoxForm", Reply(DialogResult.Yes)));
+            Ui.Drive(() => goOn = Project.Confirm(), ("MessageBoxForm", Ui.Reply(DialogResult.Yes)));
             Assert.True(goOn);
             Assert.True(File.Exists(path));
         }
@@ -81,7 +81,7 @@ namespace Alveria.Tests
         {
             var path = SavedLayout();
             Ui.NewProject();
-            Drive(Menu("OpenToolStripMenuItem"), ("DialogForm", FileName(path)));
+            Ui.Drive(Menu("OpenToolStripMenuItem"), ("DialogForm", Ui.FileName(path)));
             Assert.Equal("saved", Item<IgtButton>("Button1").Text);
             Assert.Equal(Path.GetFileNameWithoutExtension(path) + " - " + Application.ProductName, Ui.Run(() => Ui.Form.Text));
             Ui.NewProject();
@@ -95,19 +95,19 @@ namespace Alveria.Tests
             var path = SavedLayout();
             var json = File.ReadAllText(path);
             bool? loaded = null;
-            void Load(params (string, Action<Form>)[] answers) => Drive(() =>
+            void Load(params (string, Action<Form>)[] answers) => Ui.Drive(() =>
             {
                 using (var project = new AlveriaProject())
                     loaded = project.Load(path) && ((IgtButton)project.LayoutControls.Single(c => c.Name == "Button1")).Text == "saved";
             }, answers);
             File.WriteAllText(path, "{broken");
-            Load(("MessageBoxForm", Reply(DialogResult.OK)));
+            Load(("MessageBoxForm", Ui.Reply(DialogResult.OK)));
             Assert.False(loaded);
-            Assert.Contains("ファイルの読み込みに失敗しました", Said);
+            Assert.Contains("ファイルの読み込みに失敗しました", Ui.Said);
             File.WriteAllText(path, json.Replace("\"Version\":\"1.0.0.0\"", "\"Version\":\"99.0.0.0\""));
-            Load(("MessageBoxForm", Reply(DialogResult.No)));
+            Load(("MessageBoxForm", Ui.Reply(DialogResult.No)));
             Assert.False(loaded);
-            Assert.Contains("新しいバージョンで保存されています", Said);
+            Assert.Contains("新しいバージョンで保存されています", Ui.Said);
             File.WriteAllText(path, Encrypt.EncryptString(json));
             Load();
             Assert.True(loaded);
@@ -149,7 +149,7 @@ namespace Alveria.Tests
                 Ui.Run(() => TypeDescriptor.GetProperties(dialog)[property].SetValue(dialog, value));
             }
             var path = Temp();
-            Drive(Menu("SaveToolStripMenuItem"), ("DialogForm", FileName(path)));
+            Ui.Drive(Menu("SaveToolStripMenuItem"), ("DialogForm", Ui.FileName(path)));
             // A child named in the file that doesn't exist is passed over.
             File.WriteAllText(path, File.ReadAllText(path).Replace("\"Controls\":[\"Button1\"]", "\"Controls\":[\"Ghost\",\"Button1\"]"));
             Open(path);
@@ -187,7 +187,7 @@ namespace Alveria.Tests
                 view.Items.AddRange(new[] { new IgtListViewItem(groups, null, null) { Text = "a", Group = groups[1] }, new IgtListViewItem(groups, null, null) { Text = "b", Group = groups[0] } });
             });
             var path = Temp();
-            Drive(Menu("SaveToolStripMenuItem"), ("DialogForm", FileName(path)));
+            Ui.Drive(Menu("SaveToolStripMenuItem"), ("DialogForm", Ui.FileName(path)));
             Open(path);
             var opened = Item<IgtListView>("ListView1");
             Ui.Run(() =>
@@ -231,7 +231,7 @@ namespace Alveria.Tests
             Ui.Run(() => { item.Color = Color.Red; item.FullOpen = true; });
             Ui.Handler("PreviewContextMenuStrip_Opening", new CancelEventArgs());
             ColorDialog shown = null;
-            Drive(() => Ui.Get<ContextMenuStrip>("PreviewContextMenuStrip").Items[2].PerformClick(), ("DialogForm", f => { shown = (ColorDialog)Field(f, "owner"); f.DialogResult = DialogResult.Cancel; }));
+            Ui.Drive(() => Ui.Get<ContextMenuStrip>("PreviewContextMenuStrip").Items[2].PerformClick(), ("DialogForm", f => { shown = Ui.Field<ColorDialog>(f, "owner"); f.DialogResult = DialogResult.Cancel; }));
             Assert.True(shown.FullOpen);
             Assert.Equal(Color.Red.ToArgb(), shown.Color.ToArgb());
         }
@@ -240,7 +240,7 @@ namespace Alveria.Tests
         public void VersionDialogShowsTheVersion()
         {
             string text = null;
-            Drive(Menu("VersionToolStripMenuItem"), ("VersionForm", f => { text = ((Label)Field(f, "VersionLabel")).Text; f.Close(); }));
+            Ui.Drive(Menu("VersionToolStripMenuItem"), ("VersionForm", f => { text = Ui.Field<Label>(f, "VersionLabel").Text; f.Close(); }));
             Assert.StartsWith("Alveria Version 1.0.0.0", text);
         }
 
@@ -248,8 +248,8 @@ namespace Alveria.Tests
         public void HelpFileAndLinksAreHandedToTheirViewers()
         {
             // With nothing to open a link, the hand-over's own error (no such file) is shown and the program goes on.
-            Drive(Menu("MailToolStripMenuItem"), ("MessageBoxForm", Reply(DialogResult.OK)));
-            Assert.Equal(new Win32Exception(2).Message, Said);
+            Ui.Drive(Menu("MailToolStripMenuItem"), ("MessageBoxForm", Ui.Reply(DialogResult.OK)));
+            Assert.Equal(new Win32Exception(2).Message, Ui.Said);
 
             // Stand-ins for the help viewer and the handlers, found on PATH, write what they are given.
             var dir = Directory.CreateDirectory(TempName()).FullName;
@@ -266,7 +266,7 @@ namespace Alveria.Tests
             try
             {
                 foreach (var menu in new[] { "HelpViewToolStripMenuItem", "MailToolStripMenuItem", "CommunityToolStripMenuItem", "TwitterToolStripMenuItem" })
-                    Drive(Menu(menu));
+                    Ui.Drive(Menu(menu));
                 string[] Given() => File.Exists(log) ? File.ReadAllLines(log).Select(l => l.Substring(dir.Length + 1).Trim()).ToArray() : new string[0];
                 for (var i = 0; i < 100 && Given().Length < handlers.Length; i++) Thread.Sleep(50);
                 Assert.Equal(new[] { "chmsee Igetaヘルプ.chm" }.Concat(handlers.Skip(1)).OrderBy(h => h), Given().OrderBy(h => h));
@@ -287,7 +287,7 @@ namespace Alveria.Tests
             var other = Temp();
             File.Copy(path, other);
             Ui.NewProject();
-            Drive(() => MainForm.StartProcesses(new[] { path, other }));
+            Ui.Drive(() => MainForm.StartProcesses(new[] { path, other }));
             Assert.Equal("saved", Item<IgtButton>("Button1").Text);
             Assert.Equal(new[] { "/e " + other }, Started());
         }
@@ -372,9 +372,9 @@ namespace Alveria.Tests
             var before = Registry.CurrentUser.OpenSubKey(ext)?.GetValue("");
             try
             {
-                Drive(Menu("AlveriaFileSettingToolStripMenuItem"), ("MessageBoxForm", Reply(DialogResult.No)));
+                Ui.Drive(Menu("AlveriaFileSettingToolStripMenuItem"), ("MessageBoxForm", Ui.Reply(DialogResult.No)));
                 Assert.Equal(before, Registry.CurrentUser.OpenSubKey(ext)?.GetValue(""));
-                Drive(Menu("AlveriaFileSettingToolStripMenuItem"), ("MessageBoxForm", Reply(DialogResult.Yes)), ("MessageBoxForm", Reply(DialogResult.OK)));
+                Ui.Drive(Menu("AlveriaFileSettingToolStripMenuItem"), ("MessageBoxForm", Ui.Reply(DialogResult.Yes)), ("MessageBoxForm", Ui.Reply(DialogResult.OK)));
                 Assert.Equal(Application.ProductName, Registry.CurrentUser.OpenSubKey(ext).GetValue(""));
                 Assert.Equal($"\"{Application.ExecutablePath}\" \"%1\"", Registry.CurrentUser.OpenSubKey(app + @"\shell\open\command").GetValue(""));
                 Assert.Equal($"\"{Application.ExecutablePath}\" /p \"%1\"", Registry.CurrentUser.OpenSubKey(app + @"\shell\play\command").GetValue(""));
@@ -397,7 +397,7 @@ namespace Alveria.Tests
             string[] Previewed(params string[] args)
             {
                 string[] shown = null;
-                Drive(() => Ui.Call(typeof(Program), "Main", (object)args), ("Form", f => { shown = f.Controls.Cast<Control>().Select(c => c.Text).ToArray(); Escape(f); }));
+                Ui.Drive(() => Ui.Call(typeof(Program), "Main", (object)args), ("Form", f => { shown = f.Controls.Cast<Control>().Select(c => c.Text).ToArray(); Escape(f); }));
                 return shown;
             }
             try
@@ -466,8 +466,6 @@ namespace Alveria.Tests
             }
         }
 
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-        static string Said;
 
         static AlveriaProject Project => Ui.Get<AlveriaProject>("Project");
         static Action Menu(string item) => () => Ui.Get<ToolStripItem>(item).PerformClick();
@@ -480,7 +478,7 @@ namespace Alveria.Tests
             var button = (IgtButton)Ui.Place("Button");
             Ui.Run(() => button.Text = "saved");
             var path = Temp();
-            Drive(Menu("SaveToolStripMenuItem"), ("DialogForm", FileName(path)));
+            Ui.Drive(Menu("SaveToolStripMenuItem"), ("DialogForm", Ui.FileName(path)));
             return path;
         }
 
@@ -488,7 +486,7 @@ namespace Alveria.Tests
         static void Open(string path)
         {
             Ui.NewProject();
-            Drive(() => MainForm.StartProcesses(new[] { path }));
+            Ui.Drive(() => MainForm.StartProcesses(new[] { path }));
         }
 
         static string[] Children(string name) => Ui.Run(() => Item<Control>(name).Controls.Cast<Control>().Select(c => c.Name).ToArray());
@@ -497,7 +495,7 @@ namespace Alveria.Tests
         static void Escape(Form preview) => Key(preview.Handle, 0xff1b);
 
         /// <summary>Previews the layout through Preview > Form, lets look see it, and ends it with Escape.</summary>
-        static void PreviewForm(Action<Form> look) => Drive(Menu("FormToolStripMenuItem"), ("Form", f => { look(f); Escape(f); }));
+        static void PreviewForm(Action<Form> look) => Ui.Drive(Menu("FormToolStripMenuItem"), ("Form", f => { look(f); Escape(f); }));
 
         /// <summary>Starts the program in its own process, with its settings in the given folder.</summary>
         static Process Child(string args, string config)
@@ -574,51 +572,6 @@ namespace Alveria.Tests
                 catch (IOException) { }
             }
             return started.ToArray();
-        }
-
-        static object Field(object o, string name)
-        {
-            for (var t = o.GetType(); ; t = t.BaseType)
-                if (t.GetField(name, Any) is FieldInfo f) return f.GetValue(o);
-        }
-
-        /// <summary>Answers a message box, keeping its text in Said.</summary>
-        static Action<Form> Reply(DialogResult result) => f => { Said = (string)Field(f, "msgbox_text"); f.DialogResult = result; };
-
-        /// <summary>Answers a file dialog with a path, as typing it and pressing its OK button does.</summary>
-        static Action<Form> FileName(string path) => f =>
-        {
-            var dialog = Field(f, "owner");
-            ((ComboBox)Field(dialog, "fileNameComboBox")).Text = path;
-            ((Button)Field(dialog, "openSaveButton")).PerformClick();
-        };
-
-        /// <summary>
-        /// Starts an action on the UI thread, answers the windows it opens one after another (by type
-        /// name), and waits for it; an action that doesn't end (an unexpected window) fails the test.
-        /// </summary>
-        static void Drive(Action start, params (string type, Action<Form> answer)[] steps)
-        {
-            var seen = Ui.Run(() => Application.OpenForms.Cast<Form>().ToList());
-            var run = Ui.Form.BeginInvoke(start);
-            foreach (var (type, answer) in steps)
-            {
-                Form form = null;
-                for (var i = 0; i < 200 && form == null; i++)
-                {
-                    Thread.Sleep(50);
-                    form = Ui.Run(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => !seen.Contains(f) && f.Visible && f.GetType().Name == type));
-                }
-                if (form == null) throw new TimeoutException("no " + type);
-                seen.Add(form);
-                Ui.Run(() => answer(form));
-            }
-            if (!run.AsyncWaitHandle.WaitOne(10000))
-            {
-                Ui.Run(() => Application.OpenForms.Cast<Form>().Where(f => !seen.Contains(f) && f.Visible).ToList().ForEach(f => f.DialogResult = DialogResult.Cancel));
-                throw new TimeoutException("an unexpected window");
-            }
-            Ui.Form.EndInvoke(run);
         }
     }
 }

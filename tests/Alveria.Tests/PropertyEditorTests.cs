@@ -110,8 +110,6 @@ namespace Alveria.Tests
 
         static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
 
-        static void Press(Form form, string handler) => Ui.Call(form, handler, form, EventArgs.Empty);
-
         static void Undo() => Ui.Click("UndoToolStripMenuItem");
 
         [Fact]
@@ -203,10 +201,10 @@ namespace Alveria.Tests
         {
             Ui.NewProject();
             var view = (IgtListView)Ui.Place("ListView");
-            Edit(view, "Groups", Dialog(f => { Press(f, "AddButton_Click"); Press(f, "AddButton_Click"); return DialogResult.OK; }));
+            Edit(view, "Groups", Dialog(f => { Ui.Press(f, "AddButton_Click"); Ui.Press(f, "AddButton_Click"); return DialogResult.OK; }));
             Assert.Equal(2, view.Groups.Count);
             Assert.Equal(2, ((ListView)view).Groups.Count);
-            Edit(view, "Groups", Dialog(f => { Press(f, "AddButton_Click"); return DialogResult.Cancel; }));
+            Edit(view, "Groups", Dialog(f => { Ui.Press(f, "AddButton_Click"); return DialogResult.Cancel; }));
             Assert.Equal(2, view.Groups.Count);
             Undo();
             Assert.Equal(0, view.Groups.Count);
@@ -220,11 +218,11 @@ namespace Alveria.Tests
         {
             Ui.NewProject();
             var view = (IgtListView)Ui.Place("ListView");
-            Edit(view, "Groups", Dialog(f => { Press(f, "AddButton_Click"); Press(f, "AddButton_Click"); return DialogResult.OK; }));
+            Edit(view, "Groups", Dialog(f => { Ui.Press(f, "AddButton_Click"); Ui.Press(f, "AddButton_Click"); return DialogResult.OK; }));
             string shownBefore = null, shownAfter = null;
             Edit(view, "Items", Dialog(f =>
             {
-                Press(f, "AddButton_Click");
+                Ui.Press(f, "AddButton_Click");
                 var grid = Find<PropertyGrid>(f, "MemberPropertyGrid");
                 var item = Item(grid, "Group");
                 shownBefore = item.PropertyDescriptor.Converter.ConvertToString(item.Value);
@@ -261,8 +259,8 @@ namespace Alveria.Tests
             var tree = (IgtTreeView)Ui.Place("TreeView");
             Edit(tree, "Nodes", Dialog(f =>
             {
-                Press(f, "AddButton_Click"); Press(f, "ChildAddButton_Click"); Press(f, "ChildAddButton_Click");
-                Press(f, "AddButton_Click");
+                Ui.Press(f, "AddButton_Click"); Ui.Press(f, "ChildAddButton_Click"); Ui.Press(f, "ChildAddButton_Click");
+                Ui.Press(f, "AddButton_Click");
                 return DialogResult.OK;
             }));
             Assert.Equal(2, tree.Nodes.Count);
@@ -277,7 +275,7 @@ namespace Alveria.Tests
                 nodes.SelectedNode = nodes.Nodes[0];
                 ((TreeNode)Find<PropertyGrid>(f, "MemberPropertyGrid").SelectedObject).Text = "renamed";
                 nodes.SelectedNode = nodes.Nodes[1];
-                Press(f, "DeleteButton_Click");
+                Ui.Press(f, "DeleteButton_Click");
                 return DialogResult.Cancel;
             }));
             Assert.Equal(2, tree.Nodes.Count);
@@ -300,7 +298,7 @@ namespace Alveria.Tests
                 Edit(calendar, "BoldedDates", Dialog(f =>
                 {
                     Find<MonthCalendar>(f, "SettingMonthCalendar").SelectionRange = new SelectionRange(start, start.AddDays(2));
-                    Press(f, "AddButton_Click");
+                    Ui.Press(f, "AddButton_Click");
                     return DialogResult.OK;
                 }));
             }
@@ -324,14 +322,7 @@ namespace Alveria.Tests
             try
             {
                 // The editor opens the open-file dialog itself; the user types the file's path and presses Open.
-                Ui.Modal(() => EditIn(ControlManager.CtrlPropertyGrid, form, "Icon", new Service()),
-                    f => f.GetType().Name == "DialogForm",
-                    f =>
-                    {
-                        var dialog = f.GetType().GetField("owner", Any).GetValue(f);
-                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = path;
-                        ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
-                    });
+                Ui.Drive(() => EditIn(ControlManager.CtrlPropertyGrid, form, "Icon", new Service()), ("DialogForm", Ui.FileName(path)));
                 Assert.Equal(path, form.Icon.IconPath);
                 Undo();
                 Assert.Same(before, form.Icon);
@@ -348,7 +339,7 @@ namespace Alveria.Tests
         {
             Ui.NewProject();
             var view = (IgtListView)Ui.Place("ListView");
-            Edit(view, "Columns", Dialog(f => { Press(f, "AddButton_Click"); Press(f, "AddButton_Click"); return DialogResult.OK; }));
+            Edit(view, "Columns", Dialog(f => { Ui.Press(f, "AddButton_Click"); Ui.Press(f, "AddButton_Click"); return DialogResult.OK; }));
             Assert.Equal(2, view.Columns.Count);
             Undo();
             Assert.Equal(0, view.Columns.Count);
@@ -359,7 +350,7 @@ namespace Alveria.Tests
         {
             Ui.NewProject();
             var menu = (IgtMenuStrip)Ui.Place("MenuStrip");
-            Edit(menu, "Items", Dialog(f => { Press(f, "AddButton_Click"); return DialogResult.OK; }));
+            Edit(menu, "Items", Dialog(f => { Ui.Press(f, "AddButton_Click"); return DialogResult.OK; }));
             Assert.Single(menu.Items.Cast<ToolStripItem>());
             Undo();
             Assert.Empty(menu.Items);
@@ -371,7 +362,7 @@ namespace Alveria.Tests
             Ui.NewProject();
             var tabs = (IgtTabControl)Ui.Place("TabControl");
             var pages = tabs.TabPages.Cast<TabPage>().ToArray();
-            Edit(tabs, "TabPages", Dialog(f => { Press(f, "AddButton_Click"); return DialogResult.OK; }));
+            Edit(tabs, "TabPages", Dialog(f => { Ui.Press(f, "AddButton_Click"); return DialogResult.OK; }));
             Assert.Equal(pages.Length + 1, tabs.TabPages.Count);
             Undo();
             Assert.Equal(pages, tabs.TabPages.Cast<TabPage>());

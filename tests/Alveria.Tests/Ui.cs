@@ -91,28 +91,74 @@ namespace Alveria.Tests
             return type.GetMethod(name, Any, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target is Type ? null : target, args);
         }
 
-        /// <summary>
-        /// Starts an action that opens a modal window, waits for that window, lets the test answer
-        /// it on the UI thread, then waits for the action to end.
-        /// </summary>
-        public static void Modal(Action start, Func<Form, bool> match, Action<Form> answer)
+        /// <summary>A private field of any object, looked for in its type and then its base types.</summary>
+        public static T Field<T>(object o, string name)
         {
-            var before = Run(() => Application.OpenForms.Cast<Form>().ToArray());
-            var result = Form.BeginInvoke(start);
-            Form dialog = null;
-            for (var i = 0; i < 200 && dialog == null; i++)
-            {
-                Thread.Sleep(50);
-                dialog = Run(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f) && f.Visible && match(f)));
-            }
-            if (dialog == null) throw new TimeoutException("no modal window");
-            Run(() => answer(dialog));
-            Form.EndInvoke(result);
+            for (var t = o.GetType(); ; t = t.BaseType)
+                if (t.GetField(name, Any) is FieldInfo f) return (T)f.GetValue(o);
         }
 
+        /// <summary>Calls a private handler of a dialog, as its button does.</summary>
+        public static void Press(Form form, string handler) => Call(form, handler, form, EventArgs.Empty);
+
+        /// <summary>The text of the last message box answered by Reply.</summary>
+        public static string Said;
+
+        /// <summary>Answers a message box, keeping its text in Said.</summary>
+        public static Action<Form> Reply(DialogResult result) => f => { Said = Field<string>(f, "msgbox_text"); f.DialogResult = result; };
+
         /// <summary>Answers a message box with the given button.</summary>
-        public static void Answer(Action start, DialogResult result)
-            => Modal(start, f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = result);
+        public static void Answer(Action start, DialogResult result) => Drive(start, ("MessageBoxForm", Reply(result)));
+
+        /// <summary>Answers a file dialog with a path, as typing it and pressing its OK button does.</summary>
+        public static Action<Form> FileName(string path) => f =>
+        {
+            var dialog = Field<object>(f, "owner");
+            Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+            Field<Button>(dialog, "openSaveButton").PerformClick();
+        };
+
+        /// <summary>
+        /// Starts an action on the UI thread, answers the windows it opens one after another (by type
+        /// name), and waits for it; an action that doesn't end (an unexpected window) fails the test.
+        /// </summary>
+        public static void Drive(Action start, params (string type, Action<Form> answer)[] steps)
+        {
+            var seen = Run(() => Application.OpenForms.Cast<Form>().ToList());
+            var run = Form.BeginInvoke(start);
+            foreach (var (type, answer) in steps)
+            {
+                Form form = null;
+                for (var i = 0; i < 200 && form == null; i++)
+                {
+                    Thread.Sleep(50);
+                    form = Run(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => !seen.Contains(f) && f.Visible && f.GetType().Name == type));
+                }
+                if (form == null) throw new TimeoutException("no " + type);
+                seen.Add(form);
+                Run(() => answer(form));
+            }
+            if (!run.AsyncWaitHandle.WaitOne(10000))
+            {
+                Run(() => Application.OpenForms.Cast<Form>().Where(f => !seen.Contains(f) && f.Visible).ToList().ForEach(f => f.DialogResult = DialogResult.Cancel));
+                throw new TimeoutException("an unexpected window");
+            }
+            Form.EndInvoke(run);
+        }
+
+        /// <summary>Starts an action that opens a dialog of type T and returns the dialog, still open.</summary>
+        public static T Open<T>(Action start, out IAsyncResult result) where T : Form
+        {
+            var before = Run(() => Application.OpenForms.Cast<Form>().ToArray());
+            result = Form.BeginInvoke(start);
+            for (var i = 0; i < 200; i++)
+            {
+                Thread.Sleep(50);
+                var dialog = Run(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !before.Contains(f)));
+                if (dialog != null) return dialog;
+            }
+            throw new TimeoutException("no " + typeof(T).Name);
+        }
 
         /// <summary>Starts a new, empty project in the main window, dropping unsaved changes.</summary>
         public static void NewProject()
