@@ -257,13 +257,14 @@ namespace Alveria.Tests
         }
 
         [Fact]
-        public void AddAndDeleteTabPagesWithUndo()
+        public void AddAndDeleteTabPagesWithUndoAndRedo()
         {
             Ui.NewProject();
             var tabs = (IgtTabControl)Ui.Place("TabControl");
             Ui.Handler("TabAddMenuItem_Click");
             var page = Ui.Run(() => tabs.SelectedTab);
             Assert.Equal(new[] { "TabPage1", "TabPage2", "TabPage3" }, Ui.Run(() => tabs.TabPages.Cast<TabPage>().Select(p => p.Name).ToArray()));
+            Ui.Place("Button");
             Ui.Run(() => ControlSelectManager.SelectControl(tabs));
             Ui.Handler("TabDeleteMenuItem_Click");
             Assert.Equal(2, Ui.Run(() => tabs.TabCount));
@@ -271,19 +272,8 @@ namespace Alveria.Tests
             Ui.Click("UndoToolStripMenuItem");
             Assert.Same(page, Ui.Run(() => tabs.TabPages[2]));
             Assert.True(Listed((ILayoutControl)page));
-        }
-
-        [Fact]
-        public void RedoOfAContainerListsOnlyItsShownChildren()
-        {
-            Ui.NewProject();
-            var tabs = (IgtTabControl)Ui.Place("TabControl");
-            Ui.Handler("TabAddMenuItem_Click");
-            Ui.Place("Button");
-            Ui.Run(() => ControlSelectManager.SelectControl(tabs));
-            Ui.Handler("TabDeleteMenuItem_Click");
-            for (var i = 0; i < 4; i++) Ui.Click("UndoToolStripMenuItem");
-            // Redo adds the tab control, the page, the button on it, then deletes the page.
+            for (var i = 0; i < 3; i++) Ui.Click("UndoToolStripMenuItem");
+            // Redo adds the tab control, the page, the button on it, then deletes the page; only shown children are listed.
             foreach (var more in new[] { new string[0], new[] { "TabPage3" }, new[] { "Button1", "TabPage3" }, new string[0] })
             {
                 Ui.Click("RedoToolStripMenuItem");
