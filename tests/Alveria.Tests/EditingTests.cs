@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Alveria.AlveriaControl;
@@ -71,28 +70,6 @@ namespace Alveria.Tests
             Assert.Equal(start, Ui.Run(() => new[] { a.Location, b.Location }));
         }
 
-        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
-        [DllImport("libX11.so.6")] static extern int XFlush(IntPtr display);
-        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
-        [DllImport("libXtst.so.6")] static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, UIntPtr delay);
-        [DllImport("libXtst.so.6")] static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, UIntPtr delay);
-
-        /// <summary>Drives the X server's own pointer: moves to each point (a point it is at already makes no move), pressing or releasing the button there.</summary>
-        static void Pointer(uint button, params (Point at, bool? press)[] steps)
-        {
-            var display = XOpenDisplay(IntPtr.Zero);
-            Point? last = null;
-            foreach (var (at, press) in steps)
-            {
-                if (at != last) XTestFakeMotionEvent(display, -1, at.X, at.Y, UIntPtr.Zero);
-                last = at;
-                if (press != null) XTestFakeButtonEvent(display, button, press.Value, UIntPtr.Zero);
-                XFlush(display);
-                Thread.Sleep(200);
-            }
-            XCloseDisplay(display);
-        }
-
         [Fact]
         public void TheMouseDragsAToolboxItemOntoTheFormThenTheControlAndRightClicksIt()
         {
@@ -105,7 +82,7 @@ namespace Alveria.Tests
                 return tree.PointToScreen(new Point(node.Bounds.X + 10, node.Bounds.Y + node.Bounds.Height / 2));
             });
             var drop = Ui.Run(() => MainForm.LayoutForm.PointToScreen(new Point(20, 30)));
-            Pointer(1, (item, null), (item, true), (new Point(item.X + 10, item.Y + 3), null), (new Point(drop.X - 10, drop.Y), null), (drop, null), (drop, false));
+            Ui.Pointer(1, (item, null), (item, true), (new Point(item.X + 10, item.Y + 3), null), (new Point(drop.X - 10, drop.Y), null), (drop, null), (drop, false));
             var box = (Control)Selected;
             Assert.IsType<IgtCheckBox>(box);
             Assert.Same(MainForm.LayoutForm, Ui.Run(() => box.Parent));
@@ -113,30 +90,30 @@ namespace Alveria.Tests
             // A press inside the selection frame reaches the control, which its container drags.
             var start = Ui.Run(() => box.Location);
             var at = Ui.Run(() => box.PointToScreen(new Point(box.Width / 2, box.Height / 2)));
-            Pointer(1, (at, null), (at, true), (new Point(at.X + 10, at.Y + 5), null), (new Point(at.X + 40, at.Y + 20), null), (new Point(at.X + 40, at.Y + 20), false));
+            Ui.Pointer(1, (at, null), (at, true), (new Point(at.X + 10, at.Y + 5), null), (new Point(at.X + 40, at.Y + 20), null), (new Point(at.X + 40, at.Y + 20), false));
             for (var i = 0; i < 20 && Ui.Run(() => box.Location) == start; i++) Thread.Sleep(100);
             Assert.Equal(new Point(start.X + 40, start.Y + 20), Ui.Run(() => box.Location));
 
             // A right-click on it opens the designer's menu, with the items for one control.
             var menu = Ui.Get<ContextMenuStrip>("CtrlContextMenu");
-            Pointer(3, (new Point(at.X + 40, at.Y + 20), true), (new Point(at.X + 40, at.Y + 20), false));
+            Ui.Pointer(3, (new Point(at.X + 40, at.Y + 20), true), (new Point(at.X + 40, at.Y + 20), false));
             for (var i = 0; i < 20 && !Ui.Run(() => menu.Visible); i++) Thread.Sleep(100);
             Assert.True(Ui.Run(() => menu.Visible && Ui.Get<ToolStripItem>("FrontMoveMenuItem").Visible));
             // A click away closes it, as a user closes it (Close alone leaves Mono's keys captured by the menu).
             var away = Ui.Run(() => { var area = MainForm.LayoutForm.Parent; return area.PointToScreen(new Point(area.Width - 5, area.Height - 5)); });
-            Pointer(1, (away, true), (away, false));
+            Ui.Pointer(1, (away, true), (away, false));
 
             // A plain click on the empty form selects the form, not the menu bar at its top.
             Ui.Place("MenuStrip");
             var combo = (Control)Ui.Place("ComboBox");
             var empty = Ui.Run(() => MainForm.LayoutForm.PointToScreen(new Point(MainForm.LayoutForm.ClientSize) - new Size(10, 10)));
-            Pointer(1, (empty, null), (empty, true), (empty, false));
+            Ui.Pointer(1, (empty, null), (empty, true), (empty, false));
             Assert.Same(MainForm.LayoutForm, Selected);
 
             // A press in the combo box's text part selects it, and a drag from there moves it.
             start = Ui.Run(() => combo.Location);
             at = Ui.Run(() => combo.PointToScreen(new Point(10, combo.Height / 2)));
-            Pointer(1, (at, null), (at, true), (new Point(at.X + 10, at.Y + 5), null), (new Point(at.X + 40, at.Y + 20), null), (new Point(at.X + 40, at.Y + 20), false));
+            Ui.Pointer(1, (at, null), (at, true), (new Point(at.X + 10, at.Y + 5), null), (new Point(at.X + 40, at.Y + 20), null), (new Point(at.X + 40, at.Y + 20), false));
             Assert.Same(combo, Selected);
             Assert.Equal(new Point(start.X + 40, start.Y + 20), Ui.Run(() => combo.Location));
 
@@ -146,7 +123,7 @@ namespace Alveria.Tests
             Ui.Run(() => ControlSelectManager.SelectControl((ILayoutControl)group));
             start = Ui.Run(() => group.Location);
             at = Ui.Run(() => group.PointToScreen(new Point(4, 4)));
-            Pointer(1, (at, null), (at, true), (new Point(at.X + 10, at.Y + 5), null), (new Point(at.X + 100, at.Y + 60), null), (new Point(at.X + 100, at.Y + 60), false));
+            Ui.Pointer(1, (at, null), (at, true), (new Point(at.X + 10, at.Y + 5), null), (new Point(at.X + 100, at.Y + 60), null), (new Point(at.X + 100, at.Y + 60), false));
             Assert.Equal(new Point(start.X + 100, start.Y + 60), Ui.Run(() => group.Location));
             Assert.Same(group, Ui.Run(() => child.Parent));
             Assert.True(Ui.Run(() => ((ILayoutControl)group).IsSelected && Ui.Get<MenuStrip>("AlveriaMenuStrip").Enabled));

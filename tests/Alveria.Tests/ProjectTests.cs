@@ -6,7 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Alveria.AlveriaControl;
@@ -418,8 +417,8 @@ namespace Alveria.Tests
             try
             {
                 var expected = new[] { Path.GetFileNameWithoutExtension(path) + " - Alveria", "無題 - Alveria", Path.GetFileNameWithoutExtension(other) + " - Alveria" };
-                for (var i = 0; i < 300 && expected.Except(Windows().Select(w => w.title)).Any(); i++) Thread.Sleep(100);
-                Assert.Empty(expected.Except(Windows().Select(w => w.title)));
+                for (var i = 0; i < 300 && expected.Except(Ui.Windows().Select(w => w.title)).Any(); i++) Thread.Sleep(100);
+                Assert.Empty(expected.Except(Ui.Windows().Select(w => w.title)));
             }
             finally
             {
@@ -436,7 +435,7 @@ namespace Alveria.Tests
             // Placing shows the button's selection frame, which Mono focuses as it shows it.
             foreach (var (key, listed) in new[] { (0x7a, false), (0x79, true) })
             {
-                Key(Ui.Run(() => Ui.Form.Handle), 0xffe3, key);
+                Ui.Key(Ui.Run(() => Ui.Form.Handle), 0xffe3, key);
                 for (var i = 0; i < 20 && Ui.Run(() => ControlManager.CtrlCombo.Items.Contains(button)) != listed; i++) Thread.Sleep(100);
                 Assert.Equal(listed, Ui.Run(() => ControlManager.CtrlCombo.Items.Contains(button)));
             }
@@ -453,9 +452,9 @@ namespace Alveria.Tests
             {
                 // The main window, then the error box over it, bear the product name alone. Once the box is
                 // there the main window is mapped and takes the X focus; Enter goes to the box's button.
-                IntPtr[] Named() => Windows().Where(w => w.title == "Alveria").Select(w => w.window).ToArray();
+                IntPtr[] Named() => Ui.Windows().Where(w => w.title == "Alveria").Select(w => w.window).ToArray();
                 for (var i = 0; i < 300 && Named().Length < 2; i++) Thread.Sleep(100);
-                Key(Named().First(), 0xff0d);
+                Ui.Key(Named().First(), 0xff0d);
                 Assert.True(child.WaitForExit(10000));
                 Assert.Equal(0, child.ExitCode);
             }
@@ -492,7 +491,7 @@ namespace Alveria.Tests
         static string[] Children(string name) => Ui.Run(() => Item<Control>(name).Controls.Cast<Control>().Select(c => c.Name).ToArray());
 
         /// <summary>Presses Escape on the keyboard in the preview, which hands it to its focused control.</summary>
-        static void Escape(Form preview) => Key(preview.Handle, 0xff1b);
+        static void Escape(Form preview) => Ui.Key(preview.Handle, 0xff1b);
 
         /// <summary>Previews the layout through Preview > Form, lets look see it, and ends it with Escape.</summary>
         static void PreviewForm(Action<Form> look) => Ui.Drive(Menu("FormToolStripMenuItem"), ("Form", f => { look(f); Escape(f); }));
@@ -503,49 +502,6 @@ namespace Alveria.Tests
             var info = new ProcessStartInfo("mono", $"\"{typeof(Program).Assembly.Location}\" {args}") { UseShellExecute = false };
             info.EnvironmentVariables["XDG_CONFIG_HOME"] = info.EnvironmentVariables["XDG_DATA_HOME"] = config;
             return Process.Start(info);
-        }
-
-        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
-        [DllImport("libX11.so.6")] static extern IntPtr XDefaultRootWindow(IntPtr display);
-        [DllImport("libX11.so.6")] static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
-        [DllImport("libX11.so.6")] static extern int XFetchName(IntPtr display, IntPtr window, out IntPtr name);
-        [DllImport("libX11.so.6")] static extern int XFree(IntPtr data);
-        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
-        [DllImport("libX11.so.6")] static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
-        [DllImport("libX11.so.6")] static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
-        [DllImport("libX11.so.6")] static extern int XFlush(IntPtr display);
-        [DllImport("libXtst.so.6")] static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool press, UIntPtr delay);
-
-        /// <summary>The titled top-level windows on the display (every process's), from bottom to top.</summary>
-        static (IntPtr window, string title)[] Windows()
-        {
-            var display = XOpenDisplay(IntPtr.Zero);
-            XQueryTree(display, XDefaultRootWindow(display), out _, out _, out var children, out var count);
-            var windows = new List<(IntPtr, string)>();
-            for (var i = 0; i < count; i++)
-                if (XFetchName(display, Marshal.ReadIntPtr(children, i * IntPtr.Size), out var name) != 0 && name != IntPtr.Zero)
-                {
-                    windows.Add((Marshal.ReadIntPtr(children, i * IntPtr.Size), Marshal.PtrToStringAnsi(name)));
-                    XFree(name);
-                }
-            if (children != IntPtr.Zero) XFree(children);
-            XCloseDisplay(display);
-            return windows.ToArray();
-        }
-
-        /// <summary>
-        /// Presses keys (a modifier first) on the X server's own keyboard with the X focus on one of a program's windows, so
-        /// the key takes the path of a user's press: the program hands it to its focused control.
-        /// </summary>
-        static void Key(IntPtr window, params int[] keysyms)
-        {
-            var display = XOpenDisplay(IntPtr.Zero);
-            XSetInputFocus(display, window, 1, IntPtr.Zero);
-            var codes = keysyms.Select(k => XKeysymToKeycode(display, (IntPtr)k)).ToArray();
-            foreach (var code in codes) XTestFakeKeyEvent(display, code, true, UIntPtr.Zero);
-            foreach (var code in codes.AsEnumerable().Reverse()) XTestFakeKeyEvent(display, code, false, UIntPtr.Zero);
-            XFlush(display);
-            XCloseDisplay(display);
         }
 
         /// <summary>

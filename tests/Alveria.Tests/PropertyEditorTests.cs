@@ -197,28 +197,14 @@ namespace Alveria.Tests
         }
 
         [Fact]
-        public void ListViewGroupsAddedCancelledUndoneAndRedone()
+        public void ListViewGroupsAndAnItemInOneKeptThroughGroupEditsCancelUndoAndRedo()
         {
             Ui.NewProject();
             var view = (IgtListView)Ui.Place("ListView");
             Edit(view, "Groups", Dialog(f => { Ui.Press(f, "AddButton_Click"); Ui.Press(f, "AddButton_Click"); return DialogResult.OK; }));
-            Assert.Equal(2, view.Groups.Count);
             Assert.Equal(2, ((ListView)view).Groups.Count);
             Edit(view, "Groups", Dialog(f => { Ui.Press(f, "AddButton_Click"); return DialogResult.Cancel; }));
             Assert.Equal(2, view.Groups.Count);
-            Undo();
-            Assert.Equal(0, view.Groups.Count);
-            Assert.Equal(0, ((ListView)view).Groups.Count);
-            Ui.Click("RedoToolStripMenuItem");
-            Assert.Equal(2, ((ListView)view).Groups.Count);
-        }
-
-        [Fact]
-        public void ListViewItemAddedWithGroupKeepsItThroughGroupEdits()
-        {
-            Ui.NewProject();
-            var view = (IgtListView)Ui.Place("ListView");
-            Edit(view, "Groups", Dialog(f => { Ui.Press(f, "AddButton_Click"); Ui.Press(f, "AddButton_Click"); return DialogResult.OK; }));
             string shownBefore = null, shownAfter = null;
             Edit(view, "Items", Dialog(f =>
             {
@@ -250,6 +236,10 @@ namespace Alveria.Tests
             Assert.Same(group.BaseGroup, ((ListView)view).Items[0].Group);
             Undo();
             Assert.Equal(0, view.Items.Count);
+            Undo();
+            Assert.Equal(0, ((ListView)view).Groups.Count);
+            Ui.Click("RedoToolStripMenuItem");
+            Assert.Equal(2, ((ListView)view).Groups.Count);
         }
 
         [Fact]

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Alveria.AlveriaControl;
@@ -158,6 +160,67 @@ namespace Alveria.Tests
                 if (dialog != null) return dialog;
             }
             throw new TimeoutException("no " + typeof(T).Name);
+        }
+
+        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11.so.6")] static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+        [DllImport("libX11.so.6")] static extern int XFetchName(IntPtr display, IntPtr window, out IntPtr name);
+        [DllImport("libX11.so.6")] static extern int XFree(IntPtr data);
+        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libX11.so.6")] static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+        [DllImport("libX11.so.6")] static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+        [DllImport("libX11.so.6")] static extern int XFlush(IntPtr display);
+        [DllImport("libXtst.so.6")] static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, UIntPtr delay);
+        [DllImport("libXtst.so.6")] static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, UIntPtr delay);
+        [DllImport("libXtst.so.6")] static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool press, UIntPtr delay);
+
+        /// <summary>The titled top-level windows on the display (every process's), from bottom to top.</summary>
+        public static (IntPtr window, string title)[] Windows()
+        {
+            var display = XOpenDisplay(IntPtr.Zero);
+            XQueryTree(display, XDefaultRootWindow(display), out _, out _, out var children, out var count);
+            var windows = new List<(IntPtr, string)>();
+            for (var i = 0; i < count; i++)
+                if (XFetchName(display, Marshal.ReadIntPtr(children, i * IntPtr.Size), out var name) != 0 && name != IntPtr.Zero)
+                {
+                    windows.Add((Marshal.ReadIntPtr(children, i * IntPtr.Size), Marshal.PtrToStringAnsi(name)));
+                    XFree(name);
+                }
+            if (children != IntPtr.Zero) XFree(children);
+            XCloseDisplay(display);
+            return windows.ToArray();
+        }
+
+        /// <summary>
+        /// Presses keys (a modifier first) on the X server's own keyboard with the X focus on one of a program's windows, so
+        /// the key takes the path of a user's press: the program hands it to its focused control.
+        /// </summary>
+        public static void Key(IntPtr window, params int[] keysyms)
+        {
+            var display = XOpenDisplay(IntPtr.Zero);
+            XSetInputFocus(display, window, 1, IntPtr.Zero);
+            var codes = keysyms.Select(k => XKeysymToKeycode(display, (IntPtr)k)).ToArray();
+            foreach (var code in codes) XTestFakeKeyEvent(display, code, true, UIntPtr.Zero);
+            foreach (var code in codes.AsEnumerable().Reverse()) XTestFakeKeyEvent(display, code, false, UIntPtr.Zero);
+            XFlush(display);
+            XCloseDisplay(display);
+        }
+
+        /// <summary>Drives the X server's own pointer: moves to each point (a point it is at already makes no move), pressing or releasing the button there.</summary>
+        public static void Pointer(uint button, params (Point at, bool? press)[] steps)
+        {
+            var display = XOpenDisplay(IntPtr.Zero);
+            Point? last = null;
+            foreach (var (at, press) in steps)
+            {
+                if (at != last) XTestFakeMotionEvent(display, -1, at.X, at.Y, UIntPtr.Zero);
+                last = at;
+                if (press != null) XTestFakeButtonEvent(display, button, press.Value, UIntPtr.Zero);
+                XFlush(display);
+                Thread.Sleep(200);
+            }
+            XCloseDisplay(display);
         }
 
         /// <summary>Starts a new, empty project in the main window, dropping unsaved changes.</summary>
