@@ -5,9 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using System.Windows.Forms.Design;
 using Alveria.AlveriaControl;
 using Alveria.AlveriaControl.AlveriaCommonControl;
 using Alveria.AlveriaControl.AlveriaComponent;
@@ -23,17 +21,6 @@ namespace Alveria.Tests
     [Collection("Ui")]
     public class ComponentTests : TempFiles
     {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        /// <summary>Stands in for the property grid's dialog host; the dialog really runs modal and the test answers it.</summary>
-        class ModalService : IWindowsFormsEditorService
-        {
-            public void CloseDropDown() { }
-            public void DropDownControl(Control c) { }
-            public DialogResult ShowDialog(Form f) => f.ShowDialog();
-        }
-
-
         static Bitmap Square(Color color)
         {
             var bitmap = new Bitmap(16, 16);
@@ -43,8 +30,12 @@ namespace Alveria.Tests
 
         static int[] Colors(IEnumerable<Image> images) => images.Select(i => ((Bitmap)i).GetPixel(8, 8).ToArgb()).ToArray();
         static int[] Argb(params Color[] colors) => colors.Select(c => c.ToArgb()).ToArray();
-        static string[] Keys(IgtImageList list) => Ui.Run(() => list.Images.Values.Select(s => s.Key).ToArray());
-        static string[] ListKeys(IgtImageList list) => Ui.Run(() => list.BaseImages.Keys.Cast<string>().ToArray());
+
+        static void AssertKeys(IgtImageList list, params string[] keys)
+        {
+            Assert.Equal(keys, Ui.Run(() => list.Images.Values.Select(s => s.Key).ToArray()));
+            Assert.Equal(keys, Ui.Run(() => list.BaseImages.Keys.Cast<string>().ToArray()));
+        }
 
         static IgtImageList ImageList(params string[] keys)
         {
@@ -64,23 +55,27 @@ namespace Alveria.Tests
             return Ui.Run(() => ControlManager.CtrlCombo.Items.Cast<ILayoutControl>().ToArray());
         }
 
-        /// <summary>Opens the image list's Images editor as the main property grid does (its entry's EditValue).</summary>
-        static ImageListItemsEditForm OpenImagesEditor(IgtImageList list, out IAsyncResult editing)
-            => Ui.Open<ImageListItemsEditForm>(() =>
-            {
-                ControlSelectManager.SelectControl(list);
-                var grid = ControlManager.CtrlPropertyGrid;
-                var root = grid.SelectedGridItem;
-                while (root.Parent != null) root = root.Parent;
-                var item = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>().Prepend(c)).First(i => i.PropertyDescriptor?.Name == "Images");
-                grid.SelectedGridItem = item;
-                item.GetType().GetMethod("EditValue", Any, null, new[] { typeof(IWindowsFormsEditorService) }, null).Invoke(item, new object[] { new ModalService() });
-            }, out editing);
+        /// <summary>Opens the image list's Images editor as the main property grid does, and leaves it open.</summary>
+        static ImageListItemsEditForm OpenImagesEditor(IgtImageList list, out IAsyncResult editing) => Ui.Open<ImageListItemsEditForm>(
+            () => PropertyEditorTests.EditIn(ControlManager.CtrlPropertyGrid, list, "Images", new PropertyEditorTests.Service()), out editing);
 
         [Fact]
-        public void ImageListImagesAndTreeViewChoicesSurviveSaveAndReopen()
+        public void ImageListImagesTreeViewChoicesAndNotifyIconSurviveSaveAndReopenAndPreviewIconCarriesIt()
         {
             Ui.NewProject();
+            var iconFile = Temp(".ico");
+            using (var bitmap = Square(Color.Yellow)) using (var icon = Icon.FromHandle(bitmap.GetHicon())) using (var stream = File.Create(iconFile)) icon.Save(stream);
+            var menu = (IgtContextMenuStrip)Ui.Place("ContextMenuStrip");
+            var notify = (IgtNotifyIcon)Ui.Place("NotifyIcon");
+            Ui.Run(() =>
+            {
+                notify.Text = "tray text";
+                notify.BalloonTipText = "balloon";
+                notify.BalloonTipTitle = "title";
+                notify.BalloonTipIcon = ToolTipIcon.Warning;
+                notify.LayoutContextMenuStrip = menu;
+                notify.Icon = new IconData(iconFile);
+            });
             var list = ImageList("red", "green", "blue");
             var tree = (IgtTreeView)Ui.Place("TreeView");
             Ui.Run(() =>
@@ -95,14 +90,33 @@ namespace Alveria.Tests
             var loaded = SaveAndReopen();
             var list2 = loaded.OfType<IgtImageList>().Single();
             var tree2 = loaded.OfType<IgtTreeView>().Single();
-            Assert.Equal(new[] { "red", "green", "blue" }, Keys(list2));
-            Assert.Equal(new[] { "red", "green", "blue" }, ListKeys(list2));
+            AssertKeys(list2, "red", "green", "blue");
             Assert.Equal(Argb(Color.Red, Color.Lime, Color.Blue), Ui.Run(() => Colors(list2.Images.Values.Select(s => s.Image))));
             Assert.Same(list2, tree2.ImageList);
             Assert.Same(list2.BaseImageList, Ui.Run(() => ((TreeView)tree2).ImageList));
             Assert.Equal(2, tree2.ImageIndex.Index);
             Assert.Equal("green", ((IgtTreeNode)tree2.Nodes[0]).ImageKey.Key);
             Assert.Same(list2, ((IgtTreeNode)tree2.Nodes[0]).ImageKey.ImageList);
+            var notify2 = loaded.OfType<IgtNotifyIcon>().Single();
+            Assert.Equal(new object[] { "tray text", "balloon", "title", ToolTipIcon.Warning, true, iconFile },
+                new object[] { notify2.Text, notify2.BalloonTipText, notify2.BalloonTipTitle, notify2.BalloonTipIcon, notify2.Visible, notify2.Icon.IconPath });
+            Assert.Same(loaded.OfType<IgtContextMenuStrip>().Single(), notify2.LayoutContextMenuStrip);
+            Assert.Same(ControlManager.ComponentPanel, Ui.Run(() => notify2.DisplayCtrl.Parent));
+
+            // The preview builds its tray icons from the project, with its own menus.
+            Ui.Run(() =>
+            {
+                using (var preview = new PreviewControl(Ui.Get<AlveriaProject>("Project")))
+                {
+                    var tray = Ui.Field<NotifyIcon[]>(preview, "NotifyIcons").Single();
+                    var menus = Ui.Field<IgtContextMenuStrip[]>(preview, "ContextMenuStrips");
+                    Assert.Equal(new object[] { "tray text", "balloon", "title", ToolTipIcon.Warning },
+                        new object[] { tray.Text, tray.BalloonTipText, tray.BalloonTipTitle, tray.BalloonTipIcon });
+                    Assert.Same(notify2.Icon.Icon, tray.Icon);
+                    Assert.Same(menus.Single(), tray.ContextMenuStrip);
+                    tray.Visible = false;
+                }
+            });
         }
 
         [Fact]
@@ -132,13 +146,11 @@ namespace Alveria.Tests
             // The added image is selected; it moves up one place.
             Ui.Run(() => { Ui.Press(editor, "UpButton_Click"); editor.DialogResult = DialogResult.OK; });
             Ui.Form.EndInvoke(editing);
-            Assert.Equal(new[] { "red", Path.GetFileName(file), "green" }, Keys(list));
-            Assert.Equal(new[] { "red", Path.GetFileName(file), "green" }, ListKeys(list));
+            AssertKeys(list, "red", Path.GetFileName(file), "green");
             Assert.Equal(Argb(Color.Red, Color.Blue, Color.Lime), Ui.Run(() => Colors(list.BaseImages.Cast<Image>())));
 
             Ui.Click("UndoToolStripMenuItem");
-            Assert.Equal(new[] { "red", "green" }, Keys(list));
-            Assert.Equal(new[] { "red", "green" }, ListKeys(list));
+            AssertKeys(list, "red", "green");
         }
 
         [Fact]
@@ -158,49 +170,7 @@ namespace Alveria.Tests
 
             Ui.Run(() => editor.DialogResult = DialogResult.Cancel);
             Ui.Form.EndInvoke(editing);
-            Assert.Equal(new[] { "red", "green" }, Keys(list));
-            Assert.Equal(new[] { "red", "green" }, ListKeys(list));
-        }
-
-        [Fact]
-        public void NotifyIconSurvivesSaveAndReopenAndPreviewIconCarriesIt()
-        {
-            Ui.NewProject();
-            var iconFile = Temp(".ico");
-            using (var bitmap = Square(Color.Yellow)) using (var icon = Icon.FromHandle(bitmap.GetHicon())) using (var stream = File.Create(iconFile)) icon.Save(stream);
-            var menu = (IgtContextMenuStrip)Ui.Place("ContextMenuStrip");
-            var notify = (IgtNotifyIcon)Ui.Place("NotifyIcon");
-            Ui.Run(() =>
-            {
-                notify.Text = "tray text";
-                notify.BalloonTipText = "balloon";
-                notify.BalloonTipTitle = "title";
-                notify.BalloonTipIcon = ToolTipIcon.Warning;
-                notify.LayoutContextMenuStrip = menu;
-                notify.Icon = new IconData(iconFile);
-            });
-
-            var loaded = SaveAndReopen();
-            var notify2 = loaded.OfType<IgtNotifyIcon>().Single();
-            Assert.Equal(new object[] { "tray text", "balloon", "title", ToolTipIcon.Warning, true, iconFile },
-                new object[] { notify2.Text, notify2.BalloonTipText, notify2.BalloonTipTitle, notify2.BalloonTipIcon, notify2.Visible, notify2.Icon.IconPath });
-            Assert.Same(loaded.OfType<IgtContextMenuStrip>().Single(), notify2.LayoutContextMenuStrip);
-            Assert.Same(ControlManager.ComponentPanel, Ui.Run(() => notify2.DisplayCtrl.Parent));
-
-            // The preview builds its tray icons from the project, with its own menus.
-            Ui.Run(() =>
-            {
-                using (var preview = new PreviewControl(Ui.Get<AlveriaProject>("Project")))
-                {
-                    var tray = Ui.Field<NotifyIcon[]>(preview, "NotifyIcons").Single();
-                    var menus = Ui.Field<IgtContextMenuStrip[]>(preview, "ContextMenuStrips");
-                    Assert.Equal(new object[] { "tray text", "balloon", "title", ToolTipIcon.Warning },
-                        new object[] { tray.Text, tray.BalloonTipText, tray.BalloonTipTitle, tray.BalloonTipIcon });
-                    Assert.Same(notify2.Icon.Icon, tray.Icon);
-                    Assert.Same(menus.Single(), tray.ContextMenuStrip);
-                    tray.Visible = false;
-                }
-            });
+            AssertKeys(list, "red", "green");
         }
     }
 }

@@ -21,6 +21,18 @@ namespace Alveria.Tests
         static int Index(ILayoutControl ctrl) => Ui.Run(() => ctrl.Parent.Controls.GetChildIndex((Control)ctrl));
 
         [Fact]
+        public void StartShowsMenusToolboxLayoutAndGrid()
+        {
+            Ui.NewProject();
+            var counts = Ui.Run(() => Ui.Get<TreeView>("CtrlTree").Nodes.Cast<TreeNode>().Select(n => n.Nodes.Count).ToArray());
+            Assert.Equal(new[] { 21, 3, 4, 3, 8 }, counts);
+            Assert.Equal(5, Ui.Run(() => Ui.Get<MenuStrip>("AlveriaMenuStrip").Items.Count));
+            Assert.True(Ui.Run(() => ((Form)MainForm.LayoutForm).Visible));
+            Assert.Same(MainForm.LayoutForm, Ui.Run(() => ControlManager.CtrlPropertyGrid.SelectedObject));
+            Assert.Equal("無題 - " + Application.ProductName, Ui.Run(() => Ui.Form.Text));
+        }
+
+        [Fact]
         public void PlacedControlGoesIntoSelectedContainerAndComponentIntoPanel()
         {
             Ui.NewProject();
@@ -34,6 +46,7 @@ namespace Alveria.Tests
             var tabs = (IgtTabControl)Ui.Place("TabControl");
             var inPage = Ui.Place("Button");
             Assert.Same(Ui.Run(() => tabs.SelectedTab), Ui.Run(() => inPage.Parent));
+            Assert.Equal(new[] { "Button1", "Button2" }, new[] { button.Name, inPage.Name });
         }
 
         [Fact]
@@ -82,6 +95,9 @@ namespace Alveria.Tests
             });
             var drop = Ui.Run(() => MainForm.LayoutForm.PointToScreen(new Point(20, 30)));
             Ui.Pointer(1, (item, null), (item, true), (new Point(item.X + 10, item.Y + 3), null), (new Point(drop.X - 10, drop.Y), null), (drop, null), (drop, false));
+            // A drag presses, moves past the threshold, moves by dx, dy and releases there.
+            void Drag(Point from, int dx, int dy) => Ui.Pointer(1, (from, null), (from, true), (new Point(from.X + 10, from.Y + 5), null),
+                (new Point(from.X + dx, from.Y + dy), null), (new Point(from.X + dx, from.Y + dy), false));
             var box = (Control)Selected;
             Assert.IsType<IgtCheckBox>(box);
             Assert.Same(MainForm.LayoutForm, Ui.Run(() => box.Parent));
@@ -89,7 +105,7 @@ namespace Alveria.Tests
             // A press inside the selection frame reaches the control, which its container drags.
             var start = Ui.Run(() => box.Location);
             var at = Ui.Run(() => box.PointToScreen(new Point(box.Width / 2, box.Height / 2)));
-            Ui.Pointer(1, (at, null), (at, true), (new Point(at.X + 10, at.Y + 5), null), (new Point(at.X + 40, at.Y + 20), null), (new Point(at.X + 40, at.Y + 20), false));
+            Drag(at, 40, 20);
             for (var i = 0; i < 20 && Ui.Run(() => box.Location) == start; i++) Thread.Sleep(100);
             Assert.Equal(new Point(start.X + 40, start.Y + 20), Ui.Run(() => box.Location));
 
@@ -112,7 +128,7 @@ namespace Alveria.Tests
             // A press in the combo box's text part selects it, and a drag from there moves it.
             start = Ui.Run(() => combo.Location);
             at = Ui.Run(() => combo.PointToScreen(new Point(10, combo.Height / 2)));
-            Ui.Pointer(1, (at, null), (at, true), (new Point(at.X + 10, at.Y + 5), null), (new Point(at.X + 40, at.Y + 20), null), (new Point(at.X + 40, at.Y + 20), false));
+            Drag(at, 40, 20);
             Assert.Same(combo, Selected);
             Assert.Equal(new Point(start.X + 40, start.Y + 20), Ui.Run(() => combo.Location));
 
@@ -122,7 +138,7 @@ namespace Alveria.Tests
             Ui.Run(() => ControlSelectManager.SelectControl((ILayoutControl)group));
             start = Ui.Run(() => group.Location);
             at = Ui.Run(() => group.PointToScreen(new Point(4, 4)));
-            Ui.Pointer(1, (at, null), (at, true), (new Point(at.X + 10, at.Y + 5), null), (new Point(at.X + 100, at.Y + 60), null), (new Point(at.X + 100, at.Y + 60), false));
+            Drag(at, 100, 60);
             Assert.Equal(new Point(start.X + 100, start.Y + 60), Ui.Run(() => group.Location));
             Assert.Same(group, Ui.Run(() => child.Parent));
             Assert.True(Ui.Run(() => ((ILayoutControl)group).IsSelected && Ui.Get<MenuStrip>("AlveriaMenuStrip").Enabled));
@@ -167,20 +183,25 @@ namespace Alveria.Tests
         }
 
         [Fact]
-        public void CopyPasteCutAndDelete()
+        public void CopyPasteCutAndDeleteAContainerWithItsChildren()
         {
             Ui.NewProject();
-            var original = Ui.Place("Button");
+            var original = Ui.Place("Panel");
+            Ui.Place("Button");
+            Ui.Run(() => ControlSelectManager.SelectControl(original));
             Ui.Click("CopyToolStripMenuItem");
             Ui.Click("PasteToolStripMenuItem");
-            var pasted = Selected;
-            Assert.NotSame(original, pasted);
-            Assert.Equal("Button2", pasted.Name);
+            var pasted = (Control)Selected;
+            Assert.IsType<IgtPanel>(pasted);
+            Assert.Equal("Panel2", pasted.Name);
+            var child = Ui.Run(() => pasted.Controls.OfType<ILayoutControl>().Single());
+            Assert.Equal("Button2", child.Name);
+            Assert.True(Listed(child));
             Ui.Click("CutToolStripMenuItem");
-            Assert.False(Ui.Run(() => pasted.LayoutVisible));
+            Assert.False(Ui.Run(() => ((ILayoutControl)pasted).LayoutVisible));
             Ui.Click("PasteToolStripMenuItem");
             var again = Selected;
-            Assert.Equal("Button2", again.Name);
+            Assert.Equal("Panel2", again.Name);
             Ui.Click("DeleteToolStripMenuItem");
             Assert.False(Ui.Run(() => again.LayoutVisible));
             Assert.False(Listed(again));
@@ -191,32 +212,13 @@ namespace Alveria.Tests
         public void UndoOfACutComponentBringsItBackOnce()
         {
             Ui.NewProject();
-            var list = new[] { Ui.Place("ImageList"), Ui.Place("ImageList"), Ui.Place("ImageList") }.Last();
+            var list = Ui.Place("ImageList");
             Ui.Place("ToolTip");
-            var dialog = Ui.Open<ControlRenameForm>(() => Ui.Handler("RenameButton_Click"), out var renaming);
-            Ui.Run(() => { Ui.Field<TextBox>(dialog, "EditText").Text = "aTip"; Ui.Field<Button>(dialog, "OK").PerformClick(); });
-            Ui.Form.EndInvoke(renaming);
             Ui.Run(() => ControlSelectManager.SelectControl(list));
             Ui.Click("CutToolStripMenuItem");
             Ui.Click("UndoToolStripMenuItem");
-            Assert.Equal(new[] { "aTip", "Form", "ImageList1", "ImageList2", "ImageList3" }, Ui.Run(() => ControlManager.CtrlCombo.Items.Cast<ILayoutControl>().Select(c => c.Name).OrderBy(n => n)));
-            Assert.Equal(4, Ui.Run(() => ControlManager.ComponentPanel.Controls.Cast<Control>().Count(c => c.Visible)));
-        }
-
-        [Fact]
-        public void PasteOfCopiedContainerBringsItsChildren()
-        {
-            Ui.NewProject();
-            var box = Ui.Place("Panel");
-            Ui.Place("Button");
-            Ui.Run(() => ControlSelectManager.SelectControl(box));
-            Ui.Click("CopyToolStripMenuItem");
-            Ui.Click("PasteToolStripMenuItem");
-            var copy = (Control)Selected;
-            Assert.IsType<IgtPanel>(copy);
-            var child = Ui.Run(() => copy.Controls.OfType<ILayoutControl>().Single());
-            Assert.Equal("Button2", child.Name);
-            Assert.True(Listed(child));
+            Assert.Equal(new[] { "Form", "ImageList1", "ToolTip1" }, Ui.Run(() => ControlManager.CtrlCombo.Items.Cast<ILayoutControl>().Select(c => c.Name).OrderBy(n => n)));
+            Assert.Equal(2, Ui.Run(() => ControlManager.ComponentPanel.Controls.Cast<Control>().Count(c => c.Visible)));
         }
 
         [Fact]

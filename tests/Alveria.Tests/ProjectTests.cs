@@ -43,7 +43,7 @@ namespace Alveria.Tests
         }
 
         [Fact]
-        public void ExitAsksToSaveUnsavedChanges()
+        public void ExitAndNewProjectAskToSaveUnsavedChanges()
         {
             Ui.NewProject();
             Ui.Place("Button");
@@ -51,6 +51,8 @@ namespace Alveria.Tests
             Ui.Drive(Menu("ExitToolStripMenuItem"), ("MessageBoxForm", Ui.Reply(DialogResult.Cancel)));
             Assert.Contains("無題 は変更されています", Ui.Said);
             Assert.True(Ui.Run(() => Ui.Form.Visible));
+            Ui.Drive(Menu("NewProjectToolStripMenuItem"), ("MessageBoxForm", Ui.Reply(DialogResult.No)));
+            Assert.Equal(1, Ui.Run(() => ControlManager.CtrlCombo.Items.Count));
         }
 
         [Fact]
@@ -88,7 +90,7 @@ namespace Alveria.Tests
         }
 
         [Fact]
-        public void LoadRefusesABrokenFileAsksForANewerOneAndReadsAnOlderEncryptedOne()
+        public void LoadAsksBeforeAFileFromANewerVersionAndReadsAnOlderEncryptedOne()
         {
             var path = SavedLayout();
             var json = File.ReadAllText(path);
@@ -98,10 +100,6 @@ namespace Alveria.Tests
                 using (var project = new AlveriaProject())
                     loaded = project.Load(path) && ((IgtButton)project.LayoutControls.Single(c => c.Name == "Button1")).Text == "saved";
             }, answers);
-            File.WriteAllText(path, "{broken");
-            Load(("MessageBoxForm", Ui.Reply(DialogResult.OK)));
-            Assert.False(loaded);
-            Assert.Contains("ファイルの読み込みに失敗しました", Ui.Said);
             File.WriteAllText(path, json.Replace("\"Version\":\"1.0.0.0\"", "\"Version\":\"99.0.0.0\""));
             Load(("MessageBoxForm", Ui.Reply(DialogResult.No)));
             Assert.False(loaded);
@@ -112,7 +110,7 @@ namespace Alveria.Tests
         }
 
         [Fact]
-        public void ContainersComponentsDialogsAndToolStripSurviveSaveAndOpen()
+        public void ContainersComponentsDialogsToolStripAndListViewSurviveSaveAndOpen()
         {
             Ui.NewProject();
             Ui.Place("GroupBox");
@@ -131,15 +129,18 @@ namespace Alveria.Tests
             var tip = (IgtToolTip)Ui.Place("ToolTip");
             var menu = (IgtContextMenuStrip)Ui.Place("ContextMenuStrip");
             var strip = (IgtToolStrip)Ui.Place("ToolStrip");
+            Ui.Run(() => ControlSelectManager.SelectForm());
+            var view = (IgtListView)Ui.Place("ListView");
             Ui.Run(() =>
             {
-                var button = (IgtButton)ControlManager.GetControlFromName("Button1");
-                button.LayoutToolTip = tip;
-                button.ToolTipText = "button tip";
                 label.LayoutToolTip = tip;
                 label.ToolTipText = "label tip";
                 label.LayoutContextMenuStrip = menu;
                 strip.Items.Add(new IgtToolStripTextBox { Name = "ToolStripTextBox1", MaxLength = 7 });
+                view.Columns.AddRange(new ColumnHeader[] { new IgtColumnHeader(null) { Text = "Name" }, new IgtColumnHeader(null) { Text = "Size", Width = 100 } });
+                var groups = new[] { new IgtListViewGroup { Name = "ListViewGroup1", Header = "one" }, new IgtListViewGroup { Name = "ListViewGroup2", Header = "two" } };
+                view.Groups.AddRange(groups);
+                view.Items.AddRange(new[] { new IgtListViewItem(groups, null, null) { Text = "a", Group = groups[1] }, new IgtListViewItem(groups, null, null) { Text = "b", Group = groups[0] } });
             });
             foreach (var (type, property, value) in Dialogs)
             {
@@ -158,41 +159,19 @@ namespace Alveria.Tests
             Assert.Equal(new[] { "Label1", "", "TextBox1" }, Ui.Run(() => Item<IgtTabControl>("TabControl1").TabPages.Cast<TabPage>().Select(p => string.Join(",", p.Controls.Cast<Control>().Select(c => c.Name))).ToArray()));
             Ui.Run(() =>
             {
-                Assert.Equal("ToolTip1", Item<IgtButton>("Button1").LayoutToolTip.Name);
-                Assert.Equal("button tip", Item<IgtButton>("Button1").ToolTipText);
                 Assert.Equal("ToolTip1", Item<IgtLabel>("Label1").LayoutToolTip.Name);
                 Assert.Equal("label tip", Item<IgtLabel>("Label1").ToolTipText);
                 Assert.Equal("ContextMenuStrip1", Item<IgtLabel>("Label1").LayoutContextMenuStrip.Name);
                 Assert.Equal(7, ((IgtToolStripTextBox)Item<IgtToolStrip>("ToolStrip1").Items.Cast<ToolStripItem>().Single()).MaxLength);
+                var opened = Item<IgtListView>("ListView1");
+                Assert.Equal(new[] { "Name 60", "Size 100" }, opened.Columns.Cast<ColumnHeader>().Select(c => c.Text + " " + c.Width));
+                Assert.Equal(new[] { "ListViewGroup1 one", "ListViewGroup2 two" }, opened.Groups.Select(g => g.Name + " " + g.Header));
+                Assert.Equal(new[] { "a two", "b one" }, opened.Items.ToArray().Select(i => i.Text + " " + ((ListViewItem)i).Group?.Header));
                 foreach (var (type, property, value) in Dialogs)
                 {
                     var dialog = Item<object>(type + "1");
                     Assert.Equal(value, TypeDescriptor.GetProperties(dialog)[property].GetValue(dialog));
                 }
-            });
-        }
-
-        [Fact]
-        public void ListViewColumnsGroupsAndItemsInThemSurviveSaveAndOpen()
-        {
-            Ui.NewProject();
-            var view = (IgtListView)Ui.Place("ListView");
-            Ui.Run(() =>
-            {
-                view.Columns.AddRange(new ColumnHeader[] { new IgtColumnHeader(null) { Text = "Name" }, new IgtColumnHeader(null) { Text = "Size", Width = 100 } });
-                var groups = new[] { new IgtListViewGroup { Name = "ListViewGroup1", Header = "one" }, new IgtListViewGroup { Name = "ListViewGroup2", Header = "two" } };
-                view.Groups.AddRange(groups);
-                view.Items.AddRange(new[] { new IgtListViewItem(groups, null, null) { Text = "a", Group = groups[1] }, new IgtListViewItem(groups, null, null) { Text = "b", Group = groups[0] } });
-            });
-            var path = Temp();
-            Ui.Drive(Menu("SaveToolStripMenuItem"), ("DialogForm", Ui.FileName(path)));
-            Open(path);
-            var opened = Item<IgtListView>("ListView1");
-            Ui.Run(() =>
-            {
-                Assert.Equal(new[] { "Name 60", "Size 100" }, opened.Columns.Cast<ColumnHeader>().Select(c => c.Text + " " + c.Width));
-                Assert.Equal(new[] { "ListViewGroup1 one", "ListViewGroup2 two" }, opened.Groups.Select(g => g.Name + " " + g.Header));
-                Assert.Equal(new[] { "a two", "b one" }, opened.Items.ToArray().Select(i => i.Text + " " + ((ListViewItem)i).Group?.Header));
             });
         }
 
@@ -296,7 +275,7 @@ namespace Alveria.Tests
             var settings = Properties.Settings.Default;
             var saved = (settings.WindowLocation, settings.WindowSize, settings.PropertyPanelWidth, settings.IsMaxWindow);
             var panel = Ui.Get<Control>("PropertySplitPanel");
-            var before = Ui.Run(() => (Ui.Form.Bounds, panel.Width));
+            var before = Now();
             (Rectangle, int) Now() => Ui.Run(() => (Ui.Form.Bounds, panel.Width));
             try
             {
@@ -374,9 +353,8 @@ namespace Alveria.Tests
                 Assert.Equal(before, Registry.CurrentUser.OpenSubKey(ext)?.GetValue(""));
                 Ui.Drive(Menu("AlveriaFileSettingToolStripMenuItem"), ("MessageBoxForm", Ui.Reply(DialogResult.Yes)), ("MessageBoxForm", Ui.Reply(DialogResult.OK)));
                 Assert.Equal(Application.ProductName, Registry.CurrentUser.OpenSubKey(ext).GetValue(""));
-                Assert.Equal($"\"{Application.ExecutablePath}\" \"%1\"", Registry.CurrentUser.OpenSubKey(app + @"\shell\open\command").GetValue(""));
-                Assert.Equal($"\"{Application.ExecutablePath}\" /p \"%1\"", Registry.CurrentUser.OpenSubKey(app + @"\shell\play\command").GetValue(""));
-                Assert.Equal($"\"{Application.ExecutablePath}\" /e \"%1\"", Registry.CurrentUser.OpenSubKey(app + @"\shell\edit\command").GetValue(""));
+                foreach (var (verb, option) in new[] { ("open", ""), ("play", "/p "), ("edit", "/e ") })
+                    Assert.Equal($"\"{Application.ExecutablePath}\" {option}\"%1\"", Registry.CurrentUser.OpenSubKey($@"{app}\shell\{verb}\command").GetValue(""));
             }
             finally
             {
@@ -387,7 +365,7 @@ namespace Alveria.Tests
         }
 
         [Fact]
-        public void ProgramPreviewsOrEditsByItsArguments()
+        public void ProgramPreviewsOrEditsByItsArgumentsAndEndsAfterTheErrorOfABrokenFile()
         {
             var path = SavedLayout();
             var settings = Properties.Settings.Default;
@@ -395,7 +373,7 @@ namespace Alveria.Tests
             string[] Previewed(params string[] args)
             {
                 string[] shown = null;
-                Ui.Drive(() => Ui.Call(typeof(Program), "Main", (object)args), ("Form", f => { shown = f.Controls.Cast<Control>().Select(c => c.Text).ToArray(); Escape(f); }));
+                Ui.Drive(() => Ui.Call(typeof(Program), "Main", (object)args), ("Form", f => { shown = f.Controls.Cast<Control>().Select(c => c.Text).ToArray(); Ui.Key(f.Handle, 0xff1b); }));
                 return shown;
             }
             try
@@ -411,13 +389,22 @@ namespace Alveria.Tests
             // The editor takes its own process (with fresh settings: the opening mode is Edit there).
             var other = Temp();
             File.Copy(path, other);
+            var broken = Temp();
+            File.WriteAllText(broken, "{broken");
             var config = Directory.CreateDirectory(TempName()).FullName;
-            var children = new[] { $"/e \"{path}\"", "/e", $"\"{other}\"" }.Select(args => Child(args, config)).ToArray();
+            var children = new[] { $"/e \"{path}\"", "/e", $"\"{other}\"", $"/e \"{broken}\"" }.Select(args => Child(args, config)).ToArray();
             try
             {
                 var expected = new[] { Path.GetFileNameWithoutExtension(path) + " - Alveria", "無題 - Alveria", Path.GetFileNameWithoutExtension(other) + " - Alveria" };
                 for (var i = 0; i < 300 && expected.Except(Ui.Windows().Select(w => w.title)).Any(); i++) Thread.Sleep(100);
                 Assert.Empty(expected.Except(Ui.Windows().Select(w => w.title)));
+                // With the broken file, the main window, then the error box over it, bear the product name alone. Once the box
+                // is there the main window is mapped and takes the X focus; Enter goes to the box's button, and the program ends.
+                IntPtr[] Named() => Ui.Windows().Where(w => w.title == "Alveria").Select(w => w.window).ToArray();
+                for (var i = 0; i < 300 && Named().Length < 2; i++) Thread.Sleep(100);
+                Ui.Key(Named().First(), 0xff0d);
+                Assert.True(children[3].WaitForExit(10000));
+                Assert.Equal(0, children[3].ExitCode);
             }
             finally
             {
@@ -439,31 +426,6 @@ namespace Alveria.Tests
                 Assert.Equal(listed, Ui.Run(() => ControlManager.CtrlCombo.Items.Contains(button)));
             }
         }
-
-        [Fact]
-        public void ProgramEditingABrokenFileEndsAfterTheError()
-        {
-            var broken = Temp();
-            File.WriteAllText(broken, "{broken");
-            var config = Directory.CreateDirectory(TempName()).FullName;
-            var child = Child($"/e \"{broken}\"", config);
-            try
-            {
-                // The main window, then the error box over it, bear the product name alone. Once the box is
-                // there the main window is mapped and takes the X focus; Enter goes to the box's button.
-                IntPtr[] Named() => Ui.Windows().Where(w => w.title == "Alveria").Select(w => w.window).ToArray();
-                for (var i = 0; i < 300 && Named().Length < 2; i++) Thread.Sleep(100);
-                Ui.Key(Named().First(), 0xff0d);
-                Assert.True(child.WaitForExit(10000));
-                Assert.Equal(0, child.ExitCode);
-            }
-            finally
-            {
-                if (!child.HasExited) child.Kill();
-                Directory.Delete(config, true);
-            }
-        }
-
 
         static AlveriaProject Project => Ui.Get<AlveriaProject>("Project");
         static Action Menu(string item) => () => Ui.Get<ToolStripItem>(item).PerformClick();
@@ -489,11 +451,8 @@ namespace Alveria.Tests
 
         static string[] Children(string name) => Ui.Run(() => Item<Control>(name).Controls.Cast<Control>().Select(c => c.Name).ToArray());
 
-        /// <summary>Presses Escape on the keyboard in the preview, which hands it to its focused control.</summary>
-        static void Escape(Form preview) => Ui.Key(preview.Handle, 0xff1b);
-
-        /// <summary>Previews the layout through Preview > Form, lets look see it, and ends it with Escape.</summary>
-        static void PreviewForm(Action<Form> look) => Ui.Drive(Menu("FormToolStripMenuItem"), ("Form", f => { look(f); Escape(f); }));
+        /// <summary>Previews the layout through Preview > Form, lets look see it, and ends it with Escape on the keyboard.</summary>
+        static void PreviewForm(Action<Form> look) => Ui.Drive(Menu("FormToolStripMenuItem"), ("Form", f => { look(f); Ui.Key(f.Handle, 0xff1b); }));
 
         /// <summary>Starts the program in its own process, with its settings in the given folder.</summary>
         static Process Child(string args, string config)

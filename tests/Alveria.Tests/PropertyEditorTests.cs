@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
@@ -9,26 +11,20 @@ using System.Windows.Forms.Design;
 using Alveria.AlveriaControl;
 using Alveria.AlveriaControl.AlveriaCommonControl;
 using Alveria.AlveriaControl.AlveriaComponent;
-using Alveria.AlveriaControl.AlveriaContainer;
-using Alveria.AlveriaControl.AlveriaMenu;
 using Alveria.AlveriaControl.AlveriaType.AlveriaImage;
 using Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaItem;
 using Xunit;
 
 namespace Alveria.Tests
 {
-    /// <summary>
-    /// Edits properties through the main property grid's own editing path (the grid entry's
-    /// EditValue), with a stand-in editor service that plays the user's part in the drop-down or
-    /// dialog; then undoes through the Edit menu.
-    /// </summary>
+    /// <summary>Edits properties as the main property grid does (its entry's EditValue), a stand-in editor service playing the user's part; undoes through the Edit menu.</summary>
     [Collection("Ui")]
     public class PropertyEditorTests : TempFiles
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        /// <summary>Stands in for the grid's drop-down and dialog host; keeps what the user's part throws.</summary>
-        class Service : IWindowsFormsEditorService
+        /// <summary>Stands in for the grid's drop-down and dialog host; keeps what the user's part throws. With no user's part the dialog runs modal.</summary>
+        internal class Service : IWindowsFormsEditorService
         {
             public Action<Control> Drop;
             public Func<Form, DialogResult> Dialog;
@@ -36,13 +32,10 @@ namespace Alveria.Tests
             public void CloseDropDown() { }
             public void DropDownControl(Control c) => Try(() => Drop(c));
 
-            /// <summary>
-            /// Shows the dialog while the user's part runs. Its windows are made first: one that
-            /// cannot be made then fails the test here, where under Mono's own loop it would end
-            /// the program.
-            /// </summary>
+            /// <summary>Shows the dialog while the user's part runs; its windows are made first, so one that cannot be made fails the test, not the program.</summary>
             public DialogResult ShowDialog(Form f)
             {
+                if (Dialog == null) return f.ShowDialog();
                 var result = DialogResult.Cancel;
                 Try(() =>
                 {
@@ -69,7 +62,7 @@ namespace Alveria.Tests
         static void Edit(ILayoutControl ctrl, string property, Service service)
             => Ui.Run(() => EditIn(ControlManager.CtrlPropertyGrid, ctrl, property, service));
 
-        static void EditIn(PropertyGrid grid, object selected, string property, Service service)
+        internal static void EditIn(PropertyGrid grid, object selected, string property, Service service)
         {
             if (grid == ControlManager.CtrlPropertyGrid) ControlSelectManager.SelectControl((ILayoutControl)selected);
             var item = Item(grid, property);
@@ -152,29 +145,17 @@ namespace Alveria.Tests
         }
 
         [Fact]
-        public void ToolTipChosenForButtonShowsByName()
-        {
-            Ui.NewProject();
-            var button = (IgtButton)Ui.Place("Button");
-            var tip = (IgtToolTip)Ui.Place("ToolTip");
-            Assert.Equal("(なし)", Shown(button, "LayoutToolTip"));
-            // The list holds only tool tips after the blank row: row 1 is the tool tip.
-            Edit(button, "LayoutToolTip", Drop(c => Find<ListBox>(c, "CtrlSelectListBox").SelectedIndex = 1));
-            Assert.Same(tip, button.LayoutToolTip);
-            Assert.Equal(tip.Name, Shown(button, "LayoutToolTip"));
-            Undo();
-            Assert.Null(button.LayoutToolTip);
-        }
-
-        [Fact]
         public void TreeViewImageIndexAndKeyChosenFromImageList()
         {
             Ui.NewProject();
             var images = (IgtImageList)Ui.Place("ImageList");
             Ui.Run(() => images.Images.AddRange(new[] { new KeyImageStore("red", new Bitmap(16, 16)), new KeyImageStore("blue", new Bitmap(16, 16)) }));
             var tree = (IgtTreeView)Ui.Place("TreeView");
+            Assert.Equal("(なし)", Shown(tree, "ImageList"));
+            // The list holds only image lists after the blank row: row 1 is the image list.
             Edit(tree, "ImageList", Drop(c => Find<ListBox>(c, "CtrlSelectListBox").SelectedIndex = 1));
             Assert.Same(images, tree.ImageList);
+            Assert.Equal(images.Name, Shown(tree, "ImageList"));
 
             Edit(tree, "ImageIndex", Drop(c => Find<ListBox>(c, "ImageSelectList").SelectedIndex = 1));
             Assert.Equal(1, tree.ImageIndex.Index);
@@ -308,53 +289,27 @@ namespace Alveria.Tests
             var before = form.Icon;
             var path = Temp(".png");
             using (var bitmap = new Bitmap(16, 16)) bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Png);
-            try
+            // The editor opens the open-file dialog itself; the user types the file's path and presses Open.
+            Ui.Drive(() => EditIn(ControlManager.CtrlPropertyGrid, form, "Icon", new Service()), ("DialogForm", Ui.FileName(path)));
+            Assert.Equal(path, form.Icon.IconPath);
+            Undo();
+            Assert.Same(before, form.Icon);
+        }
+
+        [Fact]
+        public void ColumnsMenuItemsAndTabPagesAddedAndUndone()
+        {
+            Ui.NewProject();
+            foreach (var (type, property) in new[] { ("ListView", "Columns"), ("MenuStrip", "Items"), ("TabControl", "TabPages") })
             {
-                // The editor opens the open-file dialog itself; the user types the file's path and presses Open.
-                Ui.Drive(() => EditIn(ControlManager.CtrlPropertyGrid, form, "Icon", new Service()), ("DialogForm", Ui.FileName(path)));
-                Assert.Equal(path, form.Icon.IconPath);
+                var ctrl = Ui.Place(type);
+                int Count() => Ui.Run(() => ((ICollection)TypeDescriptor.GetProperties(ctrl)[property].GetValue(ctrl)).Count);
+                var before = Count();
+                Edit(ctrl, property, Dialog(f => { Ui.Press(f, "AddButton_Click"); return DialogResult.OK; }));
+                Assert.Equal(before + 1, Count());
                 Undo();
-                Assert.Same(before, form.Icon);
+                Assert.Equal(before, Count());
             }
-            finally
-            {
-                // A failed undo leaves the form without an icon, which would break every later new project.
-                if (form.Icon == null) Ui.Run(() => form.Icon = before);
-            }
-        }
-
-        [Fact]
-        public void ListViewColumnsAddedAndUndone()
-        {
-            Ui.NewProject();
-            var view = (IgtListView)Ui.Place("ListView");
-            Edit(view, "Columns", Dialog(f => { Ui.Press(f, "AddButton_Click"); Ui.Press(f, "AddButton_Click"); return DialogResult.OK; }));
-            Assert.Equal(2, view.Columns.Count);
-            Undo();
-            Assert.Equal(0, view.Columns.Count);
-        }
-
-        [Fact]
-        public void MenuStripItemsAddedAndUndone()
-        {
-            Ui.NewProject();
-            var menu = (IgtMenuStrip)Ui.Place("MenuStrip");
-            Edit(menu, "Items", Dialog(f => { Ui.Press(f, "AddButton_Click"); return DialogResult.OK; }));
-            Assert.Single(menu.Items.Cast<ToolStripItem>());
-            Undo();
-            Assert.Empty(menu.Items);
-        }
-
-        [Fact]
-        public void TabPagesAddedAndUndone()
-        {
-            Ui.NewProject();
-            var tabs = (IgtTabControl)Ui.Place("TabControl");
-            var pages = tabs.TabPages.Cast<TabPage>().ToArray();
-            Edit(tabs, "TabPages", Dialog(f => { Ui.Press(f, "AddButton_Click"); return DialogResult.OK; }));
-            Assert.Equal(pages.Length + 1, tabs.TabPages.Count);
-            Undo();
-            Assert.Equal(pages, tabs.TabPages.Cast<TabPage>());
         }
     }
 }

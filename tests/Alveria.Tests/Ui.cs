@@ -192,10 +192,7 @@ namespace Alveria.Tests
             return windows.ToArray();
         }
 
-        /// <summary>
-        /// Presses keys (a modifier first) on the X server's own keyboard with the X focus on one of a program's windows, so
-        /// the key takes the path of a user's press: the program hands it to its focused control.
-        /// </summary>
+        /// <summary>Presses keys (a modifier first) on the X server's keyboard with the X focus on a window, as a user does.</summary>
         public static void Key(IntPtr window, params int[] keysyms)
         {
             var display = XOpenDisplay(IntPtr.Zero);
@@ -207,7 +204,7 @@ namespace Alveria.Tests
             XCloseDisplay(display);
         }
 
-        /// <summary>Drives the X server's own pointer: moves to each point (a point it is at already makes no move), pressing or releasing the button there.</summary>
+        /// <summary>Drives the X server's pointer: moves to each point it is not at, pressing or releasing the button there.</summary>
         public static void Pointer(uint button, params (Point at, bool? press)[] steps)
         {
             var display = XOpenDisplay(IntPtr.Zero);
