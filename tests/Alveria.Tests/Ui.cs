@@ -130,13 +130,7 @@ namespace Alveria.Tests
             var run = Form.BeginInvoke(start);
             foreach (var (type, answer) in steps)
             {
-                Form form = null;
-                for (var i = 0; i < 200 && form == null; i++)
-                {
-                    Thread.Sleep(50);
-                    form = Run(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => !seen.Contains(f) && f.Visible && f.GetType().Name == type));
-                }
-                if (form == null) throw new TimeoutException("no " + type);
+                var form = Shown(seen, type, f => f.GetType().Name == type);
                 seen.Add(form);
                 Run(() => answer(form));
             }
@@ -151,15 +145,21 @@ namespace Alveria.Tests
         /// <summary>Starts an action that opens a dialog of type T and returns the dialog, still open.</summary>
         public static T Open<T>(Action start, out IAsyncResult result) where T : Form
         {
-            var before = Run(() => Application.OpenForms.Cast<Form>().ToArray());
+            var before = Run(() => Application.OpenForms.Cast<Form>().ToList());
             result = Form.BeginInvoke(start);
+            return (T)Shown(before, typeof(T).Name, f => f is T);
+        }
+
+        /// <summary>Waits for a window that is not among those seen, is shown and matches; the name is for the failure.</summary>
+        static Form Shown(List<Form> seen, string name, Func<Form, bool> match)
+        {
             for (var i = 0; i < 200; i++)
             {
                 Thread.Sleep(50);
-                var dialog = Run(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !before.Contains(f)));
-                if (dialog != null) return dialog;
+                var form = Run(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => !seen.Contains(f) && f.Visible && match(f)));
+                if (form != null) return form;
             }
-            throw new TimeoutException("no " + typeof(T).Name);
+            throw new TimeoutException("no " + name);
         }
 
         [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
