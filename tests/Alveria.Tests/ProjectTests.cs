@@ -469,21 +469,23 @@ namespace Alveria.Tests
         static string[] Started()
         {
             var self = Process.GetCurrentProcess().Id.ToString();
+            var own = File.ReadAllText("/proc/self/cmdline");
             var started = new List<string>();
-            // A child that has not yet run the program still shows this process's command line; it is looked for again.
-            for (var tries = 0; started.Count == 0 && tries < 50; tries++, Thread.Sleep(100))
+            // A child shows this process's command line until it runs the program, and ends some 70 ms later.
+            for (var tries = 0; started.Count == 0 && tries < 1000; tries++, Thread.Sleep(5))
             foreach (var dir in Directory.GetDirectories("/proc").Where(d => Path.GetFileName(d).All(char.IsDigit)))
             {
                 try
                 {
                     var stat = File.ReadAllText(dir + "/stat");
                     if (stat.Substring(stat.LastIndexOf(')') + 2).Split(' ')[1] != self) continue;
-                    var args = File.ReadAllText(dir + "/cmdline").Split('\0').SkipWhile(a => a != Application.ExecutablePath).ToArray();
-                    if (args.Length == 0) continue;
+                    var cmdline = File.ReadAllText(dir + "/cmdline");
+                    var args = cmdline.Split('\0').SkipWhile(a => a != Application.ExecutablePath).ToArray();
+                    if (args.Length == 0 || cmdline == own) continue;
                     started.Add(string.Join(" ", args.Skip(1)).Trim());
                     Process.GetProcessById(int.Parse(Path.GetFileName(dir))).Kill();
                 }
-                catch (IOException) { }
+                catch (SystemException) { } // ended meanwhile
             }
             return started.ToArray();
         }
