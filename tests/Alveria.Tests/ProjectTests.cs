@@ -464,7 +464,7 @@ namespace Alveria.Tests
 
         /// <summary>
         /// The arguments of the processes this program has just started again (the test runner here),
-        /// which are ended before they run.
+        /// which are ended.
         /// </summary>
         static string[] Started()
         {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
@@ -21,8 +20,6 @@ namespace Alveria.Tests
     [Collection("Ui")]
     public class PropertyEditorTests : TempFiles
     {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
         /// <summary>Stands in for the grid's drop-down and dialog host; keeps what the user's part throws. With no user's part the dialog runs modal.</summary>
         internal class Service : IWindowsFormsEditorService
         {
@@ -68,7 +65,7 @@ namespace Alveria.Tests
             var item = Item(grid, property);
             grid.SelectedGridItem = item;
             // The grid entry swallows what the editor throws; the user's part rethrows it here.
-            item.GetType().GetMethod("EditValue", Any, null, new[] { typeof(IWindowsFormsEditorService) }, null).Invoke(item, new object[] { service });
+            item.GetType().GetMethod("EditValue", Ui.Any, null, new[] { typeof(IWindowsFormsEditorService) }, null).Invoke(item, new object[] { service });
             if (service.Error != null) throw service.Error;
         }
 

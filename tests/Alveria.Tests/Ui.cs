@@ -49,7 +49,7 @@ namespace Alveria.Tests
     /// </summary>
     public static class Ui
     {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        public const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
         public static readonly MainForm Form;
         public static readonly Thread Thread;
