@@ -137,6 +137,7 @@ namespace Alveria.Tests
                 label.ToolTipText = "label tip";
                 label.LayoutContextMenuStrip = menu;
                 strip.Items.Add(new IgtToolStripTextBox { Name = "ToolStripTextBox1", MaxLength = 7 });
+                menu.Items.AddRange(new ToolStripItem[] { new IgtToolStripMenuItem { Name = "Copy", Text = "Copy" }, new IgtToolStripMenuItem { Name = "Paste", Text = "Paste" } });
                 view.Columns.AddRange(new ColumnHeader[] { new IgtColumnHeader(null) { Text = "Name" }, new IgtColumnHeader(null) { Text = "Size", Width = 100 } });
                 var groups = new[] { new IgtListViewGroup { Name = "ListViewGroup1", Header = "one" }, new IgtListViewGroup { Name = "ListViewGroup2", Header = "two" } };
                 view.Groups.AddRange(groups);
@@ -162,6 +163,7 @@ namespace Alveria.Tests
                 Assert.Equal("ToolTip1", Item<IgtLabel>("Label1").LayoutToolTip.Name);
                 Assert.Equal("label tip", Item<IgtLabel>("Label1").ToolTipText);
                 Assert.Equal("ContextMenuStrip1", Item<IgtLabel>("Label1").LayoutContextMenuStrip.Name);
+                Assert.Equal(new[] { "Copy", "Paste" }, Item<IgtLabel>("Label1").LayoutContextMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
                 Assert.Equal(7, ((IgtToolStripTextBox)Item<IgtToolStrip>("ToolStrip1").Items.Cast<ToolStripItem>().Single()).MaxLength);
                 var opened = Item<IgtListView>("ListView1");
                 Assert.Equal(new[] { "Name 60", "Size 100" }, opened.Columns.Cast<ColumnHeader>().Select(c => c.Text + " " + c.Width));

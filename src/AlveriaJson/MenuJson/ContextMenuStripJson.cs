@@ -1,5 +1,6 @@
 using Alveria.AlveriaControl;
 using Alveria.AlveriaControl.AlveriaMenu;
+using System.Windows.Forms;
 
 namespace Alveria.AlveriaJson.MenuJson
 {
@@ -18,5 +19,18 @@ namespace Alveria.AlveriaJson.MenuJson
 
         protected override ILayoutControl SourceCtrl
         { get { return IgtContextMenuStrip.SourceContextMenuStrip; } }
+
+        /// <summary>
+        /// Components are built through this overload, so the saved items are put back here too.
+        /// </summary>
+        public override ILayoutControl GetLayoutControl()
+        {
+            ToolStrip menu = (ToolStrip)base.GetLayoutControl();
+            if (this.Items != null)
+            {
+                this.Items.SetDropDownItems(menu.Items);
+            }
+            return (ILayoutControl)menu;
+        }
     }
 }
