@@ -50,6 +50,19 @@ namespace Alveria.Tests
         }
 
         [Fact]
+        public void PlacedLabelsTakeTheirTextOnOneLine()
+        {
+            Ui.NewProject();
+            foreach (var type in new[] { "Label", "LinkLabel" })
+            {
+                var label = (Label)Ui.Place(type);
+                var size = Ui.Run(() => label.Size);
+                Assert.True(size.Width > size.Height);
+                Assert.Equal(Ui.Run(() => new Label { Text = label.Text, Font = label.Font }.GetPreferredSize(Size.Empty)), size);
+            }
+        }
+
+        [Fact]
         public void SelectAllThenDragMovesSelectionAndHandleResizes()
         {
             Ui.NewProject();

@@ -129,6 +129,18 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
 				IgtControlUtility.ResetMaximumSize(this._MinimumSize, ref this._MaximumSize);
 			}
 		}
+
+		/// <summary>
+		/// Mono は幅を指定しない測定でも最小幅で折り返すので、最大幅まで一行で測らせます
+		/// </summary>
+		public override Size GetPreferredSize(Size proposedSize)
+		{
+			if (System.Type.GetType("Mono.Runtime") != null && proposedSize.Width <= 1)
+			{
+				proposedSize.Width = int.MaxValue;
+			}
+			return base.GetPreferredSize(proposedSize);
+		}
 		[Browsable(false)]
 		public new Padding Padding { get; set; }
 		[Browsable(false)]
