@@ -308,5 +308,30 @@ namespace Alveria.Tests
                 Assert.Equal(before, Count());
             }
         }
+
+        [Fact]
+        public void AColumnWidenedByTheMouseIsUndoneAndRedoneInOneStep()
+        {
+            Ui.NewProject();
+            var view = (IgtListView)Ui.Place("ListView");
+            Edit(view, "Columns", Dialog(f => { Ui.Press(f, "AddButton_Click"); Ui.Press(f, "AddButton_Click"); return DialogResult.OK; }));
+            var grid = ControlManager.CtrlPropertyGrid;
+            Ui.Run(() => grid.SelectedGridItem = Item(grid, "View"));
+            Ui.Run(() => grid.SelectedGridItem.GetType().GetMethod("SetValue").Invoke(grid.SelectedGridItem, new object[] { View.Details, null }));
+            // The divider after the first column, dragged by the X server's pointer from 60 to 120 pixels
+            // (the list view made wide enough that the pointer stays over it).
+            var at = Ui.Run(() => { ((Control)view).Width = 300; return ((Control)view).PointToScreen(new Point(60, 5)); });
+            Ui.Pointer(1, (at, null), (at, true), (new Point(at.X + 20, at.Y), null), (new Point(at.X + 60, at.Y), null), (new Point(at.X + 60, at.Y), false));
+            int Width() => Ui.Run(() => view.Columns[0].Width);
+            Assert.Equal(120, Width());
+            Undo();
+            Assert.Equal(60, Width());
+            Ui.Click("RedoToolStripMenuItem");
+            Assert.Equal(120, Width());
+            Undo();
+            Assert.Equal(60, Width());
+            Undo();
+            Assert.Equal(View.LargeIcon, Ui.Run(() => view.View));
+        }
     }
 }

@@ -603,6 +603,10 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
 
             //基本プロパティ
             base.HeaderStyle = ColumnHeaderStyle.Nonclickable;
+
+            // Mono raises ColumnWidthChanging for a divider drag only to the event's handlers, not
+            // through OnColumnWidthChanging; under .NET the resize has begun by the time they run.
+            this.ColumnWidthChanging += (s, e) => { if (!this.IsColumnResizing) this.OnColumnWidthChanging(e); };
         }
 
         private int ResizingColumnWidth;
@@ -635,7 +639,8 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
         protected override void OnColumnWidthChanged(ColumnWidthChangedEventArgs e)
         {
             base.OnColumnWidthChanged(e);
-            if (this.IsColumnResizing)
+            // Mono raises it at each step of a drag too, so there the drag ends at the mouse-up.
+            if (this.IsColumnResizing && (System.Type.GetType("Mono.Runtime") == null || Control.MouseButtons == MouseButtons.None))
             {
                 this.IsColumnResizing = false;
                 // One undo entry is added per drag, holding the original width. The base handler
