@@ -470,6 +470,18 @@ namespace Alveria
             Project.Reflection();
             Project.Preview(this);
         }
+        /// <summary>コマンドキーの処理</summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            // Mono matches a shortcut only to an item whose owner items lead to this form; the
+            // items of the shared preview drop-down have none, so F5 goes to the Form item here.
+            if (keyData == FormToolStripMenuItem.ShortcutKeys)
+            {
+                FormToolStripMenuItem.PerformClick();
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
 
         /// <summary>コントロールリストビューにおける、マウスカーソル移動時の処理</summary>
         private void CtrlTree_MouseMove(object sender, MouseEventArgs e)

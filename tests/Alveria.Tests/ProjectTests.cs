@@ -203,6 +203,23 @@ namespace Alveria.Tests
         }
 
         [Fact]
+        public void F5PreviewsTheFormWithAPlacedControlSelectedOrThePropertyGridFocused()
+        {
+            Ui.NewProject();
+            Ui.Place("Button");
+            // First with the placed button selected, then with the focus in the property grid.
+            foreach (var grid in new[] { false, true })
+            {
+                if (grid) Assert.True(Ui.Run(() => ControlManager.CtrlPropertyGrid.Focus()));
+                var mainShown = true;
+                Ui.Drive(() => Ui.Key(Ui.Form.Handle, 0xffc2), ("Form", f => { mainShown = Ui.Form.Visible; Ui.Key(f.Handle, 0xff1b); }));
+                Assert.False(mainShown);
+                for (var i = 0; i < 20 && !Ui.Run(() => Ui.Form.Visible); i++) Thread.Sleep(100);
+                Assert.True(Ui.Run(() => Ui.Form.Visible && Ui.Form.Enabled));
+            }
+        }
+
+        [Fact]
         public void PreviewOfADialogItemShowsTheRealDialog()
         {
             Ui.NewProject();
