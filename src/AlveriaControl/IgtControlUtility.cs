@@ -20,6 +20,11 @@ namespace Alveria.AlveriaControl
     static private readonly Attribute[] CopyableAttr = { BrowsableAttribute.Yes, ReadOnlyAttribute.No };
 
     /// <summary>
+    /// Mono で動いているかどうか
+    /// </summary>
+    public static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
+
+    /// <summary>
     /// Dockプロパティによって選択枠を表示させる枠位置を設定する
     /// </summary>
     /// <param name="ctrl">対象コントロール</param>

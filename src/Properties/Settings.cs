@@ -9,7 +9,7 @@ namespace Alveria.Properties
         {
             // Mono saves roaming settings but never reads them back, so there every setting is
             // kept in the local user settings instead.
-            if (System.Type.GetType("Mono.Runtime") != null)
+            if (Alveria.AlveriaControl.IgtControlUtility.IsMono)
                 foreach (System.Configuration.SettingsProperty property in Properties)
                     property.Attributes.Remove(typeof(System.Configuration.SettingsManageabilityAttribute));
         }

@@ -135,7 +135,7 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
 		/// </summary>
 		public override Size GetPreferredSize(Size proposedSize)
 		{
-			if (System.Type.GetType("Mono.Runtime") != null && proposedSize.Width <= 1)
+			if (IgtControlUtility.IsMono && proposedSize.Width <= 1)
 			{
 				proposedSize.Width = int.MaxValue;
 			}

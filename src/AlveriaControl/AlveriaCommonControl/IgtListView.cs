@@ -640,7 +640,7 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
         {
             base.OnColumnWidthChanged(e);
             // Mono raises it at each step of a drag too, so there the drag ends at the mouse-up.
-            if (this.IsColumnResizing && (System.Type.GetType("Mono.Runtime") == null || Control.MouseButtons == MouseButtons.None))
+            if (this.IsColumnResizing && (!IgtControlUtility.IsMono || Control.MouseButtons == MouseButtons.None))
             {
                 this.IsColumnResizing = false;
                 // One undo entry is added per drag, holding the original width. The base handler

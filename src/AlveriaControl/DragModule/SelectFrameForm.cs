@@ -517,7 +517,7 @@ namespace Alveria.AlveriaControl.DragModule
             path.AddRectangle(whole);
             path.AddRectangle(center);
             Region = new Region(path);
-            if (Type.GetType("Mono.Runtime") != null) NativeMethods.SetWindowShape(this, whole, center);
+            if (IgtControlUtility.IsMono) NativeMethods.SetWindowShape(this, whole, center);
             Refresh();
             LayoutBase.Update();
         }
