@@ -119,13 +119,13 @@ namespace Alveria.Tests
             var start = Ui.Run(() => box.Location);
             var at = Ui.Run(() => box.PointToScreen(new Point(box.Width / 2, box.Height / 2)));
             Drag(at, 40, 20);
-            for (var i = 0; i < 20 && Ui.Run(() => box.Location) == start; i++) Thread.Sleep(100);
+            Ui.Until(() => box.Location != start);
             Assert.Equal(new Point(start.X + 40, start.Y + 20), Ui.Run(() => box.Location));
 
             // A right-click on it opens the designer's menu, with the items for one control.
             var menu = Ui.Get<ContextMenuStrip>("CtrlContextMenu");
             Ui.Pointer(3, (new Point(at.X + 40, at.Y + 20), true), (new Point(at.X + 40, at.Y + 20), false));
-            for (var i = 0; i < 20 && !Ui.Run(() => menu.Visible); i++) Thread.Sleep(100);
+            Ui.Until(() => menu.Visible);
             Assert.True(Ui.Run(() => menu.Visible && Ui.Get<ToolStripItem>("FrontMoveMenuItem").Visible));
             // A click away closes it, as a user closes it (Close alone leaves Mono's keys captured by the menu).
             var away = Ui.Run(() => { var area = MainForm.LayoutForm.Parent; return area.PointToScreen(new Point(area.Width - 5, area.Height - 5)); });

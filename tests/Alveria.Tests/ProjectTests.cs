@@ -214,7 +214,7 @@ namespace Alveria.Tests
                 var mainShown = true;
                 Ui.Drive(() => Ui.Key(Ui.Form.Handle, 0xffc2), ("Form", f => { mainShown = Ui.Form.Visible; Ui.Key(f.Handle, 0xff1b); }));
                 Assert.False(mainShown);
-                for (var i = 0; i < 20 && !Ui.Run(() => Ui.Form.Visible); i++) Thread.Sleep(100);
+                Ui.Until(() => Ui.Form.Visible);
                 Assert.True(Ui.Run(() => Ui.Form.Visible && Ui.Form.Enabled));
             }
         }
@@ -441,7 +441,7 @@ namespace Alveria.Tests
             foreach (var (key, listed) in new[] { (0x7a, false), (0x79, true) })
             {
                 Ui.Key(Ui.Run(() => Ui.Form.Handle), 0xffe3, key);
-                for (var i = 0; i < 20 && Ui.Run(() => ControlManager.CtrlCombo.Items.Contains(button)) != listed; i++) Thread.Sleep(100);
+                Ui.Until(() => ControlManager.CtrlCombo.Items.Contains(button) == listed);
                 Assert.Equal(listed, Ui.Run(() => ControlManager.CtrlCombo.Items.Contains(button)));
             }
         }

@@ -76,6 +76,9 @@ namespace Alveria.Tests
         public static void Run(Action action) => Form.Invoke(action);
         public static T Run<T>(Func<T> func) => (T)Form.Invoke(func);
 
+        /// <summary>Waits up to 2 s for a condition, checked on the UI thread, that the X server's events bring about.</summary>
+        public static void Until(Func<bool> done) { for (var i = 0; i < 20 && !Run(done); i++) Thread.Sleep(100); }
+
         /// <summary>A private field of the main window (its menus, buttons and panels).</summary>
         public static T Get<T>(string name) => (T)typeof(MainForm).GetField(name, Any).GetValue(Form);
 
