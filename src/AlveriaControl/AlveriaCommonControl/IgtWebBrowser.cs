@@ -452,10 +452,13 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
         {
             if (disposing)
             {
-                // The body handlers are detached through Document. This requires a document to be
+                // The body handlers are detached through Document, when a document with a body is
                 // present at dispose time.
-                Document.Body.MouseDown -= Body_MouseDown;
-                Document.Body.DoubleClick -= Body_DoubleClick;
+                if (Document?.Body != null)
+                {
+                    Document.Body.MouseDown -= Body_MouseDown;
+                    Document.Body.DoubleClick -= Body_DoubleClick;
+                }
                 // The selection frame is a separate form, so it has to be disposed together with
                 // the control.
                 SelectedFrame.Dispose();
