@@ -83,7 +83,7 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaTab
 
 		private void RelocationSeletedItem()
 		{
-			if (MemberPropertyGrid.SelectedGridItem.PropertyDescriptor.Name == "Text")
+			if (MemberPropertyGrid.SelectedGridItem.PropertyDescriptor?.Name == "Text")
 			{
 				int index = MemberList.SelectedIndex;
 				var selectedItem = MemberList.SelectedItem;

@@ -75,7 +75,7 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaColumn
         /// </summary>
         private void RelocationSeletedItem()
         {
-            if (MemberPropertyGrid.SelectedGridItem.PropertyDescriptor.Name == "Text")
+            if (MemberPropertyGrid.SelectedGridItem.PropertyDescriptor?.Name == "Text")
             {
                 var index = MemberList.SelectedIndex;
                 var item = MemberList.SelectedItem;
