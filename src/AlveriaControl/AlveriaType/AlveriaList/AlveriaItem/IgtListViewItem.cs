@@ -30,8 +30,8 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaItem
         /// One value backs both ImageIndex and ImageKey, so setting either replaces the other's
         /// state.
         /// </summary>
-        IgtImageKeyIndex ImageKeyIndex;
-        IgtImageKeyIndex StateImageKeyIndex;
+        IgtImageKeyIndex ImageKeyIndex = new IgtImageKeyIndex((IgtImageList)null, false);
+        IgtImageKeyIndex StateImageKeyIndex = new IgtImageKeyIndex((IgtImageList)null);
         bool IsBackColorChanged;
         bool IsFontChanged;
         bool IsForeColorChanged;
