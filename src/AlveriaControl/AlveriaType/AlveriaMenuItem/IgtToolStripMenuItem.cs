@@ -334,9 +334,9 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaMenuItem
         /// </summary>
         public static void DisposeToolStripItem(ToolStripItemCollection items)
         {
-            // Disposing does not take the item out of this collection, so indexing forward stays
-            // valid until the Clear below.
-            for (int i = 0; i < items.Count; i++)
+            // Disposing can take the item out of this collection, so indexing runs backward to
+            // stay valid until the Clear below.
+            for (int i = items.Count - 1; i >= 0; i--)
             {
                 ToolStripItem item = items[i];
                 if (item as ToolStripDropDownItem is ToolStripDropDownItem ddItem)
