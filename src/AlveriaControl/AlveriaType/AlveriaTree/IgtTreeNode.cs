@@ -437,7 +437,7 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaTree
             // never points at a designer menu.
             node.ContextMenuStrip =
                 IgtControlUtility.FindContextMenuStrip(
-                    (AlveriaMenu.IgtContextMenuStrip)ContextMenuStrip, contextMenuStrips);
+                    LayoutContextMenuStrip, contextMenuStrips);
             node.BackColor = BackColor;
             node.ForeColor = ForeColor;
             node.NodeFont = NodeFont;
