@@ -406,6 +406,10 @@ namespace Alveria.AlveriaControl.DragModule
         /// </summary>
 		private void DragPicture_MouseUp(object sender, MouseEventArgs e)
 		{
+            if (!IsDragNow)
+            {
+                return;
+            }
             // An undo entry is added only when the bounds really changed, so a click without a
             // move leaves no undo step.
             if (BaseCtrl.Bounds != BaseBounds)
