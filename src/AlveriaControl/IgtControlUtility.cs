@@ -207,13 +207,14 @@ namespace Alveria.AlveriaControl
     /// <param name="minSize">MinimumSize</param>
     public static void ResetMinimumSize( Size maxSize, ref Size minSize)
     {
-      // A zero or negative minimum means "unset" and is left alone; otherwise the minimum is
-      // lowered to the maximum, for example max 50 and min 80 gives min 50.
-      if( 0 < minSize.Width && maxSize.Width < minSize.Width )
+      // A zero or negative minimum means "unset" and a zero maximum "no limit"; both leave the
+      // minimum alone. Otherwise the minimum is lowered to the maximum, for example max 50 and
+      // min 80 gives min 50.
+      if( 0 < minSize.Width && 0 < maxSize.Width && maxSize.Width < minSize.Width )
       {
         minSize.Width = maxSize.Width;
       }
-      if( 0 < minSize.Height && maxSize.Height < minSize.Height )
+      if( 0 < minSize.Height && 0 < maxSize.Height && maxSize.Height < minSize.Height )
       {
         minSize.Height = maxSize.Height;
       }
@@ -335,12 +336,14 @@ namespace Alveria.AlveriaControl
     {
       // Children are disposed from the deepest level first, so each control's descendants are
       // released before the control itself.
-      foreach ( Control ctrl in parent.Controls )
+      Control[] ctrls = new Control[parent.Controls.Count];
+      parent.Controls.CopyTo(ctrls, 0);
+      foreach ( Control ctrl in ctrls )
       {
         // 子コントロールを探して、Disposeを呼び出す
         DisposeChildControls(ctrl);
-        // Disposing a control removes it from parent.Controls while this foreach is enumerating
-        // that collection, so the loop may end early or throw.
+        // Disposing a control removes it from parent.Controls; the loop runs over a copy of that
+        // collection, so every child is reached.
         ctrl.Dispose();
       }
     }
