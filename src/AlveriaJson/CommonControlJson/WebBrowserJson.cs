@@ -25,7 +25,7 @@ namespace Alveria.AlveriaJson.CommonControlJson
         {
             IgtWebBrowser igtCtrl = (IgtWebBrowser) ctrl;
 
-            if (!string.IsNullOrWhiteSpace(igtCtrl.Url.OriginalString))
+            if (!string.IsNullOrWhiteSpace(igtCtrl.Url?.OriginalString))
             {
                 Url = igtCtrl.Url.OriginalString;
             }
