@@ -36,10 +36,11 @@ namespace Alveria.UndoRedo
             {
                 int[] buffIndicies = new int[Ctrls.Length];
                 for (int i = 0; i < Ctrls.Length; i++)
+                    buffIndicies[i] = currentParent.Controls.GetChildIndex((Control)Ctrls[i]);
+                for (int i = 0; i < Ctrls.Length; i++)
                 {
                     Control ctrl = (Control)Ctrls[i];
                     Point buff = ctrl.Location;
-                    buffIndicies[i] = currentParent.Controls.GetChildIndex(ctrl);
                     ctrl.Parent = OldParent;
                     ctrl.Location = OldLocations[i];
                     OldLocations[i] = buff;
