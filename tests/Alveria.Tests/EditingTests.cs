@@ -84,6 +84,8 @@ namespace Alveria.Tests
             // The bottom-right handle of b's selection frame.
             var frame = Ui.Run(() => ((ILayoutControl)b).SelectedFrame);
             var size = Ui.Run(() => b.Size);
+            // A right-button release on a handle starts no resize and leaves no undo step.
+            Ui.Run(() => Ui.Call(frame, "DragPicture_MouseUp", frame, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)));
             var press = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
             Ui.Run(() => { Cursor.Position = new Point(300, 200); Ui.Call(frame, "DragPicture_MouseDown", frame, press); });
             Ui.Run(() => { Cursor.Position = new Point(330, 215); Ui.Call(frame, "BottomRightPicture_MouseMove", frame, press); Ui.Call(frame, "DragPicture_MouseUp", frame, press); });

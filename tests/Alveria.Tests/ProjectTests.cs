@@ -47,6 +47,8 @@ namespace Alveria.Tests
         {
             Ui.NewProject();
             Ui.Place("Button");
+            // A web browser, whose page never loads here, is disposed with the layout too.
+            Ui.Place("WebBrowser");
             Ui.Run(() => MainForm.IsSaved = false);
             Ui.Drive(Menu("ExitToolStripMenuItem"), ("MessageBoxForm", Ui.Reply(DialogResult.Cancel)));
             Assert.Contains("無題 は変更されています", Ui.Said);

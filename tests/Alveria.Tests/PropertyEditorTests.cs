@@ -10,8 +10,10 @@ using System.Windows.Forms.Design;
 using Alveria.AlveriaControl;
 using Alveria.AlveriaControl.AlveriaCommonControl;
 using Alveria.AlveriaControl.AlveriaComponent;
+using Alveria.AlveriaControl.AlveriaMenu;
 using Alveria.AlveriaControl.AlveriaType.AlveriaImage;
 using Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaItem;
+using Alveria.AlveriaControl.AlveriaType.AlveriaTree;
 using Xunit;
 
 namespace Alveria.Tests
@@ -223,6 +225,7 @@ namespace Alveria.Tests
         public void TreeNodesAddedNestedCancelledAndUndone()
         {
             Ui.NewProject();
+            var menu = (IgtContextMenuStrip)Ui.Place("ContextMenuStrip");
             var tree = (IgtTreeView)Ui.Place("TreeView");
             Edit(tree, "Nodes", Dialog(f =>
             {
@@ -234,6 +237,10 @@ namespace Alveria.Tests
             Assert.Equal(1, tree.Nodes[0].Nodes.Count);
             Assert.Equal(1, tree.Nodes[0].Nodes[0].Nodes.Count);
             var first = tree.Nodes[0].Text;
+            // The menu chosen for a node goes with it into the preview.
+            var node = (IgtTreeNode)tree.Nodes[0];
+            Ui.Run(() => node.LayoutContextMenuStrip = menu);
+            Assert.Equal(menu.Name, Ui.Run(() => node.CreatePreviewTreeNode(new[] { new ContextMenuStrip { Name = menu.Name } }).ContextMenuStrip?.Name));
 
             // Renaming and deleting in the editor, then cancelling, leaves the nodes as they were.
             Edit(tree, "Nodes", Dialog(f =>
@@ -302,7 +309,15 @@ namespace Alveria.Tests
                 var ctrl = Ui.Place(type);
                 int Count() => Ui.Run(() => ((ICollection)TypeDescriptor.GetProperties(ctrl)[property].GetValue(ctrl)).Count);
                 var before = Count();
-                Edit(ctrl, property, Dialog(f => { Ui.Press(f, "AddButton_Click"); return DialogResult.OK; }));
+                Edit(ctrl, property, Dialog(f =>
+                {
+                    Ui.Press(f, "AddButton_Click");
+                    // The default button works with a category row selected too.
+                    var grid = Find<PropertyGrid>(f, "MemberPropertyGrid");
+                    grid.SelectedGridItem = Item(grid, "Text").Parent;
+                    Ui.Press(f, "DefaultSetButton_Click");
+                    return DialogResult.OK;
+                }));
                 Assert.Equal(before + 1, Count());
                 Undo();
                 Assert.Equal(before, Count());
