@@ -87,7 +87,7 @@ namespace Alveria
                 return;
             }
 
-            UndoManager.AddUndoData(new AddRemoveUndoData((ILayoutControl)addCtrl));
+            UndoManager.AddUndoData(new AddRemoveUndoData(addCtrl));
         }
 
         /// <summary>

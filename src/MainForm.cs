@@ -494,7 +494,7 @@ namespace Alveria
             // Only components may be dropped on the component panel. The layout form accepts any
             // control while a drag is running.
             ComponentPanel.CanDrop = ctrl is ILayoutComponent;
-            if (CtrlTree.DoDragDrop((object)ctrl, DragDropEffects.Copy) == DragDropEffects.Copy)
+            if (CtrlTree.DoDragDrop(ctrl, DragDropEffects.Copy) == DragDropEffects.Copy)
                 ControlManager.AddControl(ctrl, true);
             else ctrlBase?.Dispose();
             // Dropping stays possible only during this drag. Clearing the selection lets the next

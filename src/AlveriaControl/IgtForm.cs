@@ -541,7 +541,7 @@ namespace Alveria.AlveriaControl
         case WM_NCMOUSEMOVE:
           //枠選択時は選択させない
           //画面範囲内かスクロールバーか判別
-          int htResult = (int)m.WParam.ToInt32();
+          int htResult = m.WParam.ToInt32();
           if ((htResult == HTHSCROLL) || (htResult == HTVSCROLL))
           {
             // Scroll bars fall through to base so they still scroll; every other non-client move

@@ -26,7 +26,7 @@ namespace Alveria.AlveriaJson
         {
             Version v = Assembly.GetExecutingAssembly().GetName().Version;
             this.VersionValue = v.ToString();
-            this.Form = new FormJson((ILayoutControl)MainForm.LayoutForm);
+            this.Form = new FormJson(MainForm.LayoutForm);
         }
 
         #endregion CTOR

@@ -277,7 +277,7 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
 
 			result.DragCtrl = new DragControl(result);
 
-			result.SelectedFrame = new SelectFrameForm((Control)result);
+			result.SelectedFrame = new SelectFrameForm(result);
 
 			return result;
 		}

@@ -725,7 +725,7 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
             viewCtrl.Columns.AddRange(columns);
 
             //リストビューの項目グループを設定する
-            var listViewGroups = this.Groups.Cast<IgtListViewGroup>().ToArray();
+            var listViewGroups = this.Groups.ToArray();
             var groups = new ListViewGroup[listViewGroups.Length];
             for (int i = 0; i < groups.Length; i++)
             {

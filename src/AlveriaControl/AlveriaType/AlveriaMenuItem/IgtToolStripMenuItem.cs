@@ -339,7 +339,7 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaMenuItem
             for (int i = items.Count - 1; i >= 0; i--)
             {
                 ToolStripItem item = items[i];
-                if (item as ToolStripDropDownItem is ToolStripDropDownItem ddItem)
+                if (item is ToolStripDropDownItem ddItem)
                 {
                     DisposeToolStripItem(ddItem.DropDownItems);
                 }

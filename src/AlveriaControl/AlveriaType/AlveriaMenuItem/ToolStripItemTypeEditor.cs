@@ -81,7 +81,7 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaMenuItem
             {
                 // Each drop-down's child list is cleared and refilled from its child nodes, so the
                 // item hierarchy follows the tree.
-                if (node.MenuItem as ToolStripDropDownItem is ToolStripDropDownItem ddItem)
+                if (node.MenuItem is ToolStripDropDownItem ddItem)
                 {
                     ddItem.DropDownItems.Clear();
                     SetToolStripItem(node.Nodes, ddItem.DropDownItems);

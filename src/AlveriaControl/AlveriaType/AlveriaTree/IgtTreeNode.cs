@@ -402,7 +402,7 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaTree
                 // Every child must be an IgtTreeNode. A plain TreeNode child makes this cast throw
                 // InvalidCastException. Children are cloned recursively with the same two image
                 // lists, so the whole subtree moves onto them.
-                newNode.Nodes.Add((TreeNode)((IgtTreeNode)Nodes[i]).CloneNode(
+                newNode.Nodes.Add(((IgtTreeNode)Nodes[i]).CloneNode(
                     imageList, stateImageList));
             }
             return newNode;

@@ -127,7 +127,7 @@ namespace Alveria.AlveriaJson.CommonControlJson.SubControlJson
 
             IgtControlUtility.CopyProperties(this, node);
 
-            ((ILayoutContextMenuStrip)node).LayoutContextMenuStrip = ControlJson.GetContextMenuStrip(components, this.ContextMenuStrip);
+            node.LayoutContextMenuStrip = ControlJson.GetContextMenuStrip(components, this.ContextMenuStrip);
 
             // Normal and selected images need an image list; without one their stored values are
             // ignored.

@@ -159,7 +159,7 @@ namespace Alveria.AlveriaJson.MenuJson.MenuItemJson
                     // shorter than the name list.
                     if (null != m)
                     {
-                        var menu = (ToolStripItem)((ILayoutMenuItem)m.GetLayoutMenuItem());
+                        var menu = (ToolStripItem)m.GetLayoutMenuItem();
                         dItems.Add(menu);
 
                         // Removing the used entry lets a later duplicate name match the next entry
