@@ -336,8 +336,7 @@ namespace Alveria
             PasteToolStripMenuItem.Enabled = ControlClipboard.CanPaste;
             DeleteToolStripMenuItem.Enabled = ControlClipboard.CanCopy;
 
-            var isSingleSelect = ControlSelectManager.IsSingleSelect;
-            RenameToolStripMenuItem.Enabled = isSingleSelect;
+            RenameToolStripMenuItem.Enabled = ControlSelectManager.IsSingleSelect;
         }
         /// <summary>編集メニューのドロップダウン展開が解除された時の処理</summary>
         private void EditToolStripMenuItem_DropDownClosed(object sender, EventArgs e)

@@ -293,10 +293,9 @@ namespace Alveria.AlveriaControl
     /// <returns>規定値から変更されている(Resetボタンで規定値にリセットできる)場合return true</returns>
     public static bool CheckPropertyChanged( object obj, string name )
     {
-      // Find returns null for an unknown name, and the next line then throws
+      // Find returns null for an unknown name, and CanResetValue then throws
       // NullReferenceException.
-      PropertyDescriptor ReadSamplingCountProperty = TypeDescriptor.GetProperties(obj).Find(name, false);
-      return ReadSamplingCountProperty.CanResetValue(obj);
+      return TypeDescriptor.GetProperties(obj).Find(name, false).CanResetValue(obj);
     }
 
     /// <summary>

@@ -24,8 +24,7 @@ namespace Alveria.AlveriaJson
 
         public MainJson(ILayoutControl[] layCtrls) : base(layCtrls)
         {
-            Version v = Assembly.GetExecutingAssembly().GetName().Version;
-            this.VersionValue = v.ToString();
+            this.VersionValue = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             this.Form = new FormJson(MainForm.LayoutForm);
         }
 

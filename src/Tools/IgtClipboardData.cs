@@ -132,9 +132,7 @@ namespace Alveria.Tools
         /// <returns>コンポーネント</returns>
         public ILayoutComponent[] GetLayoutComponents()
         {
-            var selectedCtrls = ControlSelectManager.GetSelectedCtrls();
-            var json = JsonConvert.DeserializeObject<LayoutControlJson>(JsonData, Settings);
-            return json.GetLayoutComponents();
+            return JsonConvert.DeserializeObject<LayoutControlJson>(JsonData, Settings).GetLayoutComponents();
         }
     }
 }

@@ -50,8 +50,7 @@ namespace Alveria.AlveriaControl.DragModule
 			set
 			{
 				this._CanDrag = value;
-				var cursor = (value) ? Cursors.SizeAll : Cursors.Arrow;
-				this.BaseCtrl.Cursor = cursor;
+				this.BaseCtrl.Cursor = value ? Cursors.SizeAll : Cursors.Arrow;
 			}
 		}
 #pragma warning restore format

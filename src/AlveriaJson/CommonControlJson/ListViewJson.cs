@@ -96,8 +96,7 @@ namespace Alveria.AlveriaJson.CommonControlJson
                 Columns = new SubControlJson.ColumnHeaderJson[_ctrl.Columns.Count];
                 for (int i = 0; i < Columns.Length; i++)
                 {
-                    var h = ((IgtColumnHeader)_ctrl.Columns[i]);
-                    Columns[i] = new SubControlJson.ColumnHeaderJson(h);
+                    Columns[i] = new SubControlJson.ColumnHeaderJson((IgtColumnHeader)_ctrl.Columns[i]);
                 }
             }
             if (0 < _ctrl.Groups.Count)
@@ -105,8 +104,7 @@ namespace Alveria.AlveriaJson.CommonControlJson
                 Groups = new SubControlJson.ListViewGroupJson[_ctrl.Groups.Count];
                 for (int i = 0; i < Groups.Length; i++)
                 {
-                    var g = _ctrl.Groups[i];
-                    Groups[i] = new SubControlJson.ListViewGroupJson(g);
+                    Groups[i] = new SubControlJson.ListViewGroupJson(_ctrl.Groups[i]);
                 }
             }
             if (0 < _ctrl.Items.Count)

@@ -40,8 +40,7 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaDate
             var dates = new DateTime[days];
             for (var ii = 0; ii < days; ii++)
             {
-                var date = SettingMonthCalendar.SelectionStart.AddDays(ii);
-                dates[ii] = date;
+                dates[ii] = SettingMonthCalendar.SelectionStart.AddDays(ii);
             }
             MemberList.BeginUpdate();
             var all = Dates.Concat(dates).OrderBy(date => date).Cast<object>().ToArray();

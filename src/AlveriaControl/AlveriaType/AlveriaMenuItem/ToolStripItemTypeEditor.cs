@@ -47,10 +47,9 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaMenuItem
                         toolStripItemCollection.CopyTo(oldItems, 0);
 
                         // アンドゥに保存
-                        var key = (ILayoutControl)context.Instance;
+                        var ctrl = (ILayoutControl)context.Instance;
                         // context.Instance must be an ILayoutControl, or this cast throws.
-                        var undoData = new ListPropertyUndoData<ToolStripItem>(key, oldItems, context.PropertyDescriptor);
-                        UndoManager.AddUndoData(undoData);
+                        UndoManager.AddUndoData(new ListPropertyUndoData<ToolStripItem>(ctrl, oldItems, context.PropertyDescriptor));
 
                         // The old items are detached but not disposed, because the undo data still
                         // refers to them.

@@ -513,8 +513,7 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaItem {
                 // The edited sub-items are appended in the order of the child nodes.
                 for (var j = 0; j < node.Nodes.Count; j++) {
                     var subNode = (ListViewSubItemTreeNode)node.Nodes[j];
-                    var convertSubItem = subNode.BaseItem;
-                    item.SubItems.Add(convertSubItem);
+                    item.SubItems.Add(subNode.BaseItem);
                 }
                 // The collection receives a clone made with null groups and image lists, not the
                 // node's BaseItem itself.
