@@ -37,7 +37,7 @@ namespace Alveria {
 					// A lone path obeys the saved opening mode: any nonzero value previews instead
 					// of editing.
 					filePath = args[0];
-					if( 0 != Properties.Settings.Default.OpeningMode ) {
+					if( OpeningMode.Edit != Properties.Settings.Default.OpeningMode ) {
 						isPreview = true;
 					}
 				}

@@ -8,6 +8,7 @@ using Alveria.AlveriaControl.AlveriaMenu;
 using Alveria.AlveriaControl.AlveriaCommonControl;
 using Alveria.AlveriaControl.AlveriaContainer;
 using Alveria.AlveriaControl.AlveriaComponent;
+using Alveria.AlveriaControl.DragModule;
 using Alveria.AlveriaControl.AlveriaDialog;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
@@ -236,7 +237,7 @@ namespace Alveria.ModuleControl
             base.WndProc(ref m);
 
             // After the wheel scrolls the tree, reselect whatever node now lies under the pointer.
-            if ((m.Msg == 0x020A) && (!IsMouseDown))
+            if ((m.Msg == DragControl.WM_MOUSEWHEEL) && (!IsMouseDown))
             {
                 SelectedNode = GetNodeAt(PointToClient(MousePosition));
             }

@@ -541,12 +541,12 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
             // Messages consumed by DragCtrl never reach the base Button.
             if (DragCtrl.CheckWndProc(ref m))
             {
-                if (m.Msg == 0x201) //WM_LBUTTONDOWN
+                if (m.Msg == DragControl.WM_LBUTTONDOWN)
                 {
                     // A left-button press that is passed through is rewritten as an X-button
                     // press. This stops the base Button from handling it as a left press while the
                     // message still flows on.
-                    m.Msg = 0x20B; //WM_XBUTTONDOWN
+                    m.Msg = DragControl.WM_XBUTTONDOWN;
                 }
                 base.WndProc(ref m);
             }

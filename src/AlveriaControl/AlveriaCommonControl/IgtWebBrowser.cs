@@ -365,7 +365,7 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
             // Forwards the press to the parent window as a left-button-down with zero wParam and
             // lParam. The parent's selection and drag handling then runs for clicks inside the
             // page.
-            NativeMethods.SendMessage(Parent.Handle, 0x201, new IntPtr(0), new IntPtr(0)); //WM_LBUTTONDOWN
+            NativeMethods.SendMessage(Parent.Handle, DragControl.WM_LBUTTONDOWN, new IntPtr(0), new IntPtr(0));
         }
 
         private void Body_DoubleClick(object sender, HtmlElementEventArgs e)
