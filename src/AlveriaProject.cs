@@ -277,9 +277,9 @@ namespace Alveria
         /// </summary>
         public void Preview()
         {
-            using (var test = new PreviewControl(this))
+            using (var preview = new PreviewControl(this))
             {
-                test.ShowPreview();
+                preview.ShowPreview();
             }
         }
 

@@ -166,18 +166,18 @@ namespace Alveria
 
             // Every control in ctrls, including nested ones, is renamed and listed, in reverse
             // order.
-            for (int nutsNum = ctrls.Length - 1; -1 < nutsNum; nutsNum--)
+            for (int i = ctrls.Length - 1; -1 < i; i--)
             {
-                SetOriginalName(ctrls[nutsNum]);
-                CtrlCombo.Items.Add(ctrls[nutsNum]);
+                SetOriginalName(ctrls[i]);
+                CtrlCombo.Items.Add(ctrls[i]);
             }
 
             currentCtrl.Controls.AddRange(addCtrlsArray);
 
             // Bringing controls to front in reverse order leaves the first array element topmost.
-            for (int nutsNum = addCtrlsArray.Length - 1; -1 < nutsNum; nutsNum--)
+            for (int i = addCtrlsArray.Length - 1; -1 < i; i--)
             {
-                addCtrlsArray[nutsNum].BringToFront();
+                addCtrlsArray[i].BringToFront();
             }
 
             ControlSelectManager.SelectControls(addCtrlsArray.Cast<ILayoutControl>().ToArray());

@@ -581,11 +581,11 @@ namespace Alveria
             var ctrl = ControlSelectManager.SelectedCtrl;
             // The current index is read before the order changes, so undo can put the control
             // back.
-            var index = FrontBackUndoData.GetControlIndex(ctrl, out var parent, out var baseCtrl);
+            var index = FrontBackUndoData.GetControlIndex(ctrl, out var shownCtrl, out _);
             UndoManager.AddUndoData(new FrontBackUndoData(ctrl, index));
             if (isFront)
-                parent.BringToFront();
-            else parent.SendToBack();
+                shownCtrl.BringToFront();
+            else shownCtrl.SendToBack();
             // The selection is hidden and set again so the frame is redrawn after the control's
             // position in the order changes.
             ControlSelectManager.HideAllSelectControl();
@@ -595,9 +595,9 @@ namespace Alveria
         /// <summary>タブの追加メニューがクリックされた時の処理</summary>
         private void TabAddMenuItem_Click(object sender, EventArgs e)
         {
-            var basePage = (IgtTabControl)ControlSelectManager.SelectedCtrl;
-            var page = (IgtTabPage)basePage.AddTabPage();
-            basePage.SelectedTab = page;
+            var tabControl = (IgtTabControl)ControlSelectManager.SelectedCtrl;
+            var page = (IgtTabPage)tabControl.AddTabPage();
+            tabControl.SelectedTab = page;
             ControlSelectManager.SelectControl(page);
             // The page is recorded as added after it exists and is selected.
             UndoManager.AddUndoData(new AddRemoveUndoData(page));

@@ -51,11 +51,11 @@ namespace Alveria.ModuleControl
 			// 他のコントロールを追加
 			foreach (object obj in ControlManager.CtrlCombo.Items)
 			{
-				ILayoutPreviewable prev = obj as ILayoutPreviewable;
+				ILayoutPreviewable previewable = obj as ILayoutPreviewable;
 
-				if (prev != null)
+				if (previewable != null)
 				{
-					DialogPreviewToolStripMenuItem addItem = new DialogPreviewToolStripMenuItem(prev);
+					DialogPreviewToolStripMenuItem addItem = new DialogPreviewToolStripMenuItem(previewable);
 					addItem.Text = addItem.Target.Name + " (" + addItem.Target.TypeName + ")";
 					addItem.Image = Properties.Resources.MessageBox;
 					menuStrip.Items.Add(addItem);

@@ -22,10 +22,10 @@ namespace Alveria.Tools
         {
             // Both arguments must be ControlTreeNode objects whose Ctrl is a Control. Anything
             // else throws on the cast.
-            var xTabIndex = ((ControlTreeNode)x);
-            var yTabIndex = ((ControlTreeNode)y);
-            Control xCtrl = ((Control)xTabIndex.Ctrl);
-            Control yCtrl = ((Control)yTabIndex.Ctrl);
+            var xNode = ((ControlTreeNode)x);
+            var yNode = ((ControlTreeNode)y);
+            Control xCtrl = ((Control)xNode.Ctrl);
+            Control yCtrl = ((Control)yNode.Ctrl);
             // A tab page always sorts first. This is checked only for x, so the result is not
             // symmetric when y is the tab page.
             if (xCtrl is IgtTabPage)

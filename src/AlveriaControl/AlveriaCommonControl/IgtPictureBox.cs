@@ -63,15 +63,15 @@ namespace Alveria.AlveriaControl.AlveriaCommonControl
                 // Without a border the picture would be invisible on the design surface, so a
                 // 1-pixel dashed outline in a color derived from the parent's background is drawn.
                 // This needs a non-null Parent.
-                Pen dashBBlackLine = new Pen(IgtControlUtility.GetDashColor(this.Parent.BackColor), 1);
+                Pen dashPen = new Pen(IgtControlUtility.GetDashColor(this.Parent.BackColor), 1);
                 // Width-1 and Height-1 keep the right and bottom edges inside the client area; a
                 // 100x50 box draws from (0,0) to (99,49).
                 Rectangle rect = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
-                dashBBlackLine.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+                dashPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                 //四角形
-                e.Graphics.DrawRectangle(dashBBlackLine, rect);
+                e.Graphics.DrawRectangle(dashPen, rect);
                 // The pen is created on every paint and must be disposed each time.
-                dashBBlackLine.Dispose();
+                dashPen.Dispose();
             }
         }
 

@@ -69,21 +69,21 @@ namespace Alveria.AlveriaControl.AlveriaType
 				CtrlSelectListBox.SelectedItem = value;
 			}
 
-			CtrlSelectListBox.Click += dn;
+			CtrlSelectListBox.Click += closeDropDown;
 			s.DropDownControl(this);
 			// The handler is detached after the blocking call so that reusing this instance does
 			// not pile up close handlers.
-			CtrlSelectListBox.Click -= dn;
+			CtrlSelectListBox.Click -= closeDropDown;
 
-			void dn(object sender, EventArgs e) => s.CloseDropDown();
+			void closeDropDown(object sender, EventArgs e) => s.CloseDropDown();
 		}
 
 		private void CtrlSelectListBox_DrawItem(object sender, DrawItemEventArgs e)
 		{
 			int index = e.Index;
-			const int noImageIndex = -1;
+			const int noItemIndex = -1;
 			// WinForms passes -1 when there is no item to draw.
-			if (index == noImageIndex || CtrlSelectListBox.Items.Count <= 0)
+			if (index == noItemIndex || CtrlSelectListBox.Items.Count <= 0)
 				return;
 
 			Brush bkBrush = new SolidBrush(e.BackColor);

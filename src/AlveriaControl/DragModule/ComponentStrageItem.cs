@@ -88,7 +88,7 @@ namespace Alveria.AlveriaControl.DragModule
 		private void ComponentStrageItem_MouseDoubleClick(object sender, MouseEventArgs e)
 			{ ControlManager.CtrlPropertyGrid.EditSelectedProerty(); }
 
-		private void ComponentControl_Paint(object sender, PaintEventArgs e)
+		private void ComponentStrageItem_Paint(object sender, PaintEventArgs e)
 		{
 			// When the item is not selected, the frame is painted in the parent's back colour,
 			// which paints over a frame left by an earlier selected paint.
@@ -161,7 +161,7 @@ namespace Alveria.AlveriaControl.DragModule
 			this.Cursor = Cursors.SizeAll;
 			this.Name = "ComponentStrageItem";
 			this.Size = new Size(66, 24);
-			this.Paint += new PaintEventHandler(this.ComponentControl_Paint);
+			this.Paint += new PaintEventHandler(this.ComponentStrageItem_Paint);
 			this.MouseDoubleClick += new MouseEventHandler(this.ComponentStrageItem_MouseDoubleClick);
 			this.MouseDown += new MouseEventHandler(this.ComponentStrageItem_MouseDown);
 			this.MouseMove += new MouseEventHandler(this.ComponentStrageItem_MouseMove);

@@ -132,7 +132,7 @@ namespace Alveria.AlveriaControl.DragModule
 			MainForm.SetKeyboardEnabled(true);
 		}
 
-		private void DragAreaForm_Paint(object sender, PaintEventArgs e)
+		private void SelectAreaForm_Paint(object sender, PaintEventArgs e)
 		{
 			var pen = new Pen(IgtControlUtility.GetDashColor(this.Parent.BackColor));
 			// Width and height minus one keep the right and bottom lines inside the form.
@@ -143,7 +143,7 @@ namespace Alveria.AlveriaControl.DragModule
 			pen.Dispose();
 		}
 
-		private void DragAreaForm_Resize(object sender, EventArgs e)
+		private void SelectAreaForm_Resize(object sender, EventArgs e)
 		{
 			// The region keeps only a one-pixel ring: the inner rectangle cancels the outer one
 			// under the path's alternate fill, so nothing inside the band is covered.
@@ -176,8 +176,8 @@ namespace Alveria.AlveriaControl.DragModule
 			this.FormBorderStyle = FormBorderStyle.None;
 			this.Name = "SelectAreaForm";
 			this.Text = "DragAreaForm";
-			this.Paint += new PaintEventHandler(this.DragAreaForm_Paint);
-			this.Resize += new EventHandler(this.DragAreaForm_Resize);
+			this.Paint += new PaintEventHandler(this.SelectAreaForm_Paint);
+			this.Resize += new EventHandler(this.SelectAreaForm_Resize);
 			this.ResumeLayout(false);
 		}
 	}

@@ -179,7 +179,7 @@ namespace Alveria.AlveriaControl.DragModule
             this.StartPosition = FormStartPosition.Manual;
             this.Activated += new System.EventHandler(this.SelectFrameForm_Activated);
             this.VisibleChanged += new System.EventHandler(this.SelectFrameForm_VisibleChanged);
-            this.Paint += new PaintEventHandler(this.SelectAreaForm_Paint);
+            this.Paint += new PaintEventHandler(this.SelectFrameForm_Paint);
             ((ISupportInitialize)(this.TopLeftPicture)).EndInit();
             ((ISupportInitialize)(this.TopRightPicture)).EndInit();
             ((ISupportInitialize)(this.BottomLeftPicture)).EndInit();

@@ -145,7 +145,7 @@ namespace Alveria.AlveriaControl.DragModule
         /// <summary>
         /// フレーム本体の描画イベントです。
         /// </summary>
-        private void SelectAreaForm_Paint(object sender, PaintEventArgs e)
+        private void SelectFrameForm_Paint(object sender, PaintEventArgs e)
 		{
 			using (Pen pen = new Pen(Color.Black, DragWidth / 4))
 			{
@@ -490,13 +490,13 @@ namespace Alveria.AlveriaControl.DragModule
         protected override void WndProc(ref Message m)
         {
             const int WM_MOUSEACTIVATE = 0x0021;
-            const int WA_NOACTIVATE = 3;
+            const int MA_NOACTIVATE = 3;
 
             //Formをクリックした時に、アクティブにならない
             if (m.Msg == WM_MOUSEACTIVATE)
             {
                 // Clicking the frame or a handle leaves the active window unchanged.
-                m.Result = (IntPtr)WA_NOACTIVATE;
+                m.Result = (IntPtr)MA_NOACTIVATE;
                 return;
             }
             base.WndProc(ref m);

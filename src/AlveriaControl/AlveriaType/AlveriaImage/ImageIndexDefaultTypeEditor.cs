@@ -21,8 +21,8 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaImage
         /// </summary>
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            var k = provider.GetService(typeof(IWindowsFormsEditorService)) as IWindowsFormsEditorService;
-            if (k != null)
+            var editorService = provider.GetService(typeof(IWindowsFormsEditorService)) as IWindowsFormsEditorService;
+            if (editorService != null)
             {
                 // hasDefaultImage is always true here, so row 0 of the list is the (既定値) or (なし)
                 // entry.
@@ -30,7 +30,7 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaImage
                 {
                     // value must be an IgtImageKeyIndex, or this cast throws.
                     var image = (IgtImageKeyIndex)value;
-                    control.ShowDropDown(k, image);
+                    control.ShowDropDown(editorService, image);
 
                     // -1 means either the first row was chosen or no row was selected. An existing
                     // key is kept in that case; with an empty key, the (ImageList, false)

@@ -23,13 +23,13 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaImage
         /// </summary>
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            var k = provider.GetService(typeof(IWindowsFormsEditorService)) as IWindowsFormsEditorService;
-            if (k != null)
+            var editorService = provider.GetService(typeof(IWindowsFormsEditorService)) as IWindowsFormsEditorService;
+            if (editorService != null)
             {
                 using (var control = new ImageIndexDropDown())
                 {
                     var image = (IgtImageKeyIndex)value;
-                    control.ShowDropDown(k, image);
+                    control.ShowDropDown(editorService, image);
 
                     // 画像を選択していれば、そのIndex値を返す
                     if (control.SelectedIndex != -1)

@@ -17,13 +17,13 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaImage
 
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            var k = provider.GetService(typeof(IWindowsFormsEditorService)) as IWindowsFormsEditorService;
-            if (k != null)
+            var editorService = provider.GetService(typeof(IWindowsFormsEditorService)) as IWindowsFormsEditorService;
+            if (editorService != null)
             {
                 using (var control = new ImageKeyDropDown(this.HasNoImage))
                 {
                     IgtImageKeyIndex image = (IgtImageKeyIndex)value;
-                    control.ShowDropDown(k, image);
+                    control.ShowDropDown(editorService, image);
                     // store is null when row 0 is chosen, because SelectedItem returns null for
                     // that row.
                     var store = (KeyImageStore)control.SelectedItem;

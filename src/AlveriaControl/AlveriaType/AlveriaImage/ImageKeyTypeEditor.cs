@@ -23,13 +23,13 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaImage
         /// </summary>
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            var k = provider.GetService(typeof(IWindowsFormsEditorService)) as IWindowsFormsEditorService;
-            if (k != null)
+            var editorService = provider.GetService(typeof(IWindowsFormsEditorService)) as IWindowsFormsEditorService;
+            if (editorService != null)
             {
                 using (var control = new ImageKeyDropDown())
                 {
                     var image = (IgtImageKeyIndex)value;
-                    control.ShowDropDown(k, image);
+                    control.ShowDropDown(editorService, image);
 
                     // 先頭の(なし)は空のキーになる
                     var key = ((KeyImageStore)control.SelectedItem)?.Key ?? "";

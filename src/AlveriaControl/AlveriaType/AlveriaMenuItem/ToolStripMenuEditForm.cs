@@ -190,14 +190,14 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaMenuItem
 			ILayoutMenuItem newItem = item.CreateLayoutMenuItem();
 
 			// メニューアイテム名を作成
-			string ename = item.TypeName;
+			string typeName = item.TypeName;
 			int index = 1;
-			string newName = ename + index;
+			string newName = typeName + index;
 			// Names are numbered from 1 upward until unused anywhere in the tree, so with
 			// "Button1" and "Button2" taken the new item gets "Button3".
 			while(MenuItemTreeNode.CheckExistForName(newName, this.MemberTree.Nodes))
 			{
-				newName = ename + ++index;
+				newName = typeName + ++index;
 			}
 				
 			// 初期化のためのパラメータ設定

@@ -115,14 +115,14 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaColumn
         /// </summary>
         private void UpItem(int index)
         {
-            var next = index - 1;
+            var newIndex = index - 1;
             var target = MemberList.Items[index];
             MemberList.BeginUpdate();
             IsItemMove = true;
 
             MemberList.Items.RemoveAt(index);
-            MemberList.Items.Insert(next, target);
-            if (next == 0)
+            MemberList.Items.Insert(newIndex, target);
+            if (newIndex == 0)
             {
                 ((IgtColumnHeader)target).IsFirstItem = true;
                 ((IgtColumnHeader)MemberList.Items[index]).IsFirstItem = false;

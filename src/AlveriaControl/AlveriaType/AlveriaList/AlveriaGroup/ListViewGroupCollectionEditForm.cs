@@ -81,10 +81,10 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaGroup
             var regex = new Regex("^" + defName + "[0-9]+$");
             int i = 1;
             var name = defName + i.ToString();
-            var ptDatas = this.Groups;
+            var groups = this.Groups;
              // Takes the lowest free suffix. With TypeName groups numbered 1, 2 and 4, the new
              // name ends in 3.
-             while(Array.Exists(ptDatas, group => group.Name == name))
+             while(Array.Exists(groups, group => group.Name == name))
             {
                 name = defName + (++i).ToString();
             }
