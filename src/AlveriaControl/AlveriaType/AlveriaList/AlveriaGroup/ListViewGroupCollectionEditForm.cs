@@ -220,7 +220,7 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaGroup
         {
             // Only Header appears in the list text besides Name, so only a Header change needs the
             // row redrawn.
-            if (this.MemberPropertyGrid.SelectedGridItem.PropertyDescriptor.Name == $"{nameof(IgtListViewGroup.Header)}")
+            if (this.MemberPropertyGrid.SelectedGridItem.PropertyDescriptor.Name == nameof(IgtListViewGroup.Header))
             {
                 RelocationSeletedItem();
             }
@@ -231,7 +231,7 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaGroup
             MemberPropertyGrid.ResetSelectedProperty();
             // Null-conditional because after a reset the grid may have no selected item or
             // descriptor.
-            if (this.MemberPropertyGrid.SelectedGridItem?.PropertyDescriptor?.Name == $"{nameof(IgtListViewGroup.Header)}")
+            if (this.MemberPropertyGrid.SelectedGridItem?.PropertyDescriptor?.Name == nameof(IgtListViewGroup.Header))
             {
                 RelocationSeletedItem();
             }
