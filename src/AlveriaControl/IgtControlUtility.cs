@@ -241,15 +241,15 @@ namespace Alveria.AlveriaControl
     }
 
     /// <summary>
-    /// 文字列の単独の"&"を取り除き、"&&"はそのまま残す
+    /// 文字列の単独の"&"を取り除き、"&&"は"&"にする
     /// </summary>
     /// <param name="text">対象文字列</param>
     /// <returns>変換後の文字列</returns>
     public static string EscapeAmpersand( string text )
     {
       // "&&" is parked as a NUL character so the single-& removal cannot split it; text that
-      // already contains NUL will come back with "&&" in its place. A null text throws.
-      return text.Replace("&&","\0").Replace("&","").Replace("\0","&&");
+      // already contains NUL will come back with "&" in its place. A null text throws.
+      return text.Replace("&&","\0").Replace("&","").Replace("\0","&");
     }
 
     /// <summary>

@@ -59,6 +59,9 @@ namespace Alveria.Tests
                 var size = Ui.Run(() => label.Size);
                 Assert.True(size.Width > size.Height);
                 Assert.Equal(Ui.Run(() => new Label { Text = label.Text, Font = label.Font }.GetPreferredSize(Size.Empty)), size);
+                // "&&" shows one ampersand, as in the preview.
+                Ui.Run(() => System.ComponentModel.TypeDescriptor.GetProperties(label)["Text"].SetValue(label, "Tom && Jerry"));
+                Assert.Equal("Tom & Jerry", Ui.Run(() => label.Text));
             }
         }
 
