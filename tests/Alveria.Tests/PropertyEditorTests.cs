@@ -219,6 +219,9 @@ namespace Alveria.Tests
             Assert.Equal(0, ((ListView)view).Groups.Count);
             Ui.Click("RedoToolStripMenuItem");
             Assert.Equal(2, ((ListView)view).Groups.Count);
+            // Groups are added from a list as from an array.
+            Ui.Run(() => view.Groups.AddRange(view.Groups.Select(g => g.CloneListViewGroup()).ToList()));
+            Assert.Equal(4, ((ListView)view).Groups.Count);
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaItem;
 
@@ -164,8 +165,7 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaList.AlveriaGroup {
         /// <param name="groups">配列に追加するアイテム</param>
         public new void AddRange(IEnumerable<IgtListViewGroup> groups) {
             BaseListView.BeginUpdate();
-            // The argument is cast to an array, so only an IgtListViewGroup[] is accepted.
-            var addGroups = (IgtListViewGroup[])groups;
+            var addGroups = groups.ToArray();
             base.AddRange(addGroups);
             var groupList = new ListViewGroup[addGroups.Length];
             for (var i = 0; i < addGroups.Length; i++) {
