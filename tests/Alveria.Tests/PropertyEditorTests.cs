@@ -244,6 +244,9 @@ namespace Alveria.Tests
             var node = (IgtTreeNode)tree.Nodes[0];
             Ui.Run(() => node.LayoutContextMenuStrip = menu);
             Assert.Equal(menu.Name, Ui.Run(() => node.CreatePreviewTreeNode(new[] { new ContextMenuStrip { Name = menu.Name } }).ContextMenuStrip?.Name));
+            // A node built from a text and image indexes previews with them.
+            var built = Ui.Run(() => new IgtTreeNode("x", 1, 2).CreatePreviewTreeNode(new ContextMenuStrip[0]));
+            Assert.Equal(("x", 1, 2), (built.Text, built.ImageIndex, built.SelectedImageIndex));
 
             // Renaming and deleting in the editor, then cancelling, leaves the nodes as they were.
             Edit(tree, "Nodes", Dialog(f =>

@@ -21,9 +21,9 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaTree
         /// Each image slot has one backing object that both its Index and Key properties read and
         /// write. Assigning through either property replaces the value the other property returns.
         /// </summary>
-        private IgtImageKeyIndex ImageKeyIndex;
-        private IgtImageKeyIndex SelectedImageKeyIndex;
-        private IgtImageKeyIndex StateImageKeyIndex;
+        private IgtImageKeyIndex ImageKeyIndex = new IgtImageKeyIndex();
+        private IgtImageKeyIndex SelectedImageKeyIndex = new IgtImageKeyIndex();
+        private IgtImageKeyIndex StateImageKeyIndex = new IgtImageKeyIndex();
 
         #region UI プロパティ
 
@@ -324,6 +324,8 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaTree
         public IgtTreeNode(string text, int imageIndex, int selectedImageIndex)
             : base(text, imageIndex, selectedImageIndex)
         {
+            ImageKeyIndex.Index = imageIndex;
+            SelectedImageKeyIndex.Index = selectedImageIndex;
         }
 
 
@@ -332,6 +334,8 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaTree
             TreeNode[] children)
             : base(text, imageIndex, selectedImageIndex, children)
         {
+            ImageKeyIndex.Index = imageIndex;
+            SelectedImageKeyIndex.Index = selectedImageIndex;
         }
 
         // コンストラクタ
@@ -350,8 +354,7 @@ namespace Alveria.AlveriaControl.AlveriaType.AlveriaTree
         public IgtTreeNode CloneNode(IgtImageList imageList,
             IgtImageList stateImageList)
         {
-            // The copy starts with null image fields. Every slot is assigned below, so none stays
-            // null.
+            // The copy starts with empty image fields. Every slot is assigned below.
             IgtTreeNode newNode = new IgtTreeNode();
 
             // ノードを複製する
