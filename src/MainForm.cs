@@ -122,6 +122,7 @@ namespace Alveria
             {
                 settings.Upgrade();
                 settings.AssemblyVersion = version;
+                settings.Save();
             }
             Point location = settings.WindowLocation;
             Size size = settings.WindowSize;

@@ -300,6 +300,12 @@ namespace Alveria.Tests
             (Rectangle, int) Now() => Ui.Run(() => (Ui.Form.Bounds, panel.Width));
             try
             {
+                // A new version's first start stores that version, so its upgrade runs once.
+                settings.AssemblyVersion = "0.0.0.1";
+                settings.Save();
+                Ui.Handler("MainForm_Load");
+                settings.Reload();
+                Assert.Equal(typeof(MainForm).Assembly.GetName().Version.ToString(), settings.AssemblyVersion);
                 // Closing saves the window's bounds and the panel's width; the next start reads them
                 // back and puts them in place.
                 Ui.Run(() => { Ui.Form.Bounds = new Rectangle(40, 30, 900, 640); panel.Width = 260; });
@@ -413,7 +419,10 @@ namespace Alveria.Tests
             var broken = Temp();
             File.WriteAllText(broken, "{broken");
             var config = Directory.CreateDirectory(TempName()).FullName;
-            var children = new[] { $"/e \"{path}\"", "/e", $"\"{other}\"", $"/e \"{broken}\"" }.Select(args => Child(args, config)).ToArray();
+            // The first start stores the version in the fresh settings; Mono writes that file in place, so it starts alone.
+            var first = Child($"/e \"{path}\"", config);
+            for (var i = 0; i < 300 && !Ui.Windows().Any(w => w.title == Path.GetFileNameWithoutExtension(path) + " - Alveria"); i++) Thread.Sleep(100);
+            var children = new[] { first }.Concat(new[] { "/e", $"\"{other}\"", $"/e \"{broken}\"" }.Select(args => Child(args, config))).ToArray();
             try
             {
                 var expected = new[] { Path.GetFileNameWithoutExtension(path) + " - Alveria", "無題 - Alveria", Path.GetFileNameWithoutExtension(other) + " - Alveria" };
