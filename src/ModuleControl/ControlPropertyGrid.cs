@@ -90,7 +90,7 @@ namespace Alveria.ModuleControl
 			if (!this.IsRefreshNow)
 			{
 				// Values are recaptured only when a different property is selected.
-				if (e.NewSelection?.PropertyDescriptor != e.OldSelection?.PropertyDescriptor)
+				if (e.NewSelection != null && e.NewSelection.PropertyDescriptor != e.OldSelection?.PropertyDescriptor)
 				{
 					this.SetOldValues(e.NewSelection);
 				}
