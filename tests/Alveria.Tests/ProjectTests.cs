@@ -419,13 +419,13 @@ namespace Alveria.Tests
             var broken = Temp();
             File.WriteAllText(broken, "{broken");
             var config = Directory.CreateDirectory(TempName()).FullName;
+            var expected = new[] { Path.GetFileNameWithoutExtension(path) + " - Alveria", "無題 - Alveria", Path.GetFileNameWithoutExtension(other) + " - Alveria" };
             // The first start stores the version in the fresh settings; Mono writes that file in place, so it starts alone.
             var first = Child($"/e \"{path}\"", config);
-            for (var i = 0; i < 300 && !Ui.Windows().Any(w => w.title == Path.GetFileNameWithoutExtension(path) + " - Alveria"); i++) Thread.Sleep(100);
+            for (var i = 0; i < 300 && !Ui.Windows().Any(w => w.title == expected[0]); i++) Thread.Sleep(100);
             var children = new[] { first }.Concat(new[] { "/e", $"\"{other}\"", $"/e \"{broken}\"" }.Select(args => Child(args, config))).ToArray();
             try
             {
-                var expected = new[] { Path.GetFileNameWithoutExtension(path) + " - Alveria", "無題 - Alveria", Path.GetFileNameWithoutExtension(other) + " - Alveria" };
                 for (var i = 0; i < 300 && expected.Except(Ui.Windows().Select(w => w.title)).Any(); i++) Thread.Sleep(100);
                 Assert.Empty(expected.Except(Ui.Windows().Select(w => w.title)));
                 // With the broken file, the main window, then the error box over it, bear the product name alone. Once the box
